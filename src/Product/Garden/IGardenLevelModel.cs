@@ -1,0 +1,9 @@
+using Zaltarex.UI;
+
+namespace Product.Garden
+{
+    public interface IGardenLevelModel : ITextModel
+    {
+        int GardenLevel { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Product.Server
+{
+    /// <summary>
+    /// Invoked with each incoming clan message.
+    /// </summary>
+    public delegate void GotMessageCallback(ClanMessageParams clanMessageParams);
+}

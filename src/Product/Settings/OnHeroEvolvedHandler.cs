@@ -1,0 +1,7 @@
+namespace Product.Settings
+{
+    /// <summary>
+    /// Raised when a hero evolves.
+    /// </summary>
+    public delegate void OnHeroEvolvedHandler(HeroSettings hero);
+}

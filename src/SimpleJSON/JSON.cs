@@ -1,0 +1,24 @@
+using System;
+
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Starts at 1, so zero matches no node type.
+	/// </summary>
+	public enum JSONNodeType
+	{
+		Array = 1,
+		Object = 2,
+		String = 3,
+		Number = 4,
+		NullValue = 5,
+		Boolean = 6,
+		None = 7,
+	}
+
+    public enum JSONTextMode
+    {
+        Compact,
+        Indent
+    }
+}

@@ -1,0 +1,8 @@
+namespace Spine {
+	/// <summary>
+	/// Attachment kinds.
+	/// </summary>
+	public enum AttachmentType {
+		Region, Boundingbox, Mesh, Linkedmesh, Path, Point, Clipping
+	}
+}

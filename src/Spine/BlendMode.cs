@@ -1,0 +1,6 @@
+namespace Spine {
+	/// <summary>
+	/// Slot blend modes.
+	/// </summary>
+	public enum BlendMode { Normal, Additive, Multiply, Screen }
+}

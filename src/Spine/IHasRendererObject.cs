@@ -1,0 +1,8 @@
+namespace Spine {
+	/// <summary>
+	/// Holds a renderer-specific object.
+	/// </summary>
+	public interface IHasRendererObject {
+		object RendererObject { get; set; }
+	}
+}

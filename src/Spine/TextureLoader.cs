@@ -1,0 +1,9 @@
+namespace Spine {
+	/// <summary>
+	/// Loads and unloads page textures.
+	/// </summary>
+	public interface TextureLoader {
+		void Load (AtlasPage page, string path);
+		void Unload (object texture);
+	}
+}

@@ -1,0 +1,8 @@
+namespace Spine {
+	/// <summary>
+	/// Texture wrap modes.
+	/// </summary>
+	public enum TextureWrap {
+		MirroredRepeat, ClampToEdge, Repeat
+	}
+}

@@ -1,0 +1,8 @@
+namespace Spine.Unity {
+	public interface IHasSkeletonDataAsset {
+		/// <summary>
+		/// Exposes the skeleton data asset.
+		/// </summary>
+		SkeletonDataAsset SkeletonDataAsset { get; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace Spine.Unity {
+	public interface IHasSkeletonRenderer {
+		/// <summary>
+		/// Exposes the skeleton renderer.
+		/// </summary>
+		SkeletonRenderer SkeletonRenderer { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Zaltarex.Advertising
+{
+    /// <summary>
+    /// Supplies a rewarded video placement.
+    /// </summary>
+    public interface IRvPlacementModel : IModel
+    {
+        string GetPlacement();
+    }
+}

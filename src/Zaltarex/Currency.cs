@@ -1,0 +1,7 @@
+namespace Zaltarex
+{
+    /// <summary>
+    /// In-game currencies.
+    /// </summary>
+    public enum Currency { Coins, Gems, PrestigePoints, SkillPoints, GoopPoints }
+}
