@@ -1,4 +1,4 @@
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 
 namespace Product.Settings
 {

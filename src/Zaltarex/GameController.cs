@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Zaltarex.Messages;
+using Zaltarex.Utils;
+
+namespace Zaltarex
+{
+    /// <summary>
+    /// Starts the game, as the scene does: loads the saved state, creates and registers the game's setup
+    /// assets, and runs their hooks in order. It hosts the game's coroutines and the actions queued for
+    /// the next frame.
+    /// </summary>
+    public class GameController : MonoBehaviour
+    {
+        public static GameController Instance { get; private set; }
+
+        /// <summary>False while the assets' awake hooks run; true from before the scene is loaded.</summary>
+        public bool IsGameLoaded { get; set; }
+
+        readonly List<ZaltarexScriptableObject> assets = new List<ZaltarexScriptableObject>();
+        readonly List<Action> updateActions = new List<Action>();
+
+        void Awake()
+        {
+            Instance = this;
+            ServiceLocator.Clear();
+            GlobalMessagesHub.Instance.Clear();
+            GameStateManager.Load();
+            foreach (Type type in typeof(GameController).Assembly.GetTypes())
+                if (type.IsSubclassOf(typeof(ZaltarexScriptableObject)) && !type.IsAbstract && !type.ContainsGenericParameters)
+                    Register((ZaltarexScriptableObject)ScriptableObject.CreateInstance(type));
+            foreach (ZaltarexScriptableObject asset in assets)
+                Inject(asset);
+        }
+
+        void Register(ZaltarexScriptableObject asset)
+        {
+            assets.Add(asset);
+            ServiceLocator.Register(asset.GetType(), asset);
+            for (Type type = asset.GetType(); type != typeof(ZaltarexScriptableObject); type = type.BaseType)
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ScriptableSingleton<>))
+                    type.GetProperty("Instance").SetValue(null, asset);
+        }
+
+        /// <summary>Fills the [Inject] fields of an object with the registered assets of their types.</summary>
+        public static void Inject(object target)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (field.IsDefined(typeof(InjectAttribute)))
+                        field.SetValue(target, ServiceLocator.Get(field.FieldType));
+        }
+
+        void Start()
+        {
+            foreach (ZaltarexScriptableObject asset in assets)
+                asset.OnGameAwake();
+            foreach (ZaltarexScriptableObject asset in assets)
+                asset.OnGameLateAwake();
+            IsGameLoaded = true;
+            foreach (ZaltarexScriptableObject asset in assets)
+                asset.OnGameSceneLoaded();
+        }
+
+        /// <summary>Runs action once, on the next frame.</summary>
+        public void ExecuteOnUpdate(Action action)
+        {
+            updateActions.Add(action);
+        }
+
+        void Update()
+        {
+            Action[] actions = updateActions.ToArray();
+            updateActions.Clear();
+            foreach (Action action in actions)
+                action();
+        }
+
+        void OnApplicationPause(bool pause)
+        {
+            foreach (ZaltarexScriptableObject asset in assets)
+                asset.OnApplicationPause(pause);
+            if (pause)
+                GameStateManager.Save();
+        }
+
+        void OnApplicationQuit()
+        {
+            GameStateManager.Save();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zaltarex
+{
+    /// <summary>Marks a model that views read.</summary>
+    public interface IModel
+    {
+    }
+}

@@ -1,0 +1,27 @@
+// Stand-in for the Unity engine (UnityEngine.EventSystems): drag handlers, pointer data and UIBehaviour.
+// Nothing sends input headless; a test may call the handlers with its own PointerEventData.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+
+    public interface IDragHandler : IEventSystemHandler
+    {
+        void OnDrag(PointerEventData eventData);
+    }
+
+    public interface IEndDragHandler : IEventSystemHandler
+    {
+        void OnEndDrag(PointerEventData eventData);
+    }
+
+    public class PointerEventData
+    {
+        public Vector2 position { get; set; }
+        public Vector2 delta { get; set; }
+    }
+
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() => isActiveAndEnabled;
+    }
+}

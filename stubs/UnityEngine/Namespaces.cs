@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine (UnityEngine): namespaces the game imports but takes nothing from.
+namespace UnityEngine.Purchasing { }
+
+namespace UnityEngine.Assertions { }
+
+namespace UnityEngine.Timeline { }
+
+namespace UnityEngine.Playables { }
+
+namespace Unity.Jobs { }

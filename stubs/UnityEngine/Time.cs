@@ -1,0 +1,38 @@
+// Stand-in for the Unity engine (UnityEngine): Time, advanced only by EngineLoop.Step.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        // Kept in double so that many small steps add up exactly enough for timers.
+        internal static double timeD, unscaledD, realD;
+        internal const double Tolerance = 1e-5;
+
+        public static float time => (float)timeD;
+        public static float deltaTime { get; internal set; }
+        public static float unscaledTime => (float)unscaledD;
+        public static float unscaledDeltaTime { get; internal set; }
+        public static float realtimeSinceStartup => (float)realD;
+        public static float timeScale { get; set; } = 1f;
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static int frameCount { get; internal set; }
+
+        internal static void Advance(float step)
+        {
+            frameCount++;
+            unscaledDeltaTime = step;
+            deltaTime = step * timeScale;
+            timeD += deltaTime;
+            unscaledD += step;
+            realD += step;
+        }
+
+        internal static void Reset()
+        {
+            timeD = unscaledD = realD = 0;
+            deltaTime = unscaledDeltaTime = 0;
+            timeScale = 1f;
+            fixedDeltaTime = 0.02f;
+            frameCount = 0;
+        }
+    }
+}
