@@ -4,7 +4,7 @@ using Zaltarex.Messages;
 using Zaltarex.UI;
 using Zaltarex;
 using Zaltarex.Utils;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 
 namespace Product
 {

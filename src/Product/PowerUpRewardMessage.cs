@@ -5,7 +5,7 @@ using Zaltarex.Utils;
 using Product.Settings;
 using Zaltarex.UI;
 using UnityEngine.UI;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 
 namespace Product
 {

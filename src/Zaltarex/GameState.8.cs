@@ -50,7 +50,7 @@ namespace Zaltarex
 		/// <summary>A last-modified stamp later than the real time means a tampered state: the action is refused.</summary>
 		public static bool ValidateLastModifiedBeforeAction(uint lastModified)
 		{
-			return lastModified <= DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			return lastModified <= Utils.RealUtcTime.RealTime;
 		}
 
 		public class GardenFlowersByOrder
