@@ -1,7 +1,7 @@
 using Zaltarex;
 using Zaltarex.Collections;
 using Zaltarex.UI;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using UnityEngine;
 
 namespace Product.InAppPurchase

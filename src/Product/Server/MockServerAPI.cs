@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Utils;
@@ -49,18 +50,34 @@ namespace Product.Server
         private bool isUserSignedIn;
 
         [Header("SignIn")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood")]
+        [SerializeField, Tooltip("Options: GeneralError, Success")]
         private ServerErrorEnum errorType_SignIn;
+
+        [Header("UpdateEmailAndPassword")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, VerificationError")]
+        private ServerErrorEnum errorType_UpdateEmailAndPassword;
+
+        [Header("LinkAccountWith...")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, AlreadyLinkedToAnotherAccount")]
+        private ServerErrorEnum errorType_LinkAccount;
+
+        [Header("UnlinkAccountFromProvider")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn")]
+        private ServerErrorEnum errorType_UnlinkAccountFromProvider;
+
+        [Header("DeletePlayer")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn")]
+        private ServerErrorEnum errorType_DeletePlayer;
 
         [Header("GetServerUserId")] [SerializeField]
         private string serverUserId;
 
         [Header("SetUserInfo")]
-        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, AllIsGood")]
+        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, Success")]
         private ServerErrorEnum errorType_SetUserInfo;
 
         [Header("GetUserInfo")]
-        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, AllIsGood, VerificationError, ServerDown")]
+        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, Success, VerificationError, ServerDown")]
         private ServerErrorEnum errorType_GetUserInfo;
 
         /// <summary>
@@ -69,18 +86,18 @@ namespace Product.Server
         [SerializeField] private UserInfoParams userInfoParams_GetUserInfo;
 
         [Header("GetUserToken")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood")]
+        [SerializeField, Tooltip("Options: GeneralError, Success")]
         private ServerErrorEnum errorType_GetUserToken;
 
         [Header("CreateClan")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, AlreadyAssociatedToClan, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, AlreadyAssociatedToClan, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_CreateClan;
 
         [SerializeField] private string clanId_CreateClan;
         [SerializeField] private string clanCode_CreateClan;
 
         [Header("UpdateClanDetails")]
-        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, AllIsGood, NotConnectedToClan, PermissionError, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: NotSignedIn, GeneralError, Success, NotConnectedToClan, PermissionError, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_UpdateClanDetails;
         /// <summary>
         /// Used only for ServerDown replies from UpdateClanDetails, so that call can report a
@@ -89,7 +106,7 @@ namespace Product.Server
         [SerializeField] private long serverBackTime_UpdateClanDetails;
 
         [Header("SearchClans")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_SearchClans;
 
         /// <summary>
@@ -99,23 +116,27 @@ namespace Product.Server
         [SerializeField] private ClanParams[] clansParams;
 
         [Header("JoinClan")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, VerificationError, StageToLowToJoinClan, ClanNotFound, MaxUsersReached, ServerDown, UserIsOwner, VersionTooLow")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, VerificationError, StageToLowToJoinClan, ClanNotFound, MaxUsersReached, ServerDown, UserIsOwner, VersionTooLow")]
         private ServerErrorEnum errorType_JoinClan;
 
         [Header("LeaveClan")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound, UserIsOwner")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound, UserIsOwner")]
         private ServerErrorEnum errorType_LeaveClan;
 
         [Header("PromoteClanPlayer")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, PermissionError, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, PermissionError, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound")]
         private ServerErrorEnum errorType_PromoteClanPlayer;
 
+        [Header("TransferClanToMember")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, PermissionError, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound")]
+        private ServerErrorEnum errorType_TransferClanToMember;
+
         [Header("DemoteClanPlayer")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, PermissionError, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, PermissionError, VerificationError, VersionTooLow, ServerDown, NotConnectedToClan, ClanNotFound")]
         private ServerErrorEnum errorType_DemoteClanPlayer;
 
         [Header("SendMessageToClan")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan")]
         private ServerErrorEnum errorType_SendMessageToClan;
 
         [SerializeField] private string messageId_SendMessageToClan;
@@ -135,25 +156,25 @@ namespace Product.Server
         private GotMessageCallback gotMessageCallback;
 
         [Header("GetClanMessages")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn")]
         private ServerErrorEnum errorType_GetClanMessages;
 
         [SerializeField] private ClanMessageParams[] clanMessages;
 
         [Header("GetClanDetailsById")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, ClanNotFound, VerificationError, VersionTooLow, NotSignedIn, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, ClanNotFound, VerificationError, VersionTooLow, NotSignedIn, ServerDown")]
         private ServerErrorEnum errorType_GetClanDetailsById;
 
         [SerializeField] private ClanParams clanParams_GetClanDetailsById;
 
         [Header("GetClanDetailsByCode")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, ClanNotFound, VerificationError, VersionTooLow, NotSignedIn, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, ClanNotFound, VerificationError, VersionTooLow, NotSignedIn, ServerDown")]
         private ServerErrorEnum errorType_GetClanDetailsByCode;
 
         [SerializeField] private ClanParams clanParams_GetClanDetailsByCode;
 
         [Header("ContributeToClanChallenge")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ChallengeIsLocked, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ChallengeIsLocked, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_ContributeToClanChallenge;
 
         [SerializeField] private ClanMinigameParams clanMinigameParams_ContributeToClanChallenge;
@@ -164,39 +185,102 @@ namespace Product.Server
         [SerializeField] private int nextContributeTime_ContributeToClanChallenge;
 
         [Header("PayToUnlockClanChallenge")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ChallengeDidNotReach, ClanNotOwner, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ChallengeDidNotReach, ClanNotOwner, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_PayToUnlockClanChallenge;
 
         [SerializeField] private ClanMinigameParams clanMinigameParams_PayToUnlockClanChallenge;
 
         [Header("PayToUnlockPlayerChallenge")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ChallengeIsAlreadyOpen, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ChallengeIsAlreadyOpen, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_PayToUnlockPlayerChallenge;
 
         [Header("GetClanChallengeLeaderboard")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_GetClanChallengeLeaderboard;
 
         [SerializeField] private ClanMinigameParams clanMinigameParams_GetClanChallengeLeaderboard;
         [SerializeField] private ChallengeUserParams[] challengeUsersParams_GetClanChallengeLeaderboard;
 
         [Header("GetClansLeaderboard")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotSignedIn, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_GetClansLeaderboard;
 
         [SerializeField] private ClanParams[] clansParams_GetClansLeaderboard;
 
         [Header("KickPlayerFromClan")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ClanNotOwner, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ClanNotOwner, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_KickPlayerFromClan;
 
         [Header("SendGiftToClanPlayers")]
-        [SerializeField, Tooltip("Options: GeneralError, AllIsGood, NotConnectedToClan, NotSignedIn, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotConnectedToClan, NotSignedIn, ClanNotFound, VerificationError, VersionTooLow, ServerDown")]
         private ServerErrorEnum errorType_SendGiftToClanPlayers;
 
-        public void Initialize(string databaseUrl, string functionsUrl, string platformVersion)
-        {
+        /// <summary>
+        /// Starts as ValidationFailed, so no purchase is validated unless a test sets Success.
+        /// </summary>
+        [Header("ValidateIAP")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ValidationFailed, ValidationFailedVIP, AlreadyOwned, DuplicatePurchase, DuplicatePurchaseVIP, ContactSupport")]
+        private ServerErrorEnum errorType_ValidateIAP = ServerErrorEnum.ValidationFailed;
 
+        [Header("SaveInventory")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, FutureLastModified, ServerDown")]
+        private ServerErrorEnum errorType_SaveInventory;
+
+        [Header("GetInventory")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_GetInventory;
+
+        [Header("GetEventsDetails")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_GetEventsDetails;
+
+        [SerializeField] private EventParams[] eventsParams;
+
+        [Header("ClaimGift")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_ClaimGift;
+
+        [Header("ClaimDailyGift")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, InvalidDailyGiftClaimDay, AlreadyClaimedGiftDay, ServerDown")]
+        private ServerErrorEnum errorType_ClaimDailyGift;
+
+        /// <summary>
+        /// On Success the garden calls apply the garden rules to the saved state, which is the
+        /// mock's copy of the garden; any other option is answered as it is.
+        /// </summary>
+        [Header("Garden")]
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_UnlockPatch;
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_AssignGoopToPatch;
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_ClaimPatchReward;
+        [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
+        private ServerErrorEnum errorType_SpeedUpHarvest;
+
+        /// <summary>
+        /// New patches and harvested patches grow a flower of this garden level.
+        /// </summary>
+        [SerializeField] private int gardenLevel;
+        /// <summary>
+        /// The garden level of each flower, by flower order.
+        /// </summary>
+        [SerializeField] private int[] flowerGardenLevels;
+        /// <summary>
+        /// The goop each flower bonds with, by flower order; 0 for none. Goop orders start at 1,
+        /// as 0 is a patch without goop, and goop n has its level at PetShardLevels[n - 1].
+        /// </summary>
+        [SerializeField] private int[] flowerBondGoops;
+        [SerializeField] private int harvestDurationInHours;
+        [SerializeField] private MathsUtils.IntRange harvestPoints;
+
+        /// <summary>
+        /// The addresses and version are not read: the mock is always ready, and says so after
+        /// serverResponseDelay.
+        /// </summary>
+        public void Initialize(string databaseUrl, string functionsUrl, string platformVersion, Action<bool> OnInitializedCallback)
+        {
+            CoroutineUtils.DelaySeconds(GameController.Instance, () => { OnInitializedCallback(true); }, serverResponseDelay);
         }
 
         public bool IsUserSignedIn()
@@ -215,10 +299,10 @@ namespace Product.Server
             // fires, IsUserSignedIn keeps its old value.
             CoroutineUtils.DelaySeconds(GameController.Instance, () =>
             {
-                // Only AllIsGood signs the user in and issues a token. For any other option the
+                // Only Success signs the user in and issues a token. For any other option the
                 // reply keeps the empty token from the constructor, and the state is left
                 // unchanged.
-                if (errorType_SignIn == ServerErrorEnum.AllIsGood)
+                if (errorType_SignIn == ServerErrorEnum.Success)
                 {
                     isUserSignedIn = true;
                     userToken = Guid.NewGuid().ToString();
@@ -238,6 +322,75 @@ namespace Product.Server
             {
                 isUserSignedIn = false;
             }, serverResponseDelay);
+        }
+
+        /// <summary>
+        /// The credentials are not read: it signs in as SignIn does.
+        /// </summary>
+        public void SignInWithCredential(object credentials, SignInCallback callback)
+        {
+            SignIn(null, callback);
+        }
+
+        public void UpdateEmailAndPassword(string signInUserId, GeneralCallback callback)
+        {
+            Answer(new ParamsBase(errorType_UpdateEmailAndPassword, string.Empty), callback);
+        }
+
+        /// <summary>
+        /// There is no callback and no code is sent; LinkAccountWithPhone takes any code.
+        /// </summary>
+        public void VerifyPhone(string phoneNumber, int verificationCodeTimeoutMS = 120000)
+        {
+        }
+
+        public void LinkAccountWithPhone(string verificationCode, GeneralCallback callback)
+        {
+            LinkAccountWithCredentials(verificationCode, AccountLinkProvider.Phone, callback);
+        }
+
+        public void LinkAccountWithFacebook(string authToken, GeneralCallback callback)
+        {
+            LinkAccountWithCredentials(authToken, AccountLinkProvider.Facebook, callback);
+        }
+
+        public void LinkAccountWithGoogle(string idToken, GeneralCallback callback)
+        {
+            LinkAccountWithCredentials(idToken, AccountLinkProvider.Google, callback);
+        }
+
+        public void LinkAccountWithGooglePlay(string authCode, GeneralCallback callback)
+        {
+            LinkAccountWithCredentials(authCode, AccountLinkProvider.GooglePlay, callback);
+        }
+
+        /// <summary>
+        /// Every link call answers from errorType_LinkAccount; success hands back the provider and
+        /// the credentials it was given.
+        /// </summary>
+        public void LinkAccountWithCredentials(object credentials, AccountLinkProvider provider, GeneralCallback callback)
+        {
+            LinkAccountCallbackParameters linkAccountCallbackParameters =
+                new LinkAccountCallbackParameters(errorType_LinkAccount, string.Empty);
+            if (errorType_LinkAccount == ServerErrorEnum.Success)
+            {
+                linkAccountCallbackParameters.provider = provider;
+                linkAccountCallbackParameters.credentials = credentials;
+            }
+            Answer(linkAccountCallbackParameters, callback);
+        }
+
+        public void UnlinkAccountFromProvider(AccountLinkProvider provider, GeneralCallback callback)
+        {
+            LinkAccountCallbackParameters linkAccountCallbackParameters =
+                new LinkAccountCallbackParameters(errorType_UnlinkAccountFromProvider, string.Empty);
+            linkAccountCallbackParameters.provider = provider;
+            Answer(linkAccountCallbackParameters, callback);
+        }
+
+        public void DeletePlayer(string signInUserId, bool freeEmailBeforeDeletion, GeneralCallback callback)
+        {
+            Answer(new DeletePlayerCallbackParameters(errorType_DeletePlayer, string.Empty), callback);
         }
 
         public string GetServerUserId()
@@ -263,7 +416,7 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void GetUserInfo(GetUserInfoCallback getUserInfoCallback)
+        public void GetUserInfo(int lastModified, string signInUserId, GeneralCallback getUserInfoCallback)
         {
             GetUserInfoCallbackParameters getUserInfoCallbackParameters =
                 new GetUserInfoCallbackParameters(errorType_GetUserInfo, string.Empty);
@@ -289,7 +442,7 @@ namespace Product.Server
                 new GetUserTokenCallbackParameters(errorType_GetUserToken, String.Empty);
             // Any other option leaves the token empty. There is no NotSignedIn option here, so
             // every reply is delayed.
-            if (errorType_GetUserToken == ServerErrorEnum.AllIsGood)
+            if (errorType_GetUserToken == ServerErrorEnum.Success)
             {
                 getUserTokenCallbackParameters.userToken = userToken;
             }
@@ -300,14 +453,14 @@ namespace Product.Server
         /// <summary>
         /// useUserCountyCode is not read.
         /// </summary>
-        public void CreateClan(ClanParams clanParams, bool useUserCountyCode, CreateClanCallback createClanCallback)
+        public void CreateClan(ClanParams clanParams, bool useUserCountyCode, GeneralCallback createClanCallback)
         {
             CreateClanCallbackParams createClanCallbackParameters =
                 new CreateClanCallbackParams(errorType_CreateClan, string.Empty);
             // On success the caller's own ClanParams object is filled in and returned. After the
             // callback the caller's instance holds the configured id and code, the creation time,
             // an empty minigame state and an empty challenge-user list.
-            if (errorType_CreateClan == ServerErrorEnum.AllIsGood)
+            if (errorType_CreateClan == ServerErrorEnum.Success)
             {
                 clanParams.clanId = clanId_CreateClan;
                 clanParams.clanCode = clanCode_CreateClan;
@@ -338,7 +491,7 @@ namespace Product.Server
         /// updateMask and clanParams are not read. The reply carries only the error type and, for
         /// ServerDown, serverBackTime_UpdateClanDetails.
         /// </summary>
-        public void UpdateClanDetails(ClanParams clanParams, int updateMask, UpdateClanDetailsCallback updateClanDetailsCallback)
+        public void UpdateClanDetails(ClanParams clanParams, int updateMask, GeneralCallback updateClanDetailsCallback)
         {
             UpdateClanDetailsCallbackParams updateClanDetailsCallbackParameters =
                 new UpdateClanDetailsCallbackParams(errorType_UpdateClanDetails, string.Empty);
@@ -359,14 +512,13 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// maxStage does not filter anything. A successful reply always carries the whole
-        /// configured clansParams array.
+        /// A successful reply always carries the whole configured clansParams array.
         /// </summary>
-        public void SearchClans(int maxStage, SearchClansCallback callback)
+        public void SearchClans(GeneralCallback callback)
         {
             SearchClansCallbackParameters searchClansCallbackCallbackParameters =
                 new SearchClansCallbackParameters(errorType_SearchClans, string.Empty);
-            if (errorType_SearchClans == ServerErrorEnum.AllIsGood)
+            if (errorType_SearchClans == ServerErrorEnum.Success)
             {
                 searchClansCallbackCallbackParameters.clans = clansParams;
             }
@@ -387,13 +539,13 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void JoinClan(string clanId, JoinClanCallback callback)
+        public void JoinClan(string clanId, GeneralCallback callback)
         {
             JoinClanCallbackParameters joinClanCallbackParameters =
                 new JoinClanCallbackParameters(errorType_JoinClan, string.Empty);
             // Success echoes back the requested clanId, without checking it against any configured
             // clan.
-            if (errorType_JoinClan == ServerErrorEnum.AllIsGood)
+            if (errorType_JoinClan == ServerErrorEnum.Success)
             {
                 joinClanCallbackParameters.clanId = clanId;
             }
@@ -413,7 +565,7 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void LeaveClan(string clanId, LeaveClanCallback callback)
+        public void LeaveClan(string clanId, GeneralCallback callback)
         {
             LeaveClanCallbackParameters leaveClanCallbackParameters =
                 new LeaveClanCallbackParameters(errorType_LeaveClan, string.Empty);
@@ -430,7 +582,7 @@ namespace Product.Server
             CoroutineUtils.DelaySeconds(GameController.Instance, () => { callback(leaveClanCallbackParameters); }, serverResponseDelay);
         }
 
-        public void PromoteClanPlayer(string clanId, string promotedUserId, PromoteClanPlayerCallback callback)
+        public void PromoteClanPlayer(string clanId, string promotedUserId, GeneralCallback callback)
         {
             PromoteClanPlayerCallbackParameters promoteClanPlayerCallbackParameters =
                 new PromoteClanPlayerCallbackParameters(errorType_PromoteClanPlayer, string.Empty);
@@ -449,7 +601,12 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void DemoteClanPlayer(string clanId, string demotedUserId, DemoteClanPlayerCallback callback)
+        public void TransferClanToMember(string clanId, string promotedUserId, GeneralCallback callback)
+        {
+            Answer(new TransferClanToMemberCallbackParameters(errorType_TransferClanToMember, string.Empty), callback);
+        }
+
+        public void DemoteClanPlayer(string clanId, string demotedUserId, GeneralCallback callback)
         {
             DemoteClanPlayerCallbackParameters demoteClanPlayerCallbackParameters =
                 new DemoteClanPlayerCallbackParameters(errorType_DemoteClanPlayer, string.Empty);
@@ -480,7 +637,7 @@ namespace Product.Server
         {
             SendMessageCallbackParameters sendMessageCallbackParameters =
                 new SendMessageCallbackParameters(errorType_SendMessageToClan, string.Empty);
-            if (errorType_SendMessageToClan == ServerErrorEnum.AllIsGood)
+            if (errorType_SendMessageToClan == ServerErrorEnum.Success)
             {
                 sendMessageCallbackParameters.messageId = messageId_SendMessageToClan;
                 // Delivers the caller's own message object, not a copy built here. The handler is
@@ -508,9 +665,9 @@ namespace Product.Server
         {
             GetClanMessagesCallbackParameters getClanMessagesCallbackParameters =
                 new GetClanMessagesCallbackParameters(errorType_GetClanMessages, string.Empty);
-            if (errorType_GetClanMessages == ServerErrorEnum.AllIsGood)
+            if (errorType_GetClanMessages == ServerErrorEnum.Success)
             {
-                getClanMessagesCallbackParameters.messages = clanMessages;
+                getClanMessagesCallbackParameters.messages = new List<ClanMessageParams>(clanMessages);
             }
 
             // Both of these options are answered immediately. Every other option is answered after
@@ -527,11 +684,11 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void GetClanDetailsById(string clanId, GetClanDetailsCallback callback)
+        public void GetClanDetailsById(string clanId, int lastModified, GeneralCallback callback)
         {
             GetClanDetailsCallbackParameters getClanDetailsCallbackParameters =
                 new GetClanDetailsCallbackParameters(errorType_GetClanDetailsById, string.Empty);
-            if (errorType_GetClanDetailsById == ServerErrorEnum.AllIsGood)
+            if (errorType_GetClanDetailsById == ServerErrorEnum.Success)
             {
                 // The requested id is written into the serialized asset field, and that same
                 // object is returned. Every caller shares it, and it keeps the last requested id.
@@ -554,11 +711,11 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void GetClanDetailsByCode(string clanCode, GetClanDetailsCallback callback)
+        public void GetClanDetailsByCode(string clanCode, GeneralCallback callback)
         {
             GetClanDetailsCallbackParameters getClanDetailsCallbackParameters =
                 new GetClanDetailsCallbackParameters(errorType_GetClanDetailsByCode, string.Empty);
-            if (errorType_GetClanDetailsByCode == ServerErrorEnum.AllIsGood)
+            if (errorType_GetClanDetailsByCode == ServerErrorEnum.Success)
             {
                 // Same as the by-id lookup: the requested code is stored on the shared serialized
                 // ClanParams, which is then handed out.
@@ -580,13 +737,14 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// points is not read. The reply contents depend only on the chosen option.
+        /// points, taps, hits and challengeDuration are not read. The reply contents depend only on
+        /// the chosen option.
         /// </summary>
-        public void ContributeToClanChallenge(string clanId, int points, ContributeToClanChallengeCallback callback)
+        public void ContributeToClanChallenge(string clanId, int points, int taps, int hits, int challengeDuration, GeneralCallback callback)
         {
             ContributeToClanChallengeCallbackparameters contributeToClanChallengeCallbackParameters =
                 new ContributeToClanChallengeCallbackparameters(errorType_ContributeToClanChallenge, string.Empty);
-            if (errorType_ContributeToClanChallenge == ServerErrorEnum.AllIsGood)
+            if (errorType_ContributeToClanChallenge == ServerErrorEnum.Success)
             {
                 contributeToClanChallengeCallbackParameters.clanMinigameParams =
                     clanMinigameParams_ContributeToClanChallenge;
@@ -611,11 +769,11 @@ namespace Product.Server
             CoroutineUtils.DelaySeconds(GameController.Instance, () => { callback(contributeToClanChallengeCallbackParameters); }, serverResponseDelay);
         }
 
-        public void PayToUnlockClanChallenge(string clanId, PayToUnlockClanChallengeCallback callback)
+        public void PayToUnlockClanChallenge(string clanId, GeneralCallback callback)
         {
             PayToUnlockClanChallengeCallbackParmeters payToUnlockClanChallengeCallbackParameters =
                 new PayToUnlockClanChallengeCallbackParmeters(errorType_PayToUnlockClanChallenge, string.Empty);
-            if (errorType_PayToUnlockClanChallenge == ServerErrorEnum.AllIsGood)
+            if (errorType_PayToUnlockClanChallenge == ServerErrorEnum.Success)
             {
                 payToUnlockClanChallengeCallbackParameters.clanMinigameParams =
                     clanMinigameParams_PayToUnlockClanChallenge;
@@ -641,7 +799,7 @@ namespace Product.Server
         /// A successful reply carries nothing beyond the error type, because no unlock data is
         /// configured for this call.
         /// </summary>
-        public void PayToUnlockPlayerChallenge(string clanId, PayToUnlockPlayerChallengeCallback callback)
+        public void PayToUnlockPlayerChallenge(string clanId, GeneralCallback callback)
         {
             PayToUnlockPlayerChallengeCallbackParameters payToUnlockPlayerChallengeCallbackParameters =
                 new PayToUnlockPlayerChallengeCallbackParameters(errorType_PayToUnlockPlayerChallenge, string.Empty);
@@ -662,13 +820,13 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void GetClanChallengeLeaderboard(string clanId, GetClanChallengeLeaderboardCallback callback)
+        public void GetClanChallengeLeaderboard(string clanId, GeneralCallback callback)
         {
             GetClanChallengeLeaderboardCallbackParameters getClanChallengeLeaderboardCallbackParameters =
                 new GetClanChallengeLeaderboardCallbackParameters(errorType_GetClanChallengeLeaderboard, string.Empty);
             // Success returns the configured minigame state and user array by reference. Other
             // options leave both unset.
-            if (errorType_GetClanChallengeLeaderboard == ServerErrorEnum.AllIsGood)
+            if (errorType_GetClanChallengeLeaderboard == ServerErrorEnum.Success)
             {
                 getClanChallengeLeaderboardCallbackParameters.clanMinigameParams =
                     clanMinigameParams_GetClanChallengeLeaderboard;
@@ -692,11 +850,11 @@ namespace Product.Server
             }, serverResponseDelay);
         }
 
-        public void GetClansLeaderboard(GetClansLeaderboardCallback callback)
+        public void GetClansLeaderboard(GeneralCallback callback)
         {
             GetClansLeaderboardCallbackParamerters getClansLeaderboardCallbackParameters =
                 new GetClansLeaderboardCallbackParamerters(errorType_GetClansLeaderboard, string.Empty);
-            if (errorType_GetClansLeaderboard == ServerErrorEnum.AllIsGood)
+            if (errorType_GetClansLeaderboard == ServerErrorEnum.Success)
             {
                 getClansLeaderboardCallbackParameters.clans = clansParams_GetClansLeaderboard;
             }
@@ -717,7 +875,7 @@ namespace Product.Server
         /// <summary>
         /// userId is not read. The outcome depends only on errorType_KickPlayerFromClan.
         /// </summary>
-        public void KickPlayerFromClan(string clanId, string userId, KickPlayerFromClanCallback callback)
+        public void KickPlayerFromClan(string clanId, string userId, GeneralCallback callback)
         {
             KickPlayerFromClanCallbackParameters kickPlayerFromClanCallbackParameters =
                 new KickPlayerFromClanCallbackParameters(errorType_KickPlayerFromClan, string.Empty);
@@ -736,7 +894,7 @@ namespace Product.Server
             CoroutineUtils.DelaySeconds(GameController.Instance, () => { callback(kickPlayerFromClanCallbackParameters); }, serverResponseDelay);
         }
 
-        public void SendGiftToClanPlayers(string clanId, SendGiftToClanPlayersCallback callback)
+        public void SendGiftToClanPlayers(string clanId, GeneralCallback callback)
         {
             SendGiftToClanPlayersCallbackParameters sendGiftToClanPlayersCallbackParameters =
                 new SendGiftToClanPlayersCallbackParameters(errorType_SendGiftToClanPlayers, string.Empty);
@@ -756,6 +914,219 @@ namespace Product.Server
             {
                 callback(sendGiftToClanPlayersCallbackParameters);
             }, serverResponseDelay);
+        }
+
+        /// <summary>
+        /// Only the transaction id is read: success echoes it back.
+        /// </summary>
+        public void ValidateIAP(string transactionId, string receipt, string currency, string price, bool isRestoring, bool adTrackingEnabled, GeneralCallback callback)
+        {
+            ValidateIAPCallbackParameters validateIAPCallbackParameters =
+                new ValidateIAPCallbackParameters(errorType_ValidateIAP, string.Empty);
+            if (errorType_ValidateIAP == ServerErrorEnum.Success)
+            {
+                validateIAPCallbackParameters.transactionId = transactionId;
+            }
+            Answer(validateIAPCallbackParameters, callback);
+        }
+
+        /// <summary>
+        /// The data is not kept: GetInventory answers from the saved state.
+        /// </summary>
+        public void SaveInventory(InventoryType inventoryType, string data, int lastModified, GeneralCallback callback)
+        {
+            SaveInventoryCallbackParams saveInventoryCallbackParams =
+                new SaveInventoryCallbackParams(errorType_SaveInventory, string.Empty);
+            if (errorType_SaveInventory == ServerErrorEnum.Success)
+            {
+                saveInventoryCallbackParams.lastModified = lastModified;
+            }
+            Answer(saveInventoryCallbackParams, callback);
+        }
+
+        /// <summary>
+        /// The mock's inventory is the saved state: success carries the saved garden patches and
+        /// flowers, keyed by their InventoryType names.
+        /// </summary>
+        public void GetInventory(GeneralCallback callback)
+        {
+            GetInventoryCallbackParameters getInventoryCallbackParameters =
+                new GetInventoryCallbackParameters(errorType_GetInventory, string.Empty);
+            if (errorType_GetInventory == ServerErrorEnum.Success)
+            {
+                getInventoryCallbackParameters.inventoryData = new Dictionary<string, object>
+                {
+                    { InventoryType.GardenPatch.ToString(), GameState.Instance.GardenPatches },
+                    { InventoryType.GardenFlower.ToString(), GameState.Instance._GardenFlowers }
+                };
+            }
+            Answer(getInventoryCallbackParameters, callback);
+        }
+
+        public void GetEventsDetails(GeneralCallback callback)
+        {
+            GetEventsDetailsCallbackParameters getEventsDetailsCallbackParameters =
+                new GetEventsDetailsCallbackParameters(errorType_GetEventsDetails, string.Empty);
+            if (errorType_GetEventsDetails == ServerErrorEnum.Success)
+            {
+                getEventsDetailsCallbackParameters.events = new List<EventParams>(eventsParams);
+            }
+            Answer(getEventsDetailsCallbackParameters, callback);
+        }
+
+        public void ClaimGift(string giftKey, GeneralCallback callback)
+        {
+            Answer(new ParamsBase(errorType_ClaimGift, string.Empty), callback);
+        }
+
+        public void ClaimDailyGift(int claimDay, GeneralCallback callback)
+        {
+            Answer(new ParamsBase(errorType_ClaimDailyGift, string.Empty), callback);
+        }
+
+        /// <summary>
+        /// Patches unlock in order: patch n needs the n - 1 saved patches before it. The price is
+        /// not read.
+        /// </summary>
+        public void UnlockPatch(int patchNumber, int price, GeneralCallback callback)
+        {
+            UnlockGardenPatchCallbackParameters unlockGardenPatchCallbackParameters =
+                new UnlockGardenPatchCallbackParameters(errorType_UnlockPatch, string.Empty);
+            if (errorType_UnlockPatch == ServerErrorEnum.Success)
+            {
+                int unlockedPatches = GameState.Instance.GardenPatches.Count;
+                if (patchNumber <= unlockedPatches)
+                {
+                    unlockGardenPatchCallbackParameters.serverError = ServerErrorEnum.AlreadyUnlockedPatch;
+                }
+                else if (patchNumber > unlockedPatches + 1)
+                {
+                    unlockGardenPatchCallbackParameters.serverError = ServerErrorEnum.PreviousPatchLocked;
+                }
+                else
+                {
+                    unlockGardenPatchCallbackParameters.serverError = PickFlower(out unlockGardenPatchCallbackParameters.flowerOrder);
+                }
+            }
+            Answer(unlockGardenPatchCallbackParameters, callback);
+        }
+
+        /// <summary>
+        /// The harvest ends harvestDurationInHours from now; the bond is the goop's order when the
+        /// patch's flower bonds with it, else 0.
+        /// </summary>
+        public void AssignGoopToPatch(int patch, int goop, GeneralCallback callback)
+        {
+            AssignGoopToPatchCallbackParameters assignGoopToPatchCallbackParameters =
+                new AssignGoopToPatchCallbackParameters(errorType_AssignGoopToPatch, string.Empty);
+            if (errorType_AssignGoopToPatch == ServerErrorEnum.Success)
+            {
+                List<GameState.GardenPatch> patches = GameState.Instance.GardenPatches;
+                List<uint> goopLevels = GameState.Instance.PetShardLevels;
+                if (patch < 1 || patch > patches.Count)
+                {
+                    assignGoopToPatchCallbackParameters.serverError = ServerErrorEnum.PatchIsLocked;
+                }
+                else if (patches[patch - 1].Goop != 0)
+                {
+                    assignGoopToPatchCallbackParameters.serverError = ServerErrorEnum.AlreadyAssignedPatch;
+                }
+                else if (goop < 1 || goop > goopLevels.Count || goopLevels[goop - 1] == 0)
+                {
+                    assignGoopToPatchCallbackParameters.serverError = ServerErrorEnum.GoopNotFound;
+                }
+                else
+                {
+                    uint flower = patches[patch - 1].Flower;
+                    assignGoopToPatchCallbackParameters.timeout = (int)TimeUtils.NowUnixTimestamp() + harvestDurationInHours * 60 * 60;
+                    assignGoopToPatchCallbackParameters.bond = flower < flowerBondGoops.Length && flowerBondGoops[flower] == goop ? goop : 0;
+                }
+            }
+            Answer(assignGoopToPatchCallbackParameters, callback);
+        }
+
+        public void ClaimPatchReward(int patch, GeneralCallback callback)
+        {
+            ClaimHarvest(patch, errorType_ClaimPatchReward, true, callback);
+        }
+
+        /// <summary>
+        /// A claim that does not wait for the harvest timer. The cost is not read.
+        /// </summary>
+        public void SpeedUpHarvest(int patchNumber, int cost, GeneralCallback callback)
+        {
+            ClaimHarvest(patchNumber, errorType_SpeedUpHarvest, false, callback);
+        }
+
+        /// <summary>
+        /// Success carries a reward within harvestPoints, the patch's next flower, and whether the
+        /// harvested flower was claimed for the first time.
+        /// </summary>
+        private void ClaimHarvest(int patch, ServerErrorEnum errorType, bool waitForTimer, GeneralCallback callback)
+        {
+            ClaimPatchRewardCallbackParameters claimPatchRewardCallbackParameters =
+                new ClaimPatchRewardCallbackParameters(errorType, string.Empty);
+            if (errorType == ServerErrorEnum.Success)
+            {
+                List<GameState.GardenPatch> patches = GameState.Instance.GardenPatches;
+                if (patch < 1 || patch > patches.Count)
+                {
+                    claimPatchRewardCallbackParameters.serverError = ServerErrorEnum.PatchIsLocked;
+                }
+                else if (patches[patch - 1].Goop == 0)
+                {
+                    claimPatchRewardCallbackParameters.serverError = ServerErrorEnum.NoGoopInPatch;
+                }
+                else if (waitForTimer && patches[patch - 1].Timeout > TimeUtils.NowUnixTimestamp())
+                {
+                    claimPatchRewardCallbackParameters.serverError = ServerErrorEnum.PatchTimerStillActive;
+                }
+                else
+                {
+                    GameState.GardenFlower harvested = GameState.GardenFlowers[patches[patch - 1].Flower];
+                    claimPatchRewardCallbackParameters.serverError = PickFlower(out claimPatchRewardCallbackParameters.newFlower);
+                    claimPatchRewardCallbackParameters.reward = UnityEngine.Random.Range(harvestPoints.min, harvestPoints.max + 1);
+                    claimPatchRewardCallbackParameters.isFlowerFirstClaim =
+                        harvested == null || harvested.State != GameState.GardenFlowerState.Claimed;
+                }
+            }
+            Answer(claimPatchRewardCallbackParameters, callback);
+        }
+
+        /// <summary>
+        /// A random flower of gardenLevel; InvalidGardenLevel when no flower has that level.
+        /// </summary>
+        private ServerErrorEnum PickFlower(out int flower)
+        {
+            List<int> flowers = new List<int>();
+            for (int order = 0; order < flowerGardenLevels.Length; order++)
+            {
+                if (flowerGardenLevels[order] == gardenLevel)
+                {
+                    flowers.Add(order);
+                }
+            }
+            flower = flowers.Count > 0 ? RandomUtils.ChooseRandom(flowers.ToArray()) : 0;
+            return flowers.Count > 0 ? ServerErrorEnum.Success : ServerErrorEnum.InvalidGardenLevel;
+        }
+
+        /// <summary>
+        /// Answers as the calls above do: NotSignedIn and NotConnectedToClan at once, every other
+        /// option after serverResponseDelay, a ServerDown reply with serverBackTime.
+        /// </summary>
+        private void Answer(ParamsBase reply, GeneralCallback callback)
+        {
+            if (reply.serverError == ServerErrorEnum.ServerDown)
+            {
+                reply.serverBackTime = serverBackTime;
+            }
+            if (reply.serverError == ServerErrorEnum.NotSignedIn ||
+                reply.serverError == ServerErrorEnum.NotConnectedToClan)
+            {
+                callback(reply);
+                return;
+            }
+            CoroutineUtils.DelaySeconds(GameController.Instance, () => { callback(reply); }, serverResponseDelay);
         }
 
         /// <summary>

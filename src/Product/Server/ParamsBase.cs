@@ -10,9 +10,9 @@ namespace Product.Server
 
 
         /// <summary>
-        /// With no arguments this reply reports success: AllIsGood and an empty error message.
+        /// With no arguments this reply reports success: Success and an empty error message.
         /// </summary>
-        public ContributeToClanChallengeCallbackparameters(ServerErrorEnum pServerError = ServerErrorEnum.AllIsGood, string pErrorMessage = "")
+        public ContributeToClanChallengeCallbackparameters(ServerErrorEnum pServerError = ServerErrorEnum.Success, string pErrorMessage = "")
             : base(pServerError, pErrorMessage)
         {
         }
@@ -26,7 +26,7 @@ namespace Product.Server
         /// <summary>
         /// Same success defaults as the contribution reply; users stays null until assigned.
         /// </summary>
-        public GetClanChallengeLeaderboardCallbackParameters(ServerErrorEnum pServerError = ServerErrorEnum.AllIsGood, string pErrorMessage = "")
+        public GetClanChallengeLeaderboardCallbackParameters(ServerErrorEnum pServerError = ServerErrorEnum.Success, string pErrorMessage = "")
             : base(pServerError, pErrorMessage)
         {
         }

@@ -9,6 +9,7 @@ namespace Product.Server
         /// Left false unless the caller sets it after construction.
         /// </summary>
         public bool isNew;
+        public string userToken;
 
         public SignInCallbackParameters(
             ServerErrorEnum pServerError = ServerErrorEnum.Success,

@@ -36,7 +36,7 @@ namespace Product.UI
                 // must come before the description field.
                 nameInput = inputFields[0];
             }
-            (clanModel as IClanModel).Name = nameInput.text;
+            (clanModel as IModifiableClanModel).Name = nameInput.text;
         }
 
 
@@ -48,7 +48,7 @@ namespace Product.UI
                 // The description field is taken as the second InputField child.
                 descriptionInput = inputFields[1];
             }
-            (clanModel as IClanModel).Description = descriptionInput.text;
+            (clanModel as IModifiableClanModel).Description = descriptionInput.text;
         }
 
 
@@ -67,7 +67,7 @@ namespace Product.UI
             {
                 minMaxStageIndex += 1;
             }
-            (clanModel as IClanModel).MinMaxStage = ClansSettingsModel.Instance.ClanMinMaxStageOptions[minMaxStageIndex];
+            (clanModel as IModifiableClanModel).MaxStageRequirement = ClansSettingsModel.Instance.ClanMinMaxStageOptions[minMaxStageIndex];
             // Dispatched after the model is set, so listeners read the new value.
             GlobalMessagesHub.Instance.Dispatch(new ClanModelUpdatedMessage(clanModel as IClanModel));
         }
@@ -90,7 +90,7 @@ namespace Product.UI
             {
                 minMaxStageIndex -= 1;
             }
-            (clanModel as IClanModel).MinMaxStage = ClansSettingsModel.Instance.ClanMinMaxStageOptions[minMaxStageIndex];
+            (clanModel as IModifiableClanModel).MaxStageRequirement = ClansSettingsModel.Instance.ClanMinMaxStageOptions[minMaxStageIndex];
             GlobalMessagesHub.Instance.Dispatch(new ClanModelUpdatedMessage(clanModel as IClanModel));
         }
 
@@ -106,7 +106,7 @@ namespace Product.UI
             {
                 autoKickDaysIndex += 1;
             }
-            (clanModel as IClanModel).AutoKickDays =
+            (clanModel as IModifiableClanModel).AutoKickDays =
                 ClansSettingsModel.Instance.ClanAutoKickDaysOptions[autoKickDaysIndex];
             GlobalMessagesHub.Instance.Dispatch(new ClanModelUpdatedMessage(clanModel as IClanModel));
         }
@@ -123,7 +123,7 @@ namespace Product.UI
             {
                 autoKickDaysIndex -= 1;
             }
-            (clanModel as IClanModel).AutoKickDays =
+            (clanModel as IModifiableClanModel).AutoKickDays =
                 ClansSettingsModel.Instance.ClanAutoKickDaysOptions[autoKickDaysIndex];
             GlobalMessagesHub.Instance.Dispatch(new ClanModelUpdatedMessage(clanModel as IClanModel));
         }
