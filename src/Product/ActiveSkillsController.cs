@@ -6,7 +6,7 @@ using UnityEngine;
 using Product.Settings;
 using Product.Graphics.Gameplay.Spells;
 using Zaltarex.Messages;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 
 namespace Product
 {

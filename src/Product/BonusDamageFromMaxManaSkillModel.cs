@@ -5,6 +5,7 @@ using Zaltarex.Utils;
 using Product.UI;
 using Product.Settings;
 using Product.Parameters;
+using DisplayValueType = Product.UI.DisplayValueType;
 
 using UnityEngine;
 

@@ -3,6 +3,7 @@ using Zaltarex.Math;
 using Zaltarex.UI;
 using Zaltarex.Utils;
 using Product.Parameters;
+using DisplayValueType = Product.UI.DisplayValueType;
 using Product.UI;
 using Product.Settings;
 using UnityEngine;

@@ -2,7 +2,7 @@ using Zaltarex;
 using Zaltarex.Animation;
 using Zaltarex.UI;
 using UnityEngine;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Product;
 
 namespace Product

@@ -5,7 +5,7 @@ using Zaltarex.Gameplay;
 using Zaltarex.Messages;
 using Zaltarex.Purchasing;
 using Zaltarex.Reporting;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 
 namespace Product
 {
@@ -58,6 +58,9 @@ namespace Product
             {
                 GameState.Instance.SkillsResetCount = 0;
             }
+
+            // The saved levels' bonuses go back into effect at each start.
+            ApplySkillsBonuses();
         }
 
         public void OnMessage<T>(T message) where T : class

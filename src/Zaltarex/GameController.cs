@@ -32,7 +32,36 @@ namespace Zaltarex
                 if (type.IsSubclassOf(typeof(ZaltarexScriptableObject)) && !type.IsAbstract && !type.ContainsGenericParameters)
                     Register((ZaltarexScriptableObject)ScriptableObject.CreateInstance(type));
             foreach (ZaltarexScriptableObject asset in assets)
+            {
+                FillReferences(asset, new List<Type>());
                 Inject(asset);
+            }
+        }
+
+        /// <summary>
+        /// Gives each empty asset reference of a setup asset its asset, as the asset files do in the editor:
+        /// the registered asset for a setup asset's type, else an asset of its own, filled the same way.
+        /// </summary>
+        static void FillReferences(ScriptableObject asset, List<Type> path)
+        {
+            path.Add(asset.GetType());
+            for (Type type = asset.GetType(); type != typeof(ScriptableObject); type = type.BaseType)
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type fieldType = field.FieldType;
+                    if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField))) || !fieldType.IsSubclassOf(typeof(ScriptableObject))
+                        || fieldType.IsAbstract || fieldType.ContainsGenericParameters || path.Contains(fieldType) || (UnityEngine.Object)field.GetValue(asset) != null)
+                        continue;
+                    if (fieldType.IsSubclassOf(typeof(ZaltarexScriptableObject)))
+                    {
+                        field.SetValue(asset, ServiceLocator.Get(fieldType));
+                        continue;
+                    }
+                    ScriptableObject reference = ScriptableObject.CreateInstance(fieldType);
+                    FillReferences(reference, path);
+                    field.SetValue(asset, reference);
+                }
+            path.Remove(asset.GetType());
         }
 
         void Register(ZaltarexScriptableObject asset)
@@ -55,13 +84,26 @@ namespace Zaltarex
 
         void Start()
         {
-            foreach (ZaltarexScriptableObject asset in assets)
-                asset.OnGameAwake();
-            foreach (ZaltarexScriptableObject asset in assets)
-                asset.OnGameLateAwake();
+            ForEachAsset(asset => asset.OnGameAwake());
+            ForEachAsset(asset => asset.OnGameLateAwake());
             IsGameLoaded = true;
+            ForEachAsset(asset => asset.OnGameSceneLoaded());
+        }
+
+        /// <summary>Calls a hook on every asset; as with the engine's own messages, one that fails stops no other.</summary>
+        void ForEachAsset(Action<ZaltarexScriptableObject> hook)
+        {
             foreach (ZaltarexScriptableObject asset in assets)
-                asset.OnGameSceneLoaded();
+            {
+                try
+                {
+                    hook(asset);
+                }
+                catch (Exception exception)
+                {
+                    Debug.LogException(exception);
+                }
+            }
         }
 
         /// <summary>Runs action once, on the next frame.</summary>
@@ -80,8 +122,7 @@ namespace Zaltarex
 
         void OnApplicationPause(bool pause)
         {
-            foreach (ZaltarexScriptableObject asset in assets)
-                asset.OnApplicationPause(pause);
+            ForEachAsset(asset => asset.OnApplicationPause(pause));
             if (pause)
                 GameStateManager.Save();
         }

@@ -12,7 +12,7 @@ namespace Zaltarex
 		/// <summary>The zero-based highest stage reached.</summary>
 		public static int EffectiveMaxStage
 		{
-			get { return (int)Math.Max(Instance.MaxStage, Instance.Stage); }
+			get { return (int)System.Math.Max(Instance.MaxStage, Instance.Stage); }
 		}
 
 		/// <summary>The saved flowers keyed by their order, written through to _GardenFlowers.</summary>
@@ -38,7 +38,7 @@ namespace Zaltarex
 		static int CompareVersions(string a, string b)
 		{
 			string[] x = a.Split('.'), y = b.Split('.');
-			for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
+			for (int i = 0; i < System.Math.Max(x.Length, y.Length); i++)
 			{
 				int u = i < x.Length ? int.Parse(x[i]) : 0, v = i < y.Length ? int.Parse(y[i]) : 0;
 				if (u != v)

@@ -45,7 +45,7 @@ namespace Product.Gameplay
 					return null;
 				}
 
-				var format = cfg.isPercent ? DisplayValueType.PERCENT : DisplayValueType.FLOAT;
+				var format = cfg.isPercent ? DisplayValueType.Percent : DisplayValueType.Float;
 
 				return FloatParameterText.GetFloatText(_bonusModel.BonusValue, format, false);
 			}

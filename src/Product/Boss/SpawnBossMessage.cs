@@ -1,0 +1,7 @@
+namespace Product.Boss
+{
+    /// <summary>Sent when a boss fight starts.</summary>
+    public class SpawnBossMessage
+    {
+    }
+}

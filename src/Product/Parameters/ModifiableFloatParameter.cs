@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Product.Parameters
+{
+    [CreateAssetMenu(menuName = "Hopeless Heroes/Parameters/Float Parameter")]
+    public class ModifiableFloatParameter : ModifiableParameter<float>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Product.Parameters
+{
+    [CreateAssetMenu(menuName = "Hopeless Heroes/Parameters/Simple Float Parameter")]
+    public class SimpleModifiableFloatParameter : ModifiableFloatParameter
+    {
+    }
+}
