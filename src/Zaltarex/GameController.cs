@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Zaltarex.Messages;
+using Zaltarex.UI;
 using Zaltarex.Utils;
 
 namespace Zaltarex
 {
     /// <summary>
-    /// Starts the game, as the scene does: loads the saved state, creates and registers the game's setup
-    /// assets, and runs their hooks in order. It hosts the game's coroutines and the actions queued for
+    /// Starts the game, as the scene does: adds the UIManager, loads the saved state, creates and
+    /// registers the game's setup assets, and runs their hooks in order. It hosts the game's coroutines and the actions queued for
     /// the next frame.
     /// </summary>
     public class GameController : MonoBehaviour
@@ -25,6 +26,7 @@ namespace Zaltarex
         void Awake()
         {
             Instance = this;
+            gameObject.AddComponent<UIManager>();
             ServiceLocator.Clear();
             GlobalMessagesHub.Instance.Clear();
             GameStateManager.Load();

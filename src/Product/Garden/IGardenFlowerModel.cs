@@ -1,6 +1,6 @@
 using Zaltarex;
 using Zaltarex.Animation;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.UI;
 using Product.Settings;
 

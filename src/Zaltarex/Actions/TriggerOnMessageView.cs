@@ -56,9 +56,8 @@ namespace Zaltarex.Actions
         {
             foreach (var trigger in triggers)
             {
-                // Subscribes using the type of the predicate object itself, while Draw matches on
-                // the message type the predicate reports.
-                controller.SubscribeToRefreshMessage(trigger.message.GetType());
+                // Subscribes to the message type the predicate reports, which Draw matches on.
+                controller.SubscribeToRefreshMessage((trigger.message as IMessagePredicate).GetMessageType());
             }
         }
 

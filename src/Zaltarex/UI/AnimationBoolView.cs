@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Zaltarex.UI
 {
-    using Messages;
+    using Zaltarex.Messages;
     using Utils;
 
 

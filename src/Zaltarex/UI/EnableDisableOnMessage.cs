@@ -4,7 +4,7 @@ using Zaltarex.Utils;
 
 namespace Zaltarex.UI
 {
-    using Messages;
+    using Zaltarex.Messages;
 
     /// <summary>
     /// Enables or disables one component whenever a matching message type arrives, and optionally
