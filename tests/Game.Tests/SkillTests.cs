@@ -186,7 +186,7 @@ namespace Game.Tests
             CurrencyManager.EarnAmount(Currency.SkillPoints, 2);
             CurrencyManager.EarnAmount(Currency.Gems, 2);
             Assert.Equal("1", badge.GetText());
-            GlobalMessagesHub.Instance.Dispatch(new RootUIShownMessage { UIName = "SkillTreeMenu" });
+            GlobalMessagesHub.Instance.Dispatch(new RootUIShownMessage("SkillTreeMenu"));
 
             Assert.Equal("0", badge.GetText());
             Assert.Equal(2, changed.Count);
