@@ -15,11 +15,6 @@ namespace Game.Tests
 {
     public class ServerTests : GameTestBase
     {
-        static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-        }
-
         /// <summary>Boots the game with the mock server answering after one second.</summary>
         MockServerAPI BootWithServer()
         {
@@ -84,6 +79,28 @@ namespace Game.Tests
             Set(mock, "errorType_ValidateIAP", ServerErrorEnum.Success);
             var validated = Call<ValidateIAPCallbackParameters>(cb => Server.ValidateIAP("t1", "receipt", "USD", "0.99", false, false, cb));
             Assert.Equal("t1", validated.transactionId);
+        }
+
+        [Fact]
+        public void AnErrorIsReportedWithItsTextOrTheFallbackWithTheDetails()
+        {
+            Boot();
+            LocalizedTextModel text = Set(Set(ScriptableObject.CreateInstance<LocalizedTextModel>(), "id", "error.patch"), "defaultText", "Patch locked");
+            Set(Asset<ServerErrorMessagesModel>(), "errorMessages", new[]
+            {
+                new ServerErrorMessagesModel.ErrorMessage { errorCode = "PatchIsLocked", errorMessage = text, addErrorDetails = true },
+            });
+            StartGame();
+            ServerConnectionController connection = Asset<ServerConnectionController>();
+            List<ServerDownMessage> down = Record<ServerDownMessage>();
+
+            Assert.Equal("Patch locked: p3", connection.ReportError("AssignGoop", new ParamsBase(ServerErrorEnum.PatchIsLocked, "p3")));
+            Assert.Equal("UGP: GeneralError\nEx:\nboom", connection.ReportError("UnlockGardenPatch", new ParamsBase(ServerErrorEnum.GeneralError, "Exception: boom")));
+            ParamsBase serverDown = new ParamsBase(ServerErrorEnum.ServerDown, null) { serverBackTime = (long)RealUtcTime.RealTime + 60 };
+            connection.ReportError("Login", serverDown);
+
+            Assert.Single(down);
+            Assert.True(connection.IsServerMaintenance);
         }
 
         [Fact]

@@ -46,6 +46,24 @@ namespace Product.Server
         }
 
         /// <summary>
+        /// The text to show for a failed call from origin. A server down starts the maintenance countdown
+        /// and a version too low asks for an update.
+        /// </summary>
+        public string ReportError(string origin, ParamsBase response)
+        {
+            if (response.serverError == ServerErrorEnum.ServerDown)
+            {
+                maintenanceModel.ServerBackTimestamp = (int)response.serverBackTime;
+                GlobalMessagesHub.Instance.Dispatch(new ServerDownMessage(response.serverBackTime));
+            }
+            else if (response.serverError == ServerErrorEnum.VersionTooLow)
+            {
+                GlobalMessagesHub.Instance.Dispatch(VersionTooLowMessage.instance);
+            }
+            return ServerErrorMessagesModel.GetErrorMessage(origin, response.serverError, response.errorMessage);
+        }
+
+        /// <summary>
         /// Replaces the saved garden patches and flowers with the server's, then tells the garden
         /// which flowers it got. A failed read leaves the garden as it is.
         /// </summary>
