@@ -53,6 +53,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheManaViewIsRefreshedWhenManaChanges()
+        {
+            BootWithMana(4f);
+            GameObject ui = new GameObject("mana");
+            ui.SetActive(false);
+            ui.AddComponent<Zaltarex.UI.UIController>();
+            ui.AddComponent<ManaChangeRefresher>();
+            DrawCounter counter = ui.AddComponent<DrawCounter>();
+            ui.SetActive(true);
+            EngineLoop.Step(FRAME);
+            ui.GetComponent<Zaltarex.UI.UIController>().Refresh();
+
+            mana.Mana = 8f;
+
+            Assert.Equal(2, counter.draws);
+        }
+
+        class DrawCounter : Zaltarex.UI.UIView
+        {
+            public int draws;
+
+            public override void Draw(object message)
+            {
+                draws++;
+            }
+        }
+
+        [Fact]
         public void AfterAnUpdateThePoolStartsFull()
         {
             BootWithMana(2f, newVersion: true);

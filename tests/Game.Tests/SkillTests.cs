@@ -191,5 +191,51 @@ namespace Game.Tests
             Assert.Equal("0", badge.GetText());
             Assert.Equal(2, changed.Count);
         }
+        [Fact]
+        public void EverySkillDescribesItsBonusAndRemovingItUndoesApplyingIt()
+        {
+            BootWithSkillTree();
+            List<ModifiableFloatParameter> parameters = new List<ModifiableFloatParameter>();
+            List<BonusConfig> configs = new List<BonusConfig>();
+            foreach (string key in System.Enum.GetNames(typeof(BonusType)))
+            {
+                ModifiableFloatParameter parameter = ScriptableObject.CreateInstance<ModifiableFloatParameter>();
+                parameter.SetValue(2f);
+                parameters.Add(parameter);
+                configs.Add(new BonusConfig { bonus = key, floatParameter = parameter, isMultiplied = key == "TapDamage" });
+            }
+            Set(BonusesSettings.Instance, "bonuses", configs.ToArray());
+            GameState.Instance.SkillsUpgradeLevels[0] = 2;
+            int described = 0;
+            foreach (System.Type type in typeof(SkillModel).Assembly.GetTypes())
+            {
+                if (type.IsAbstract || !type.IsSubclassOf(typeof(SkillModel)))
+                    continue;
+                SkillModel skill = (SkillModel)ScriptableObject.CreateInstance(type);
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                {
+                    if (field.FieldType == typeof(RollingExponentialDiscreteFormula))
+                        field.SetValue(skill, new RollingExponentialDiscreteFormula { baseValue = 0.5f, factor = 2f });
+                    else if (field.FieldType == typeof(LinearDiscreteFormula))
+                        field.SetValue(skill, new LinearDiscreteFormula { baseValue = 1f, step = 0.5f });
+                    else if (field.FieldType == typeof(ScriptableObject))
+                        field.SetValue(skill, Set(ScriptableObject.CreateInstance<Zaltarex.LocalizedTextModel>(), "defaultText", "Bonus"));
+                    else if (field.FieldType == typeof(SimpleModifiableFloatParameter))
+                        field.SetValue(skill, ScriptableObject.CreateInstance<SimpleModifiableFloatParameter>());
+                }
+
+                string description = skill.GetBonusDescription(2);
+                skill.ApplySkill();
+                skill.RemoveSkill();
+
+                if (description != null)
+                {
+                    Assert.StartsWith("Bonus", description);
+                    described++;
+                }
+                Assert.All(parameters, parameter => Assert.Equal(2f, parameter.GetValue(), 4));
+            }
+            Assert.Equal(24, described);
+        }
     }
 }
