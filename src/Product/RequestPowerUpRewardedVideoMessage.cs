@@ -5,7 +5,7 @@ using Zaltarex.Utils;
 using Zaltarex.UI;
 using Zaltarex;
 using UnityEngine.UI;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Product.Settings;
 using Zaltarex.Advertising;
 

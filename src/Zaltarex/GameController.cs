@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using Zaltarex.Advertising;
 using Zaltarex.Messages;
 using Zaltarex.UI;
 using Zaltarex.Utils;
@@ -30,6 +31,7 @@ namespace Zaltarex
             ServiceLocator.Clear();
             GlobalMessagesHub.Instance.Clear();
             GameStateManager.Load();
+            Ads.Init();
             foreach (Type type in typeof(GameController).Assembly.GetTypes())
                 if (type.IsSubclassOf(typeof(ZaltarexScriptableObject)) && !type.IsAbstract && !type.ContainsGenericParameters)
                     Register((ZaltarexScriptableObject)ScriptableObject.CreateInstance(type));

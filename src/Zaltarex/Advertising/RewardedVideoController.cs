@@ -223,8 +223,11 @@ namespace Zaltarex.Advertising {
       var type = message.GetType();
       if (type == typeof(WatchedRewardedVideoMessage)) {
         OnRVSuccessful(message as WatchedRewardedVideoMessage);
-      } else if (type == typeof(RewardedVideoSkippedMessage)) {
+      } else if (type == typeof(RewardedVideoSkippedMessage) || type == typeof(RewardedVideoEndedMessage)) {
         WaitForRewardedVideoFinished();
+      } else if (type == typeof(RewardedVideoFailedMessage)) {
+        StopWaitingForRewardedVideoFinished();
+        OnRVFailed();
       } else if (type == typeof(RewardedVideoStartedMessage)) {
         waitingForRV = true;
       } else if (messageTypes.Contains(type)) {
