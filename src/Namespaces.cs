@@ -4,3 +4,5 @@ namespace Zaltarex.UI.Animations { }
 namespace Product.Meta { }
 namespace Product.Settings.Boss { }
 namespace Zaltarex.Settings { }
+namespace Zaltarex.Comparators { }
+namespace Zaltarex.UI.Tracking { }

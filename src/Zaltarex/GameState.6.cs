@@ -511,7 +511,7 @@ namespace Zaltarex {
           }
     
     public enum SpecialOfferVisual {
-      
+            None = 0,
             Genie = 1,
             Sale = 2,
             KillerPack = 3

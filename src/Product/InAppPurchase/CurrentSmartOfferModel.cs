@@ -5,7 +5,7 @@ using Zaltarex;
 using Zaltarex.InAppPurchase;
 using Zaltarex.Utils;
 using Product.Settings;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.UI;
 
 namespace Product.InAppPurchase

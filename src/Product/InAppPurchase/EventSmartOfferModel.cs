@@ -6,7 +6,7 @@ using Zaltarex.InAppPurchase;
 using Zaltarex.Utils;
 using Product.Settings;
 using Zaltarex.UI;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Product.Events;
 
 namespace Product.InAppPurchase

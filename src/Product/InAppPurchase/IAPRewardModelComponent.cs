@@ -4,7 +4,7 @@ namespace Product.InAppPurchase
     using UI;
     using UnityEngine;
     using Zaltarex;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
     using Zaltarex.InAppPurchase;
     using Zaltarex.UI;
     using Zaltarex.Utils;

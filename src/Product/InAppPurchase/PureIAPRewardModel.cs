@@ -7,7 +7,7 @@ namespace Product.InAppPurchase
     using UnityEngine.Assertions;
     using Zaltarex;
     using Zaltarex.Config;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
     using Zaltarex.InAppPurchase;
     using Zaltarex.UI;
     using Zaltarex.Utils;

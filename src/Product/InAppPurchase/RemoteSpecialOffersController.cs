@@ -3,7 +3,7 @@ namespace Product.InAppPurchase
 	using UnityEngine;
 	using Zaltarex;
 	using Zaltarex.Config;
-	using Zaltarex.GameState;
+	using static Zaltarex.GameState;
 	using Zaltarex.Collections;
 	using System.Collections.Generic;
 	using Zaltarex.InAppPurchase;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Config;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.InAppPurchase;
 using Zaltarex.Messages;
 using Zaltarex.Reporting;
@@ -60,8 +60,7 @@ namespace Product.InAppPurchase
             if (smartOffersModel.IsCurrentOfferSet)
             {
                 // CurrentOfferIndex is not kept in GameState, so it is rebuilt from the stored
-                // offer id. CurrentTierOffers is read only once, because reading it can itself
-                // reset the index.
+                // offer id.
                 UnityEngine.Object[] models = smartOffersModel.CurrentTierOffers;
                 for (int i = 0; i < models.Length; i++)
                 {
@@ -123,9 +122,12 @@ namespace Product.InAppPurchase
                         SelectOffer();
                         GlobalMessagesHub.Instance.Unsubscribe<StageChangedMessage>(this);
                     }
+                    else
+                    {
+                        GlobalMessagesHub.Instance.Subscribe<StageChangedMessage>(this);
+                    }
 
                     GlobalMessagesHub.Instance.Unsubscribe<PlayerOfferTierSetMessage>(this);
-                    GlobalMessagesHub.Instance.Subscribe<StageChangedMessage>(this);
                 }
             }
             else if (message.GetType() == typeof(IAPPurchasedMessage))
@@ -269,7 +271,7 @@ namespace Product.InAppPurchase
             smartOffersModel.DidBuyCurrentOffer = false;
 
             //pick a first offer for tier determined by the segmentation
-            RandomUtils.OverrideSeed(GameState.Instance.Udid.GetHashCode() + smartOffersModel.CurrentOfferTier);
+            RandomUtils.OverrideSeed(Utilities.StableHash(GameState.Instance.Udid) + smartOffersModel.CurrentOfferTier);
             smartOffersModel.CurrentOfferIndex = UnityEngine.Random.Range(0, smartOffersModel.CurrentTierOffers.Length);
             RandomUtils.ResumeSeed();
         }

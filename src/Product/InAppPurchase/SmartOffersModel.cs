@@ -1,6 +1,6 @@
 using UnityEngine;
 using Zaltarex;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.Utils;
 using System;
 using System.Collections.Generic;
@@ -43,7 +43,7 @@ namespace Product.InAppPurchase
                 // the same for a given device on every read.
                 if (GameState.Instance.TotalOffersOffered <= 1 && CurrentOfferTier <= firstOfferTiers.Length)
                 {
-                    RandomUtils.OverrideSeed(GameState.Instance.Udid.GetHashCode() + 100);
+                    RandomUtils.OverrideSeed(Utilities.StableHash(GameState.Instance.Udid) + 100);
                     bool firstChance = RandomUtils.RandBool(chanceToGetAltFirstOffer);
                     RandomUtils.ResumeSeed();
 
@@ -52,9 +52,6 @@ namespace Product.InAppPurchase
                         OfferTier firstOfferTier = firstOfferTiers[CurrentOfferTier - 1];
                         if (firstOfferTier.offers.Length > 0)
                         {
-                            // Reading CurrentTier has a side effect: each read draws a new
-                            // unseeded index.
-                            CurrentOfferIndex = UnityEngine.Random.Range(0, firstOfferTier.offers.Length);
                             return firstOfferTier;
                         }
                     }

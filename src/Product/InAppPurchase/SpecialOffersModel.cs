@@ -6,7 +6,7 @@ namespace Product.InAppPurchase
     using Zaltarex.Utils;
     using Zaltarex.InAppPurchase;
     using Zaltarex.Config;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
 
     /// <summary>
     /// Holds the offer lists set in the Inspector, optional remote replacements for them, and the
