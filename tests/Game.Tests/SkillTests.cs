@@ -30,7 +30,8 @@ namespace Game.Tests
             GameState.Instance.Gems = gems;
             allGold = ScriptableObject.CreateInstance<ModifiableFloatParameter>();
             allGold.SetValue(1f);
-            ModifiableFloatParameter manaCap = ScriptableObject.CreateInstance<ModifiableFloatParameter>();
+            ModifiableFloatParameter manaCap = (ModifiableFloatParameter)typeof(ManaModel)
+                .GetField("manaCap", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Asset<ManaModel>());
             Set(Asset<BonusesSettings>(), "bonuses", new[]
             {
                 new BonusConfig { bonus = "AllGold", floatParameter = allGold },
@@ -174,6 +175,20 @@ namespace Game.Tests
             Assert.Equal(1, goldSkill.CurrentLevel);
             Assert.Equal(1.5f, allGold.GetValue());
             Assert.Equal(2, goldSkill.SubtreeModel.InvestedPoints);
+        }
+
+        [Fact]
+        public void AtStartTheSavedBonusesApplyAfterEveryAwakeAndBeforeTheGameIsLoaded()
+        {
+            GameStateManager.Load();
+            GameState.Instance.SkillsUpgradeLevels.AddRange(new uint[] { 1, 1 });
+            GameState.Instance.Mana = 3f;
+            GameStateManager.Save();
+
+            BootWithSkillTree();
+
+            Assert.Equal(15, Asset<ManaModel>().ManaCap);
+            Assert.Equal(3f, Asset<ManaModel>().Mana);
         }
 
         [Fact]
