@@ -120,13 +120,14 @@ namespace MiniGame
         }
         public void ApplyDamage(int damage, float delay)
         {
-            // Alive is checked when the hit is scheduled; hp changes only after the delay.
+            // Alive is checked when the hit is scheduled and again when it lands, after the delay.
             if (!isAlive)
             {
                 return;
             }
             CoroutineUtils.DelaySeconds(this, () =>
             {
+                if (!isAlive) return;
                 skeleton.AnimationState.SetAnimation(0, hitAnimation, false);
                 skeleton.AnimationState.Complete += OnHitAnimationComplete;
 

@@ -56,6 +56,7 @@ namespace MiniGame
         public float minPortalScale = 0.2f;
 
         public float gameTime;
+        private float roundTime;
         public int playerDamage = 1;
 
         [Header("Blobs")]
@@ -95,6 +96,7 @@ namespace MiniGame
 
             masterSpine = master.GetComponentInChildren<Spine.Unity.SkeletonAnimation>();
 
+            roundTime = gameTime;
             ResetGame();
             // Overrides the time set by ResetGame, adding half a second before the countdown
             // starts.
@@ -103,11 +105,13 @@ namespace MiniGame
         private void ResetGame()
         {
             startTime = Time.time;
+            gameTime = roundTime;
             timer.CurrentProgress = 1;
             timeText.Text = gameTime.ToString("N1");
 
-            // Also clears both second spawners so a new round starts empty.
+            // Also clears the blobs in flight and both second spawners so a new round starts empty.
             monstersPool.ReturnAll();
+            System.Array.Find(FindObjectsOfType<GameObjectPool>(), pool => pool.name.Contains("Blob")).ReturnAll();
 
             spawnedSoFar = 0;
             saved = 0;

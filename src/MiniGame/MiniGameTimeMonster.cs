@@ -22,7 +22,8 @@ namespace MiniGame
         {
             base.Die();
 
-            // Each kill extends the round by timeBonus, after base.Die has counted it.
+            // Each kill extends this round by timeBonus, after base.Die has counted it; ResetGame
+            // restores the round length.
             MiniGameSpawner.instance.gameTime += timeBonus;
         }
 
