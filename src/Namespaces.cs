@@ -4,3 +4,9 @@ namespace Zaltarex.UI.Animations { }
 namespace Product.Meta { }
 namespace Product.Settings.Boss { }
 namespace Zaltarex.Settings { }
+namespace Product.Analytics { }
+namespace Zaltarex.Analytics { }
+namespace Product.WebService { }
+namespace Zaltarex.Comparators { }
+namespace Zaltarex.Loc { }
+namespace Product.UI.Popups { }

@@ -2,11 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Zaltarex;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.Animation;
 
 using Product.Settings;
 using Product.Gameplay;
+using Equipment = Product.Settings.Equipment;
 
 namespace Product
 {

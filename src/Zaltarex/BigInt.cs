@@ -18,6 +18,32 @@ namespace Zaltarex
             return new BigInt(value);
         }
 
+        public static explicit operator int(BigInt amount)
+        {
+            return (int)amount.value;
+        }
+
+        /// <summary>
+        /// The amount kept in two whole numbers, as GameState keeps coins (Coins and CoinsMille):
+        /// value × 1000^mille.
+        /// </summary>
+        public static BigInt FromPair(uint value, uint mille)
+        {
+            return new BigInt(value * BigInteger.Pow(1000, (int)mille));
+        }
+
+        /// <summary>
+        /// The pair FromPair reads back, with the fewest groups of three digits dropped: exact below
+        /// 2^32, rounded down to the leading digits above.
+        /// </summary>
+        public uint ToPair(out uint mille)
+        {
+            BigInteger rest = value;
+            for (mille = 0; rest > uint.MaxValue; mille++)
+                rest /= 1000;
+            return (uint)rest;
+        }
+
         public static BigInt operator +(BigInt a, BigInt b)
         {
             return new BigInt(a.value + b.value);

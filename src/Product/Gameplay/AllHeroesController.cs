@@ -5,7 +5,6 @@ using Product.Settings;
 using Product.Upgrades;
 using Product.Config;
 using Product.Analytics;
-using Product.Tutorial;
 
 
 
@@ -37,7 +36,7 @@ namespace Product.Gameplay
 				// succeeded.
 				if (Upgrade(heroOrder))
 				{
-					var successMsg = ((RequestUpgradeHeroMessage) message).GenerateSuccessResponseMessage();
+					var successMsg = (message as RequestUpgradeHeroMessage).GenerateSuccessResponseMessage();
 					GlobalMessagesHub.Instance.Dispatch(successMsg);
 				}
 			}
@@ -51,7 +50,7 @@ namespace Product.Gameplay
 
 				if (Purchase(heroOrder, skillIndex))
 				{
-					var successMsg = ((RequestPurchaseHeroSkillMessage) message).GenerateSuccessResponseMessage();
+					var successMsg = (message as RequestPurchaseHeroSkillMessage).GenerateSuccessResponseMessage();
 					GlobalMessagesHub.Instance.Dispatch(successMsg);
 				}
 			}

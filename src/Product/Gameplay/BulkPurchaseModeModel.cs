@@ -65,6 +65,8 @@ namespace Product.Gameplay
 				var updatedModeLabel = labels[currentIndex];
 
 				ScriptableSingleton<AllHeroesSettings>.Instance.bulkPurchaseMode.SetValue(updatedModeLabel.mode);
+				GameState.Instance.BulkPurchaseMode = updatedModeLabel.mode;
+				GameStateManager.Save();
 				UpdateModeTexts(currentIndex);
 
 				GlobalMessagesHub.Instance.Dispatch(new ChangedBulkPurchaseModeMessage());

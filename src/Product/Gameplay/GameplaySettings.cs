@@ -3,7 +3,7 @@ using Product.Events;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Animation;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.UI;
 
 namespace Product.Gameplay

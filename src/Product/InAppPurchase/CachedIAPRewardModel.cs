@@ -1,6 +1,6 @@
 using UnityEngine;
 using Zaltarex;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.InAppPurchase;
 using Zaltarex.UI;
 using Zaltarex.Utils;

@@ -1,5 +1,5 @@
 using Zaltarex;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Zaltarex.InAppPurchase;
 using Zaltarex.UI;
 using Product.Settings;

@@ -1,7 +1,7 @@
 namespace Product.InAppPurchase
 {
     using UnityEngine;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
 
     /// <summary>
     /// Offer that follows a failed boss fight, available at unlockedAtStage and then every

@@ -2,7 +2,7 @@ namespace Product.InAppPurchase
 {
     using UnityEngine;
     using Zaltarex;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
 
     /// <summary>
     /// Offer tied to a day of play. offerAtDay is only stored and returned here, and the remote

@@ -2,7 +2,7 @@ namespace Product.InAppPurchase
 {
     using UnityEngine;
     using Zaltarex;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
 
     /// <summary>
     /// Offer unlocked at a given stage. It is also the base for boss offers, which reuse

@@ -5,7 +5,7 @@ namespace Product.InAppPurchase
     using UnityEngine.Assertions;
     using Zaltarex;
     using Zaltarex.Utils;
-    using Zaltarex.GameState;
+    using static Zaltarex.GameState;
     using Zaltarex.InAppPurchase;
     using Zaltarex.UI;
     using Settings;

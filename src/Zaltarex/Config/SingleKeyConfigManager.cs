@@ -45,6 +45,12 @@ namespace Zaltarex.Config
             return Instance.Configs.TryGetValue(key, out config) ? config : default(TConfig);
         }
 
+        /// <summary>Every row of the table, in no set order.</summary>
+        protected IEnumerable<TConfig> AllConfigs
+        {
+            get { return Configs.Values; }
+        }
+
         private Dictionary<TKey, TConfig> Configs
         {
             get

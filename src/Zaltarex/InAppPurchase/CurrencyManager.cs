@@ -4,7 +4,8 @@ namespace Zaltarex.InAppPurchase
 {
     /// <summary>
     /// The player's balances of the whole-number currencies, kept in GameState with their earned and
-    /// spent totals. Every change dispatches CurrencyBalanceChangedMessage.
+    /// spent totals; coins, a big amount, as the pairs Coins/CoinsMille, TotalCoinsEarned/..Mille and
+    /// TotalCoinsSpent/..Mille (BigInt.FromPair). Every change dispatches CurrencyBalanceChangedMessage.
     /// </summary>
     public static class CurrencyManager
     {
@@ -22,8 +23,16 @@ namespace Zaltarex.InAppPurchase
                 case Currency.GoopPoints:
                     return (int)state.GoopPoints;
                 default:
-                    return (int)state.Coins;
+                    // Past int range the coins read as int.MaxValue.
+                    BigInt coins = GetBigIntBalance(currency);
+                    return coins > int.MaxValue ? int.MaxValue : (int)coins;
             }
+        }
+
+        public static BigInt GetBigIntBalance(Currency currency)
+        {
+            GameState state = GameState.Instance;
+            return currency == Currency.Coins ? BigInt.FromPair(state.Coins, state.CoinsMille) : GetBalance(currency);
         }
 
         /// <summary>Adds amount to the balance and to the earned total. isFree marks an amount that no money paid for.</summary>
@@ -50,8 +59,7 @@ namespace Zaltarex.InAppPurchase
                     state.TotalGoopPointsEarned += value;
                     break;
                 default:
-                    state.Coins += value;
-                    state.TotalCoinsEarned += value;
+                    ChangeCoins(amount, false);
                     break;
             }
             GlobalMessagesHub.Instance.Dispatch(new CurrencyBalanceChangedMessage(currency));
@@ -83,12 +91,43 @@ namespace Zaltarex.InAppPurchase
                     state.TotalGoopPointsSpent += value;
                     break;
                 default:
-                    state.Coins -= value;
-                    state.TotalCoinsSpent += value;
+                    ChangeCoins(amount, true);
                     break;
             }
             GlobalMessagesHub.Instance.Dispatch(new CurrencyBalanceChangedMessage(currency));
             return true;
+        }
+
+        /// <summary>SpendAmount for an amount that may pass int range (coins).</summary>
+        public static bool SpendBigIntAmount(Currency currency, BigInt amount)
+        {
+            if (currency != Currency.Coins)
+                return SpendAmount(currency, (int)amount);
+            if (GetBigIntBalance(currency) < amount)
+                return false;
+            ChangeCoins(amount, true);
+            GlobalMessagesHub.Instance.Dispatch(new CurrencyBalanceChangedMessage(currency));
+            return true;
+        }
+
+        /// <summary>Adds amount to the coins and the earned total, or takes it from the coins into the spent total.</summary>
+        private static void ChangeCoins(BigInt amount, bool spend)
+        {
+            GameState state = GameState.Instance;
+            uint mille;
+            BigInt coins = BigInt.FromPair(state.Coins, state.CoinsMille);
+            state.Coins = (spend ? coins - amount : coins + amount).ToPair(out mille);
+            state.CoinsMille = mille;
+            if (spend)
+            {
+                state.TotalCoinsSpent = (BigInt.FromPair(state.TotalCoinsSpent, state.TotalCoinsSpentMille) + amount).ToPair(out mille);
+                state.TotalCoinsSpentMille = mille;
+            }
+            else
+            {
+                state.TotalCoinsEarned = (BigInt.FromPair(state.TotalCoinsEarned, state.TotalCoinsEarnedMille) + amount).ToPair(out mille);
+                state.TotalCoinsEarnedMille = mille;
+            }
         }
     }
 }

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Zaltarex;
+using Zaltarex.Animation;
+using static Zaltarex.GameState;
+
+namespace Product.Settings
+{
+    /// <summary>
+    /// The equipment the player owns (GameState.OwnedEquipment): one Equipment per saved record, defined
+    /// by the settings named by the record's Key, and how the master wears the equipped ones. A slot's
+    /// skeleton attachment slot is named after its EquipmentType.
+    /// </summary>
+    [CreateAssetMenu(menuName = "Hopeless Heroes/Setup/Inventory Manager")]
+    public class InventoryManager : ScriptableSingleton<InventoryManager>
+    {
+        [SerializeField]
+        private EquipmentSettings[] equipmentSettings;
+
+        private readonly Dictionary<GameState.Equipment, Equipment> items = new Dictionary<GameState.Equipment, Equipment>();
+
+        /// <summary>
+        /// The item equipped in the slot, or null.
+        /// </summary>
+        public Equipment GetEquippedItem(EquipmentType type)
+        {
+            GameState.Equipment record = GameState.Instance.OwnedEquipment.Find(owned => owned.Equipped && owned.Type == type);
+            if (record == null)
+                return null;
+            Equipment item;
+            if (!items.TryGetValue(record, out item))
+            {
+                item = CreateInstance<Equipment>();
+                item.Settings = Array.Find(equipmentSettings, settings => settings.name == record.Key);
+                items[record] = item;
+            }
+            return item;
+        }
+
+        /// <summary>
+        /// Shows the equipped items on the master's skeleton; a slot with none shows the master's own.
+        /// </summary>
+        public void DressAsMasterBlob(SkeletonAttachmentsUtility utility)
+        {
+            foreach (EquipmentType type in Enum.GetValues(typeof(EquipmentType)))
+                HideEquipment(type, false, utility);
+        }
+
+        /// <summary>
+        /// Empties the slot, or shows in it again what DressAsMasterBlob shows.
+        /// </summary>
+        public void HideEquipment(EquipmentType type, bool hide, SkeletonAttachmentsUtility utility)
+        {
+            Equipment item = GetEquippedItem(type);
+            if (hide)
+                utility.SetAttachment(type.ToString(), null);
+            else if (item == null)
+                utility.ResetAttachment(type.ToString());
+            else
+                utility.SetAttachment(type.ToString(), item.Settings.Attachment);
+        }
+
+        /// <summary>
+        /// The factor the equipment bonus of the type's slot (BonusType.EquipmentBonus...) gives.
+        /// </summary>
+        public float GetBonusMultiplier(EquipmentType type)
+        {
+            return BonusesSettings.Instance.GetBonusConfig("EquipmentBonus" + type).floatParameter.GetValue();
+        }
+    }
+}

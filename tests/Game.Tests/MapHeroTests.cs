@@ -1,0 +1,409 @@
+using System.Collections.Generic;
+using System.Linq;
+using Product;
+using Product.Gameplay;
+using Product.Map;
+using Product.Parameters;
+using Product.Settings;
+using Product.UI;
+using UnityEngine;
+using Xunit;
+using Zaltarex;
+using Zaltarex.Animation;
+using Zaltarex.Audio;
+using Zaltarex.Config;
+using Zaltarex.InAppPurchase;
+using Zaltarex.Messages;
+using Zaltarex.UI;
+using Zaltarex.UI.Messages;
+using static Zaltarex.GameState;
+using static Zaltarex.Utils.MathsUtils;
+
+namespace Game.Tests
+{
+    public class MapHeroTests : GameTestBase
+    {
+        MapModel map;
+        MapSegmentModel first, second;
+        HeroSettings hero;
+
+        /// <summary>
+        /// Boots with a map of two segments, stages 0-50 and 51-100, the player at stage 31 (index 30)
+        /// and 61 the best.
+        /// </summary>
+        void BootWithMap()
+        {
+            Boot();
+            GameState.Instance.Stage = 30;
+            GameState.Instance.MaxStage = 60;
+            first = Segment(0, 50, "PathA");
+            second = Segment(51, 100, "PathB");
+            Set(Asset<MapSettingsModel>(), "segments", new[] { first, second });
+            map = ScriptableObject.CreateInstance<MapModel>();
+            Set(Asset<MapController>(), "mapModel", map);
+            Set(Asset<WorldsManager>(), "stageLimit", 100);
+            StartGame();
+        }
+
+        /// <summary>
+        /// Boots with one hero whose levels cost 10 coins each and whose two skills open at levels 5 and
+        /// 50 for twice the price of that level; levels 10 and 25 double and triple its damage. The bulk
+        /// mode button cycles x1, x10, x100, MAX.
+        /// </summary>
+        void BootWithHero(uint coins, uint level = 0)
+        {
+            Boot();
+            GameState.Instance.Coins = coins;
+            if (level > 0)
+                GameState.Instance.HeroLevels.Add(level);
+            RemoteConfigManager.UpdateConfig("{\"hero_dmg\":\"Level,Multiplier\\n10,2\\n25,3\"}");
+            HeroSkillSettings[] skills = { Skill(0), Skill(1) };
+            hero = Set(ScriptableObject.CreateInstance<HeroSettings>(), "upgradeCostFormula", new HeroUpgradeCostFormula { baseCost = 10 });
+            Set(hero, "skills", skills);
+            Set(Asset<AllHeroesSettings>(), "heroes", new[] { hero });
+            Set(Asset<HeroesSkillsSettings>(), "skillLevels", new[] { 5, 50 });
+            Set(Asset<BulkPurchaseModeModel>(), "labels", new[] { BulkPurchase.X1, BulkPurchase.X10, BulkPurchase.X100, BulkPurchase.MAX }
+                .Select(mode => new BulkPurchaseModeModel.BulkPurchaseModeLabel { mode = mode, englishLabel = mode == BulkPurchase.MAX ? "MAX" : mode.ToString().ToLower() }).ToArray());
+            StartGame();
+        }
+
+        [Fact]
+        public void TheArrowsAskForTheNeighbouringSegmentsAndShowWhereThereIsOne()
+        {
+            BootWithMap();
+            List<LoadMapSegmentMessage> loads = Record<LoadMapSegmentMessage>();
+            Assert.Same(first, map.CurrentSegmentModel);
+
+            Tap(ScriptableObject.CreateInstance<ShowNextMapMessageGenerator>());
+            Tap(ScriptableObject.CreateInstance<ShowPreviousMapMessageGenerator>());
+
+            Assert.Equal(new IMapSegmentModel[] { second, null }, loads.Select(load => load.MapModel));
+            Assert.True(Arrow<DrawIfUnlockedNextMapSegment>(first).ShouldDraw());
+            Assert.False(Arrow<DrawIfUnlockedNextMapSegment>(second).ShouldDraw());
+            Assert.False(Arrow<DrawIfNotFirstMapSegment>(first).ShouldDraw());
+            Assert.True(Arrow<DrawIfNotFirstMapSegment>(second).ShouldDraw());
+        }
+
+        [Fact]
+        public void MarkersStandOnTheWaypointsOfTheirStagesAndHideOffTheLoadedSegment()
+        {
+            BootWithMap();
+            GameState.Instance.LastPrestigeStage = 19;
+            map.CurrentMapPathModel = Path(first);
+
+            RectTransform current = Marker(ScriptableObject.CreateInstance<CurrentStageModel>());
+            RectTransform best = Marker(ScriptableObject.CreateInstance<EffectiveMaxStageModel>());
+            RectTransform lastPrestige = Marker(ScriptableObject.CreateInstance<LastPrestigeStageModel>());
+
+            Assert.Equal(new Vector2(0f, 40f), current.anchoredPosition);
+            Assert.False(best.gameObject.activeSelf);
+            Assert.Equal(new Vector2(0f, 60f), lastPrestige.anchoredPosition);
+        }
+
+        [Fact]
+        public void AnUpgradeBuysTheBulkAmountOfLevelsAndReachesADamageMultiplierLevel()
+        {
+            BootWithHero(coins: 150);
+            List<BlobHeroUpgradedMessage> upgraded = Record<BlobHeroUpgradedMessage>();
+            List<BlobHeroDamageMultiplierLevelReachedMessage> reached = Record<BlobHeroDamageMultiplierLevelReachedMessage>();
+            RequestUpgradeHeroMessageGenerator button = HeroButton<RequestUpgradeHeroMessageGenerator>();
+            Tap(ScriptableObject.CreateInstance<RequestChangeBulkPurchaseModeMessageGenerator>());
+
+            Tap(button);
+            Tap(button);
+
+            Assert.Equal(10, hero.CurrentLevel);
+            Assert.Equal(50, CurrencyManager.GetBalance(Currency.Coins));
+            Assert.Equal(0, Assert.Single(upgraded).HeroOrder);
+            Assert.Equal(0, Assert.Single(reached).HeroOrder);
+            Assert.Equal(2f, hero.HeroNextDmgMultiplier);
+            Assert.Equal((10, 25), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
+            EngineLoop.Reset();
+            Boot();
+            Assert.Equal(10u, GameState.Instance.HeroLevels[0]);
+        }
+
+        [Fact]
+        public void AHeroBuysItsNextSkillWhenItHasItsLevelAndTheCoins()
+        {
+            BootWithHero(coins: 25, level: 5);
+            List<BlobHeroSkillPurchasedMessage> bought = Record<BlobHeroSkillPurchasedMessage>();
+            RequestPurchaseHeroSkillMessageGenerator button = HeroButton<RequestPurchaseHeroSkillMessageGenerator>();
+            Assert.True(hero.GetSkill(0).CanBuy);
+
+            Tap(button);
+            Tap(button);
+
+            Assert.Equal(0, Assert.Single(bought).HeroOrder);
+            Assert.Equal(1, HeroesSkillsSettings.Instance.GetNextSkillIndexToBuy(0));
+            Assert.Equal(5, CurrencyManager.GetBalance(Currency.Coins));
+            Assert.False(hero.GetSkill(1).CanBuy);
+            EngineLoop.Reset();
+            Boot();
+            Assert.Equal(1u, GameState.Instance.NextHeroSkillToBuy[0]);
+        }
+
+        [Fact]
+        public void TheBulkModeCyclesItsTextsFollowAndItIsKeptAcrossARestart()
+        {
+            BootWithHero(coins: 35);
+            List<ChangedBulkPurchaseModeMessage> changed = Record<ChangedBulkPurchaseModeMessage>();
+            BulkPurchaseModeModel mode = Asset<BulkPurchaseModeModel>();
+            Assert.Equal(new[] { "MAX", "x1", "x10" }, Texts(mode));
+
+            for (int i = 0; i < 3; i++)
+                Tap(ScriptableObject.CreateInstance<RequestChangeBulkPurchaseModeMessageGenerator>());
+
+            Assert.Equal(new[] { "x100", "MAX", "x1" }, Texts(mode));
+            Assert.Equal(3, changed.Count);
+            Assert.Equal(3, hero.UpgradesToBuy);
+            Assert.Equal("30", hero.Cost.ToString());
+            EngineLoop.Reset();
+            BootWithHero(coins: 5);
+            Assert.Equal("MAX", Asset<BulkPurchaseModeModel>().GetText(1));
+            Assert.Equal(1, hero.UpgradesToBuy);
+        }
+
+        [Fact]
+        public void PassingTheBestStageAfterAPrestigePlaysTheNewMaxStageEffectOnce()
+        {
+            Boot();
+            GameState.Instance.TimesPrestiged = 1;
+            GameState.Instance.Stage = GameState.Instance.MaxStage = 10;
+            StartGame();
+            GameObject effect = Effect(new IntRange { min = 0, max = 100 });
+            List<PlayCanvasEffectMessage> played = Record<PlayCanvasEffectMessage>();
+
+            NextStage();
+            NextStage();
+
+            Assert.Equal(CanvasEffectsTypes.NewMaxStage, Assert.Single(played).CanvasEffect);
+            Assert.True(effect.activeSelf);
+        }
+
+        [Fact]
+        public void TheNewMaxStageEffectNeedsAPrestigeAndAStageInItsRange()
+        {
+            BootAndStart();
+            GameObject effect = Effect(new IntRange { min = 20, max = 30 });
+            List<PlayCanvasEffectMessage> played = Record<PlayCanvasEffectMessage>();
+
+            NextStage();
+            Assert.Empty(played);
+            GameState.Instance.TimesPrestiged = 1;
+            NextStage();
+
+            Assert.Single(played);
+            Assert.False(effect.activeSelf);
+        }
+
+        [Fact]
+        public void AMenuWithItsOwnMusicCrossfadesToIt()
+        {
+            Boot();
+            CrossfadeMusicManager music = Asset<CrossfadeMusicManager>();
+            Set(music, "crossfadeDuration", 2);
+            Set(music, "menuAndMusicPairs", new[]
+            {
+                new CrossfadeMusicManager.MenuMusicPair { musicType = Music.Normal, menu = "GameGuiMenu", maxVolume = 1f },
+                new CrossfadeMusicManager.MenuMusicPair { musicType = Music.Garden, menu = "GoopGardenMenu", maxVolume = 0.8f },
+            });
+            foreach (string track in new[] { "Normal", "Garden" })
+                Resources.Register("Music/" + track, new AudioClip { name = track });
+            StartGame();
+            AudioSource[] channels = AudioManager.MusicSources;
+            Assert.Equal(("Normal", 1f, 0f), (channels[0].clip.name, channels[0].volume, channels[1].volume));
+
+            UIManager.instance.ToggleMenu("GoopGardenMenu", null, false);
+            Wait(1f);
+            Assert.Equal(0.5f, channels[0].volume, 3);
+            Assert.Equal(0.4f, channels[1].volume, 3);
+            Wait(1.1f);
+            GlobalMessagesHub.Instance.Dispatch(new RootUIShownMessage("GoopGardenMenu"));
+
+            Assert.Equal(("Garden", 0f, 0.8f), (channels[1].clip.name, channels[0].volume, channels[1].volume));
+            Assert.True(channels[1].isPlaying);
+        }
+
+        [Fact]
+        public void TheMasterWearsItsEquippedItemsAndDressesAgainWhenTheyChange()
+        {
+            Boot();
+            EquipmentSettings sword = Item(EquipmentType.Weapon, "sword"), cape = Item(EquipmentType.Cape, "cape");
+            Set(Asset<InventoryManager>(), "equipmentSettings", new[] { sword, cape });
+            GameState.Equipment capeRecord = new GameState.Equipment { Type = EquipmentType.Cape, Key = "cape" };
+            GameState.Instance.OwnedEquipment.Add(new GameState.Equipment { Type = EquipmentType.Weapon, Key = "sword", Equipped = true });
+            GameState.Instance.OwnedEquipment.Add(capeRecord);
+            StartGame();
+            GameObject master = new GameObject("master");
+            master.AddComponent<DressedMasterBlob>();
+            SkeletonAttachmentsUtility skeleton = master.GetComponent<SkeletonAttachmentsUtility>();
+            Wait(0.2f);
+
+            Assert.Equal("sword", skeleton.Attachments["Weapon"]);
+            Assert.Null(skeleton.Attachments["Cape"]);
+            Assert.False(skeleton.Attachments.ContainsKey("Helmet"));
+            capeRecord.Equipped = true;
+            master.SetActive(false);
+            master.SetActive(true);
+            Assert.Equal("cape", skeleton.Attachments["Cape"]);
+        }
+
+        [Fact]
+        public void TheCapacityTierShowsItsPriceAndItsGrantMessageAndEquipmentMessagesGoOut()
+        {
+            Boot();
+            NextEquipmentCapacityTierModel tier = Set(Asset<NextEquipmentCapacityTierModel>(), "_nextCapacityTierModel", Tier(60, 50, 30));
+            StartGame();
+            List<RequestIncreaseEquipmentCapacityMessage> requests = Record<RequestIncreaseEquipmentCapacityMessage>();
+            List<EquipmentLockChangedMessage> locks = Record<EquipmentLockChangedMessage>();
+            List<EquipmentSoldMessage> sold = Record<EquipmentSoldMessage>();
+            Product.Settings.Equipment item = ScriptableObject.CreateInstance<Product.Settings.Equipment>();
+
+            Assert.Equal(new[] { "60", "50", "30" }, new[] { tier.GetText(0), tier.GetText(1), tier.GetText(2) });
+            Assert.Equal((50, Currency.Gems, "Capacity60"), (tier.GetPrice(), tier.GetCurrency(), tier.ItemId));
+            GlobalMessagesHub.Instance.Dispatch(tier.GenerateRequestGrantPurchaseMessage());
+            Tap(ScriptableObject.CreateInstance<RequestIncreaseEquipmentCapacityMessageGenerator>());
+            Tap(Set(ScriptableObject.CreateInstance<EquipmentLockChangedMessageGenerator>(), "equipment", item));
+            Tap(ScriptableObject.CreateInstance<EquipmentSoldMessageGenerator>());
+            tier.SetNextTier(Tier(80, 100, 60));
+
+            Assert.Equal(2, requests.Count);
+            Assert.IsType<EquipmentCapacityIncreasedMessage>(requests[1].GenerateSuccessResponseMessage());
+            Assert.Same(item, Assert.Single(locks).equipment);
+            Assert.Same(EquipmentSoldMessage.instance, Assert.Single(sold));
+            Assert.Equal("Capacity80", tier.ItemId);
+        }
+
+        [Fact]
+        public void CoinsPastUintRangeAreKeptAsAPairAndSpentAsABigAmount()
+        {
+            BootAndStart();
+            for (int i = 0; i < 3; i++)
+                CurrencyManager.EarnAmount(Currency.Coins, int.MaxValue);
+            GameState state = GameState.Instance;
+
+            Assert.Equal((6442450u, 1u), (state.Coins, state.CoinsMille));
+            Assert.Equal(int.MaxValue, CurrencyManager.GetBalance(Currency.Coins));
+            Assert.False(GameCurrencyManager.SpendBigIntAmount(Currency.Coins, CurrencyManager.GetBigIntBalance(Currency.Coins) + 1));
+            Assert.True(GameCurrencyManager.SpendBigIntAmount(Currency.Coins, 6442449999));
+            Assert.Equal((1u, 0u), (state.Coins, state.CoinsMille));
+            Assert.Equal((6442449u, 1u), (state.TotalCoinsSpent, state.TotalCoinsSpentMille));
+        }
+
+        [Fact]
+        public void DamageMultiplierLevelsFollowTheSavedLevelAndABigUpgradeCrossesSeveral()
+        {
+            BootWithHero(coins: 1000);
+            Assert.Equal((0, 10), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
+            AllHeroesSettings.Instance.bulkPurchaseMode.SetValue(BulkPurchase.X100);
+
+            Tap(HeroButton<RequestUpgradeHeroMessageGenerator>());
+
+            Assert.Equal(100, hero.CurrentLevel);
+            Assert.Equal(6f, hero.HeroNextDmgMultiplier);
+            Assert.Equal((25, int.MaxValue), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
+        }
+
+        static MapSegmentModel Segment(int start, int end, string prefab)
+        {
+            MapSegmentModel segment = Set(Set(ScriptableObject.CreateInstance<MapSegmentModel>(), "startStage", start), "endStage", end);
+            return Set(segment, "prefabName", prefab);
+        }
+
+        static T Arrow<T>(MapSegmentModel segment) where T : ShouldDrawBase
+        {
+            GameObject arrow = new GameObject("arrow");
+            arrow.SetActive(false);
+            T condition = Set(arrow.AddComponent<T>(), "currentMapSegment", segment);
+            arrow.SetActive(true);
+            return condition;
+        }
+
+        /// <summary>A path of 11 waypoints, one each 5 stages from the end back to the start, 10 apart.</summary>
+        static MapPathModel Path(MapSegmentModel segment)
+        {
+            GameObject path = new GameObject("path");
+            List<WaypointView> waypoints = new List<WaypointView>();
+            for (int i = 0; i <= 10; i++)
+            {
+                GameObject dot = new GameObject("waypoint", typeof(RectTransform));
+                dot.transform.SetParent(path.transform);
+                WaypointView waypoint = Set(dot.AddComponent<WaypointView>(), "stageNumber", segment.EndStage - 5 * i);
+                waypoint.rectTransform.anchoredPosition = new Vector2(0f, 10f * i);
+                waypoints.Add(waypoint);
+            }
+            return Set(Set(path.AddComponent<MapPathModel>(), "_segmentModel", segment), "mapWaypoints", waypoints);
+        }
+
+        RectTransform Marker(ScriptableObject stage)
+        {
+            GameObject marker = new GameObject("marker", typeof(RectTransform));
+            marker.SetActive(false);
+            UIController controller = marker.AddComponent<UIController>();
+            Set(Set(marker.AddComponent<MapIndicatorView>(), "mapModel", map), "stageModel", stage);
+            Set(Set(marker.AddComponent<DrawIfStageOnMap>(), "mapModel", map), "stageModel", stage);
+            marker.SetActive(true);
+            controller.Refresh();
+            return (RectTransform)marker.transform;
+        }
+
+        static HeroSkillSettings Skill(int index)
+        {
+            return Set(Set(ScriptableObject.CreateInstance<HeroSkillSettings>(), "skillIndex", index), "skillCostMultiplier", 2f);
+        }
+
+        T HeroButton<T>() where T : MonoBehaviour, IMessageGenerator
+        {
+            return Set(new GameObject("button").AddComponent<T>(), "heroModel", hero);
+        }
+
+        static string[] Texts(BulkPurchaseModeModel mode)
+        {
+            return new[] { mode.GetText(0), mode.GetText(1), mode.GetText(2) };
+        }
+
+        /// <summary>What the stage progression does: the stage changes, the message goes out, the best stage follows.</summary>
+        static void NextStage()
+        {
+            GameState.Instance.Stage++;
+            GlobalMessagesHub.Instance.Dispatch(StageChangedMessage.instance);
+            GameState.Instance.MaxStage = System.Math.Max(GameState.Instance.MaxStage, GameState.Instance.Stage);
+        }
+
+        static GameObject Effect(IntRange stages)
+        {
+            GameObject effect = new GameObject("effect");
+            effect.SetActive(false);
+            GameObject canvas = new GameObject("canvas");
+            canvas.SetActive(false);
+            Set(canvas.AddComponent<CanvasEffectsController>(), "_canvasEffects", new[]
+            {
+                new CanvasEffectsController.CanvasEffectsConfig { type = "NewMaxStage", canvasEffectObject = effect, stagesIndexRange = stages, showInRange = true },
+            });
+            canvas.SetActive(true);
+            return effect;
+        }
+
+        static EquipmentSettings Item(EquipmentType type, string name)
+        {
+            EquipmentSettings item = Set(Set(ScriptableObject.CreateInstance<EquipmentSettings>(), "type", type), "attachment", name);
+            item.name = name;
+            return item;
+        }
+
+        static CapacityTier Tier(int capacity, int price, int stage)
+        {
+            CapacityTier tier = ScriptableObject.CreateInstance<CapacityTier>();
+            (tier.Capacity, tier.Price, tier.StageRequirement) = (capacity, price, stage);
+            return tier;
+        }
+
+        class CapacityTier : ScriptableObject, IEquipmentCapacityTier
+        {
+            public int Capacity { get; set; }
+            public int Price { get; set; }
+            public int StageRequirement { get; set; }
+        }
+    }
+}
