@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AdNetwork;
 using Product;
+using Product.Settings;
 using Product.UI;
 using UnityEngine;
 using Xunit;
@@ -123,6 +124,30 @@ namespace Game.Tests
 
             Assert.True(advanced.ShouldDraw());
             Assert.True(limited.ShouldDraw());
+        }
+        [Fact]
+        public void AWatchedVideoForAPowerUpRewardsThatPowerUp()
+        {
+            Boot();
+            PowerUpWithDurationSettings autoTapper = Set(Set(ScriptableObject.CreateInstance<PowerUpWithDurationSettings>(),
+                "powerUpType", Zaltarex.GameState.PowerUpType.AutoTapper), "rvPlacement", "AutoTapperPowerUp");
+            Set(AllPowerUpsSettings.Instance, "powerUps", new PowerUpSettings[] { autoTapper });
+            Set(Asset<RewardedVideoController>(), "rewardedVideoMessages", new Object[] { ScriptableObject.CreateInstance<RequestPowerUpRewardedVideoMessageGeneratorPredicate>() });
+            StartGame();
+            List<PowerUpRewardMessage> rewards = Record<PowerUpRewardMessage>();
+            RewardedVideoNetwork.Arm("AutoTapperPowerUp", AdOutcome.Watched);
+            GameObject button = new GameObject("power-up button");
+            button.SetActive(false);
+
+            Tap(Set(button.AddComponent<RequestPowerUpRewardedVideoMessageGeneratorComponent>(), "powerUpModel", autoTapper));
+            Wait(0.5f);
+
+            Assert.Equal("AutoTapper", Assert.Single(rewards).type);
+            Assert.Equal("RV", rewards[0].source);
+            DrawIfPowerUpTicking ticking = Set(Set(button.AddComponent<DrawIfPowerUpTicking>(), "powerUpModel", autoTapper), "drawWhenTicking", true);
+            Assert.False(ticking.ShouldDraw());
+            autoTapper.EndTime = Zaltarex.Utils.RealUtcTime.RealTime + 30;
+            Assert.True(ticking.ShouldDraw());
         }
     }
 }

@@ -5,9 +5,9 @@ using static Zaltarex.GameState;
 
 namespace Product.Settings
 {
-    /// <summary>A power-up and the rewarded-video placement that gives it.</summary>
+    /// <summary>A power-up, the rewarded-video placement that gives it, and the reward of one of it.</summary>
     [CreateAssetMenu(menuName = "Hopeless Heroes/Setup/Power Ups/Power Up")]
-    public class PowerUpSettings : ScriptableObject
+    public class PowerUpSettings : ScriptableObject, IPowerUpRewardModel
     {
         [SerializeField]
         private PowerUpType powerUpType;
@@ -17,5 +17,20 @@ namespace Product.Settings
         public PowerUpType PowerUpType => powerUpType;
 
         public string RvPlacement => rvPlacement;
+
+        public RewardType GetRewardType()
+        {
+            return RewardType.PowerUp;
+        }
+
+        public string GetPowerUpType()
+        {
+            return powerUpType.ToString();
+        }
+
+        public int GetAmount()
+        {
+            return 1;
+        }
     }
 }
