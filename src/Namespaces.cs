@@ -4,3 +4,4 @@ namespace Zaltarex.UI.Animations { }
 namespace Product.Meta { }
 namespace Product.Settings.Boss { }
 namespace Zaltarex.Settings { }
+namespace Zaltarex.UI.Widgets { }

@@ -215,16 +215,21 @@ namespace Game.Tests
             Assert.Equal(new List<int> { 4 }, Assert.Single(updates).FlowersToUpdate);
         }
 
-        /// <summary>Flowers 0, 1, 2 of garden levels 0, 1, 2; flower 1 bonds with goop 1; goops 1 and 3 are owned.</summary>
+        /// <summary>Flowers 0, 1, 2 of garden levels 0, 1, 2 in a garden of level 1 (3 from stage 40); flower 1 bonds with goop 1; goops 1 and 3 are owned.</summary>
         MockServerAPI BootGarden(params GameState.GardenPatch[] patches)
         {
             MockServerAPI mock = BootWithServer();
-            Set(mock, "gardenLevel", 1);
-            Set(mock, "flowerGardenLevels", new[] { 0, 1, 2 });
             Set(mock, "flowerBondGoops", new[] { 0, 1, 0 });
             Set(mock, "harvestDurationInHours", 8);
             Set(mock, "harvestPoints", new MathsUtils.IntRange { min = 10, max = 20 });
             StartGame();
+            GameState.Instance.GardenConfigData = "{\"levels\":{\"1\":{\"maxStage\":1},\"3\":{\"maxStage\":40}}}";
+            for (int order = 0; order < 3; order++)
+            {
+                GardenFlowerModel flower = Set(ScriptableObject.CreateInstance<GardenFlowerModel>(), "order", order);
+                flower.RequiredGardenLevel = order;
+                GardenFlowersCollectionModel.RegisterFlower(flower);
+            }
             GameState.Instance.GardenPatches.AddRange(patches);
             GameState.Instance.PetShardLevels.AddRange(new uint[] { 1, 0, 2 });
             return mock;
@@ -233,14 +238,14 @@ namespace Game.Tests
         [Fact]
         public void PatchesUnlockInOrderAndGrowAFlowerOfTheGardenLevel()
         {
-            MockServerAPI mock = BootGarden(new GameState.GardenPatch { Flower = 0 });
+            BootGarden(new GameState.GardenPatch { Flower = 0 });
 
             Assert.Equal(ServerErrorEnum.AlreadyUnlockedPatch, Call<ParamsBase>(cb => Server.UnlockPatch(1, 50, cb)).serverError);
             Assert.Equal(ServerErrorEnum.PreviousPatchLocked, Call<ParamsBase>(cb => Server.UnlockPatch(3, 50, cb)).serverError);
             var unlocked = Call<UnlockGardenPatchCallbackParameters>(cb => Server.UnlockPatch(2, 50, cb));
             Assert.Equal(ServerErrorEnum.Success, unlocked.serverError);
             Assert.Equal(1, unlocked.flowerOrder);
-            Set(mock, "gardenLevel", 3);
+            GameState.Instance.MaxStage = 40;
             Assert.Equal(ServerErrorEnum.InvalidGardenLevel, Call<ParamsBase>(cb => Server.UnlockPatch(2, 50, cb)).serverError);
         }
 

@@ -214,7 +214,7 @@ namespace Game.Tests
             GameObject list = Inactive("list");
             GameObjectPool pool = Set(list.AddComponent<GameObjectPool>(), "prefab", prefab);
             list.SetActive(true);
-            Object flower = null; // the garden's flower models are not in this build yet
+            Object flower = ScriptableObject.CreateInstance<GardenFlowerModel>();
 
             PoolableFlowerModel first = pool.Borrow<PoolableFlowerModel>(flower);
             PoolableFlowerModel second = pool.Borrow<PoolableFlowerModel>(flower);

@@ -174,7 +174,7 @@ namespace Product.Garden {
             isPendingPatchUnlock = false;
             // remove pending amount
             GameState.Instance.GemsPaidToServer -= (uint)requestMessage.Price;
-            if (response.serverError != ServerErrorEnum.NoError) {
+            if (response.serverError != ServerErrorEnum.Success) {
                 string errorMessage = serverConnectionController.ReportError("UnlockGardenPatch", response);
                 // On failure the price is refunded locally, because the server did not take it.
                 CurrencyManager.EarnAmount(Currency.Gems, requestMessage.Price);
@@ -240,7 +240,7 @@ namespace Product.Garden {
         }
 
         private void OnAssignGoopToPatchResponse(ParamsBase response, RequestAssignGoopToPatchMessage requestMessage) {
-            if (response.serverError != ServerErrorEnum.NoError) {
+            if (response.serverError != ServerErrorEnum.Success) {
                 string errorMessage = serverConnectionController.ReportError("AssignGoopToPatch", response);
 
                 // generate failed response message
@@ -325,7 +325,7 @@ namespace Product.Garden {
                 pendingClaimPatches[requestMessage.PatchNumber - 1] = false;
             }
 
-            if (response.serverError != ServerErrorEnum.NoError) {
+            if (response.serverError != ServerErrorEnum.Success) {
                 string errorMessage = serverConnectionController.ReportError("ClaimPatchReward", response);
 
                 // generate failed response message
@@ -433,7 +433,7 @@ namespace Product.Garden {
         private void OnSpeedUpHarvestResponse(ParamsBase response, RequestGardenSpeedUpHarvestMessage requestMessage) {
             // remove pending amount
             GameState.Instance.GemsPaidToServer -= (uint)requestMessage.Cost;
-            if (response.serverError != ServerErrorEnum.NoError) {
+            if (response.serverError != ServerErrorEnum.Success) {
                 // The gem refund is separate because OnClaimPatchRewardResponse does not know
                 // about any cost.
                 CurrencyManager.EarnAmount(Currency.Gems, requestMessage.Cost);

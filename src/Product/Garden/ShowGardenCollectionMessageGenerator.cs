@@ -33,12 +33,11 @@ namespace Product.Garden {
 		private Dictionary<string, object> gardenLevelsConfig;
 
 		/// <summary>
-		/// Returns 0 until the config has been loaded through GardenLevelsConfig, since this reads
-		/// the field directly.
+		/// Returns 0 while there is no config.
 		/// </summary>
 		public int GardenLevel {
 			get {
-				if(gardenLevelsConfig == null) {
+				if(GardenLevelsConfig == null) {
 					return 0;
 				}
 
@@ -50,7 +49,7 @@ namespace Product.Garden {
 				// relies on the keys being enumerated in ascending level order. For example, with
 				// levels 1, 2, 3 unlocking at stages 10, 20, 30 and current stage 25, the result
 				// is 2.
-				foreach(string gardenLevelString in gardenLevelsConfig.Keys) {
+				foreach(string gardenLevelString in GardenLevelsConfig.Keys) {
 					int value = int.Parse(gardenLevelString);
 					int unlockStage = GetUnlockStage(value);
 					if(unlockStage > currentStageIndex) {

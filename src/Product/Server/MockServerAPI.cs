@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Utils;
+using Product.Garden;
 
 namespace Product.Server
 {
@@ -258,14 +259,6 @@ namespace Product.Server
         [SerializeField, Tooltip("Options: GeneralError, Success, NotSignedIn, ServerDown")]
         private ServerErrorEnum errorType_SpeedUpHarvest;
 
-        /// <summary>
-        /// New patches and harvested patches grow a flower of this garden level.
-        /// </summary>
-        [SerializeField] private int gardenLevel;
-        /// <summary>
-        /// The garden level of each flower, by flower order.
-        /// </summary>
-        [SerializeField] private int[] flowerGardenLevels;
         /// <summary>
         /// The goop each flower bonds with, by flower order; 0 for none. Goop orders start at 1,
         /// as 0 is a patch without goop, and goop n has its level at PetShardLevels[n - 1].
@@ -1094,19 +1087,13 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// A random flower of gardenLevel; InvalidGardenLevel when no flower has that level.
+        /// New patches and harvested patches grow a random flower of the garden's level;
+        /// InvalidGardenLevel when no flower has that level.
         /// </summary>
         private ServerErrorEnum PickFlower(out int flower)
         {
-            List<int> flowers = new List<int>();
-            for (int order = 0; order < flowerGardenLevels.Length; order++)
-            {
-                if (flowerGardenLevels[order] == gardenLevel)
-                {
-                    flowers.Add(order);
-                }
-            }
-            flower = flowers.Count > 0 ? RandomUtils.ChooseRandom(flowers.ToArray()) : 0;
+            List<GardenFlowerModel> flowers = GardenFlowersCollectionModel.GetFlowers(ServiceLocator.Get<GoopGardenModel>().GardenLevel);
+            flower = flowers.Count > 0 ? RandomUtils.ChooseRandom(flowers.ToArray()).Order : 0;
             return flowers.Count > 0 ? ServerErrorEnum.Success : ServerErrorEnum.InvalidGardenLevel;
         }
 

@@ -64,8 +64,8 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// Replaces the saved garden patches and flowers with the server's, then tells the garden
-        /// which flowers it got. A failed read leaves the garden as it is.
+        /// Replaces the saved garden patches and flowers with the server's, then tells that the
+        /// inventory was synced and which flowers the garden got. A failed read leaves the garden as it is.
         /// </summary>
         public void ForceSyncGarden()
         {
@@ -79,6 +79,7 @@ namespace Product.Server
                 GameState.Instance.GardenPatches = (List<GameState.GardenPatch>)inventory[InventoryType.GardenPatch.ToString()];
                 GameState.Instance._GardenFlowers = (List<GameState.GardenFlower>)inventory[InventoryType.GardenFlower.ToString()];
                 GameStateManager.Save();
+                GlobalMessagesHub.Instance.Dispatch(SyncedInventoryWithServerMessage.instance);
                 List<int> flowers = GameState.Instance._GardenFlowers.ConvertAll(flower => (int)flower.Order);
                 GlobalMessagesHub.Instance.Dispatch(new FlowersUpdatedFromServerMessage(flowers));
             });

@@ -1,0 +1,11 @@
+using Zaltarex.Messages;
+
+namespace Product
+{
+    /// <summary>
+    /// Predicate asset for a goop message type.
+    /// </summary>
+    public abstract class GoopMessagePredicateBase<T> : MessagePredicateBase<T>, IGoopMessagePredicate
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Zaltarex.Messages;
+
+namespace Product
+{
+    /// <summary>
+    /// Names a message type that carries a goop.
+    /// </summary>
+    public interface IGoopMessagePredicate : IMessagePredicate
+    {
+    }
+}

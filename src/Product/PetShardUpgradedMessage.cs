@@ -1,0 +1,9 @@
+namespace Product
+{
+    /// <summary>
+    /// Sent when a goop's level goes up.
+    /// </summary>
+    public class PetShardUpgradedMessage
+    {
+    }
+}
