@@ -10,3 +10,4 @@ namespace Product.WebService { }
 namespace Zaltarex.Comparators { }
 namespace Zaltarex.Loc { }
 namespace Product.UI.Popups { }
+namespace Zaltarex.UI.Widgets { }

@@ -1,12 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
 using Product;
+using Product.Garden;
 using Product.Gameplay;
 using Product.Map;
 using Product.Parameters;
 using Product.Settings;
 using Product.UI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Zaltarex;
 using Zaltarex.Animation;
@@ -303,6 +305,87 @@ namespace Game.Tests
             Assert.Equal(100, hero.CurrentLevel);
             Assert.Equal(6f, hero.HeroNextDmgMultiplier);
             Assert.Equal((25, int.MaxValue), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
+        }
+
+        [Fact]
+        public void OpeningTheMapLoadsTheSegmentOfTheStageAndBrowsingLoadsAnother()
+        {
+            Boot();
+            GameState.Instance.Stage = 30;
+            GameState.Instance.MaxStage = 42;
+            MapSegmentModel first = Segment(0, 50, "PathA"), second = Segment(51, 100, "PathB");
+            Sprite feature = new Sprite(), hiddenFeature = new Sprite(), hiddenLoot = new Sprite(), equipment = new Sprite(), skillPoint = new Sprite(), dot = new Sprite();
+            MapSettingsModel settings = Asset<MapSettingsModel>();
+            Set(settings, "segments", new[] { first, second });
+            Set(settings, "features", new[] { new MapSettingsModel.FeatureStage { stage = 50, sprite = feature }, new MapSettingsModel.FeatureStage { stage = 20, sprite = feature } });
+            Set(Set(Set(settings, "hiddenFeatureSprite", hiddenFeature), "hiddenLootSprite", hiddenLoot), "equipmentSprite", equipment);
+            Set(Set(settings, "skillPointSprite", skillPoint), "defaultWaypointSprite", dot);
+            Set(Asset<EquipmentDropSettings>(), "dropStages", new[] { 45, 40 });
+            Set(Asset<SkillPointDropSettings>(), "dropStages", new[] { 35 });
+            MapModel map = ScriptableObject.CreateInstance<MapModel>();
+            Set(Asset<MapController>(), "mapModel", map);
+            StartGame();
+            RegisterPath(first); RegisterPath(second);
+            GameObject popup = new GameObject("map"); popup.SetActive(false);
+            UIController controller = popup.AddComponent<UIController>();
+            GameObject container = new GameObject("container"); container.transform.SetParent(popup.transform);
+            new GameObject("other").transform.SetParent(container.transform);
+            GameObject scroll = new GameObject("scroll", typeof(RectTransform)); scroll.transform.SetParent(popup.transform);
+            RectTransform content = (RectTransform)new GameObject("content", typeof(RectTransform)).transform;
+            scroll.AddComponent<ScrollRect>().content = content;
+            MapLoaderView loader = popup.AddComponent<MapLoaderView>();
+            Set(Set(Set(loader, "mapContainer", container.transform), "mapModel", map), "gardenModel", Asset<GoopGardenModel>());
+            popup.SetActive(true);
+            var initialized = Record<MapViewInitializedMessage>();
+            var closes = Record<CloseMapMessage>();
+
+            controller.Refresh();
+
+            Transform path = container.transform.GetChild(0);
+            Assert.Equal("PathA", path.name);
+            Sprite[] icons = path.GetComponentsInChildren<WaypointView>().Select(w => w.GetComponent<Image>().sprite).ToArray();
+            Assert.Equal(new[] { hiddenFeature, hiddenLoot, equipment, skillPoint, dot, dot, feature, dot }, icons.Take(8));
+            Assert.Equal(31f / 50f, content.pivot.y, 3);
+            Assert.Single(initialized);
+
+            Tap(ScriptableObject.CreateInstance<ShowNextMapMessageGenerator>());
+            controller.Refresh(new LoadMapSegmentMessage(second));
+            Assert.Single(closes);
+            controller.Refresh(MapClosedMessage.instance);
+            EngineLoop.Step(0.1f);
+            Assert.Equal("PathB", container.transform.GetChild(0).name);
+            Assert.Same(second, map.CurrentSegmentModel);
+        }
+
+        static void RegisterPath(MapSegmentModel segment)
+        {
+            GameObject path = new GameObject(segment.PrefabName);
+            Resources.Register("Gui/" + segment.PrefabName, path);
+            List<WaypointView> waypoints = new List<WaypointView>();
+            for (int i = 0; i <= 10; i++)
+            {
+                GameObject d = new GameObject("waypoint", typeof(RectTransform));
+                d.transform.SetParent(path.transform);
+                Set(d.AddComponent<WaypointView>(), "stageNumber", segment.EndStage - 5 * i);
+                Set(d.GetComponent<WaypointView>(), "icon", d.AddComponent<Image>());
+                d.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 10f * i);
+                waypoints.Add(d.GetComponent<WaypointView>());
+            }
+            Set(Set(path.AddComponent<MapPathModel>(), "_segmentModel", segment), "mapWaypoints", waypoints);
+        }
+
+        [Fact]
+        public void TheGardenBossCheatJumpsToItsStageWithTheIntroTutorialsShown()
+        {
+            BootAndStart();
+            List<StageChangedMessage> changed = Record<StageChangedMessage>();
+
+            new GameObject("cheat").AddComponent<CheatGardenBoss>().OnClick();
+
+            Assert.Equal(120u, GameState.Instance.Stage);
+            Assert.True(MVCTutorialManager.Instance.IsTutorialShown(Tutorial.TapToKillMonster));
+            Assert.Equal(11, GameState.Instance.ShownTutorials.Count);
+            Assert.Single(changed);
         }
 
         static MapSegmentModel Segment(int start, int end, string prefab)
