@@ -3,7 +3,7 @@ using Product;
 using UnityEngine;
 using Zaltarex.Animation;
 using Zaltarex.UI;
-using Zaltarex.GameState;
+using static Zaltarex.GameState;
 using Product.Settings;
 
 namespace Product.Events
