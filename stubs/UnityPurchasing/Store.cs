@@ -9,7 +9,6 @@ namespace UnityEngine.Purchasing
 {
     public class Product
     {
-        public string id;
         public string localizedPriceString;
     }
 
@@ -19,7 +18,7 @@ namespace UnityEngine.Purchasing
 
         public void AddProduct(string id, float defaultPriceInUSD)
         {
-            products[id] = new Product { id = id, localizedPriceString = "$" + defaultPriceInUSD.ToString("0.00", CultureInfo.InvariantCulture) };
+            products[id] = new Product { localizedPriceString = "$" + defaultPriceInUSD.ToString("0.00", CultureInfo.InvariantCulture) };
         }
 
         /// <summary>The product of id, or null when the store does not know it.</summary>

@@ -11,6 +11,11 @@ namespace Zaltarex.Reporting
             return new Dictionary<string, object>();
         }
 
+        public static void Event(string name)
+        {
+            Event(name, GetDataObject());
+        }
+
         public static void Event(string name, Dictionary<string, object> data)
         {
             Debug.Log("BI " + name + " " + string.Join(", ", data));
