@@ -12,3 +12,4 @@ namespace Zaltarex.Loc { }
 namespace Product.UI.Popups { }
 namespace Zaltarex.UI.Widgets { }
 namespace Zaltarex.UI.Tracking { }
+namespace Zaltarex.Server { }

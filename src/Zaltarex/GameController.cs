@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using Product.Parameters;
 using Zaltarex.Advertising;
 using Zaltarex.Messages;
 using Zaltarex.UI;
@@ -44,7 +45,8 @@ namespace Zaltarex
 
         /// <summary>
         /// Gives each empty asset reference of a setup asset its asset, as the asset files do in the editor:
-        /// the registered asset for a setup asset's type, else an asset of its own, filled the same way.
+        /// a parameter (a game value) is an asset of its own for each field; any other asset is the one of
+        /// its type in the registry, filled the same way. [Inject] fields are left to Inject.
         /// </summary>
         static void FillReferences(ScriptableObject asset, List<Type> path)
         {
@@ -53,15 +55,12 @@ namespace Zaltarex
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     Type fieldType = field.FieldType;
-                    if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField))) || !fieldType.IsSubclassOf(typeof(ScriptableObject))
-                        || fieldType.IsAbstract || fieldType.ContainsGenericParameters || path.Contains(fieldType) || (UnityEngine.Object)field.GetValue(asset) != null)
+                    if ((!field.IsPublic && !field.IsDefined(typeof(SerializeField))) || field.IsDefined(typeof(InjectAttribute))
+                        || !fieldType.IsSubclassOf(typeof(ScriptableObject)) || fieldType.IsAbstract || fieldType.ContainsGenericParameters
+                        || path.Contains(fieldType) || (UnityEngine.Object)field.GetValue(asset) != null)
                         continue;
-                    if (fieldType.IsSubclassOf(typeof(ZaltarexScriptableObject)))
-                    {
-                        field.SetValue(asset, ServiceLocator.Get(fieldType));
-                        continue;
-                    }
-                    ScriptableObject reference = ScriptableObject.CreateInstance(fieldType);
+                    bool isParameter = Array.Exists(fieldType.GetInterfaces(), i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IParameter<>));
+                    ScriptableObject reference = isParameter ? ScriptableObject.CreateInstance(fieldType) : (ScriptableObject)ServiceLocator.Get(fieldType);
                     FillReferences(reference, path);
                     field.SetValue(asset, reference);
                 }
@@ -78,7 +77,7 @@ namespace Zaltarex
         }
 
         /// <summary>Fills the [Inject] fields of an object with the registered assets of their types.</summary>
-        public static void Inject(object target)
+        static void Inject(object target)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -94,19 +93,22 @@ namespace Zaltarex
             ForEachAsset(asset => asset.OnGameSceneLoaded());
         }
 
-        /// <summary>Calls a hook on every asset; as with the engine's own messages, one that fails stops no other.</summary>
         void ForEachAsset(Action<ZaltarexScriptableObject> hook)
         {
             foreach (ZaltarexScriptableObject asset in assets)
+                Run(() => hook(asset));
+        }
+
+        /// <summary>As with the engine's own messages, an action that fails is logged and stops no other.</summary>
+        static void Run(Action action)
+        {
+            try
             {
-                try
-                {
-                    hook(asset);
-                }
-                catch (Exception exception)
-                {
-                    Debug.LogException(exception);
-                }
+                action();
+            }
+            catch (Exception exception)
+            {
+                Debug.LogException(exception);
             }
         }
 
@@ -121,7 +123,7 @@ namespace Zaltarex
             Action[] actions = updateActions.ToArray();
             updateActions.Clear();
             foreach (Action action in actions)
-                action();
+                Run(action);
         }
 
         void OnApplicationPause(bool pause)

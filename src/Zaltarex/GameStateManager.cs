@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Zaltarex.Utils;
 
 namespace Zaltarex
 {
@@ -42,7 +43,7 @@ namespace Zaltarex
             state.Version = Application.version;
             state.NewVersion = true;
             state.Udid = Guid.NewGuid().ToString();
-            state.InstallTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            state.InstallTime = RealUtcTime.RealTime;
             return state;
         }
 

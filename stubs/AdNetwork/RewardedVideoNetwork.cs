@@ -39,22 +39,26 @@ namespace AdNetwork
                 return;
             }
             armed.Remove(placement);
-            new GameObject("AdNetwork").AddComponent<AdPlayer>().StartCoroutine(Play(placement, outcome));
+            GameObject player = new GameObject("AdNetwork");
+            player.AddComponent<AdPlayer>().StartCoroutine(Play(placement, outcome, player));
         }
 
-        private static IEnumerator Play(string placement, AdOutcome outcome)
+        private static IEnumerator Play(string placement, AdOutcome outcome, GameObject player)
         {
             yield return null;
             if (outcome == AdOutcome.Failed)
             {
                 VideoFailed?.Invoke(placement);
-                yield break;
             }
-            VideoStarted?.Invoke(placement);
-            yield return null;
-            if (outcome == AdOutcome.Watched)
-                VideoRewarded?.Invoke(placement);
-            VideoClosed?.Invoke(placement, outcome == AdOutcome.Watched);
+            else
+            {
+                VideoStarted?.Invoke(placement);
+                yield return null;
+                if (outcome == AdOutcome.Watched)
+                    VideoRewarded?.Invoke(placement);
+                VideoClosed?.Invoke(placement, outcome == AdOutcome.Watched);
+            }
+            UnityEngine.Object.Destroy(player);
         }
 
         private class AdPlayer : MonoBehaviour

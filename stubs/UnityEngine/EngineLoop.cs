@@ -15,13 +15,12 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         static bool inFrame;
-        static double fixedTimeAccumulator;
 
         static readonly Type[] NoArgs = Type.EmptyTypes;
         static readonly Type[] BoolArg = { typeof(bool) };
         static readonly Dictionary<(Type, string), MethodInfo> messageCache = new Dictionary<(Type, string), MethodInfo>();
 
-        // One frame of deltaTime seconds: time, Start, FixedUpdate, Update, coroutines, LateUpdate, then Destroys.
+        // One frame of deltaTime seconds: time, Start, Update, coroutines, then Destroys.
         public static void Step(float deltaTime)
         {
             if (inFrame) throw new InvalidOperationException("EngineLoop.Step called from inside a frame");
@@ -37,17 +36,10 @@ namespace UnityEngine
                         Send(mb, "Start");
                     }
                 }
-                fixedTimeAccumulator += Time.deltaTime;
-                while (Time.fixedDeltaTime > 0 && fixedTimeAccumulator + Time.Tolerance >= Time.fixedDeltaTime)
-                {
-                    fixedTimeAccumulator -= Time.fixedDeltaTime;
-                    CallOnRunning("FixedUpdate");
-                }
                 CallOnRunning("Update");
                 foreach (Coroutine c in coroutines.ToArray())
                     if (c.IsReady()) c.Resume();
                 coroutines.RemoveAll(c => c.done);
-                CallOnRunning("LateUpdate");
                 while (pendingDestroy.Count > 0)
                 {
                     Object[] batch = pendingDestroy.ToArray();
@@ -81,7 +73,6 @@ namespace UnityEngine
             Resources.registered.Clear();
             Time.Reset();
             Random.InitState(0);
-            fixedTimeAccumulator = 0;
             inFrame = false;
         }
 

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): namespaces the game imports but takes nothing from.
-namespace UnityEngine.Purchasing { }
-
 namespace UnityEngine.Assertions { }
 
 namespace UnityEngine.Timeline { }
@@ -8,3 +6,5 @@ namespace UnityEngine.Timeline { }
 namespace UnityEngine.Playables { }
 
 namespace Unity.Jobs { }
+
+namespace UnityEngine.Events { }

@@ -13,7 +13,6 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         public static float realtimeSinceStartup => (float)realD;
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
 
         internal static void Advance(float step)
@@ -31,7 +30,6 @@ namespace UnityEngine
             timeD = unscaledD = realD = 0;
             deltaTime = unscaledDeltaTime = 0;
             timeScale = 1f;
-            fixedDeltaTime = 0.02f;
             frameCount = 0;
         }
     }

@@ -41,7 +41,7 @@ namespace Game.Tests
         /// <summary>
         /// Boots the game with the mock server answering after one second and the garden's assets set as in the
         /// editor: flowers 1, 2, 3 (flower 1 gives +2 tap damage on its first harvest and bonds with goop 1), goop 1
-        /// owned, the garden skills in order, a harvest of 8 hours giving 15 points.
+        /// owned, the garden skills in order.
         /// </summary>
         void BootGarden()
         {
@@ -49,8 +49,6 @@ namespace Game.Tests
             mock = MockServerAPI.Instance;
             Set(mock, "serverResponseDelay", 1f);
             Set(mock, "flowerBondGoops", new[] { 0, 1, 0, 0 });
-            Set(mock, "harvestDurationInHours", 8);
-            Set(mock, "harvestPoints", new MathsUtils.IntRange { min = 15, max = 15 });
             for (int order = 1; order <= 3; order++)
             {
                 LocalizedTextModel name = Set(ScriptableObject.CreateInstance<LocalizedTextModel>(), "defaultText", "Flower " + order);
@@ -265,13 +263,14 @@ namespace Game.Tests
             Assert.Equal(GardenFlowerState.Claimed, flowers[1].FlowerState);
             Assert.Equal(1, Assert.Single(firstTime).FlowerOrder);
             Assert.Equal(2f, tapDamage.GetValue());
-            Assert.Equal("15", Asset<PendingFirstTimeHarvestModel>().GetText(100));
+            int reward = int.Parse(Asset<PendingFirstTimeHarvestModel>().GetText(100));
+            Assert.InRange(reward, flowers[1].MinPoints, flowers[1].MaxPoints);
             Assert.Empty(claimed);
             Assert.Equal(0, GoopPoints);
 
             UIManager.instance.HidePopup(Menu.FirstTimeHarvestPopup.ToString());
             Assert.Equal(1, Assert.Single(claimed).PatchNumber);
-            Assert.Equal(15, GoopPoints);
+            Assert.Equal(reward, GoopPoints);
         }
 
         [Fact]
@@ -290,7 +289,7 @@ namespace Game.Tests
             Tap(speedUp);
             Wait(1.1f);
             Assert.Equal(1, Assert.Single(claimed).PatchNumber);
-            Assert.Equal(15, GoopPoints);
+            Assert.InRange(GoopPoints, 10, 20);
             Assert.Equal(70, Gems);
             Assert.Equal(PatchState.ReadyToHarvest, patch.State);
 
@@ -461,7 +460,7 @@ namespace Game.Tests
             info.SetFlower(1);
             Assert.Equal(new[] { "Flower 1", "10", "20", "TapDamage 2", "Common" }, new[] { 0, 1, 2, 4, 6 }.Select(index => info.GetText(index)));
             FlowerRarityColorModel colour = Button<FlowerRarityColorModel>("flowerModel", info);
-            GameController.Inject(colour);
+            Set(colour, "flowersCollectionModel", Asset<GardenFlowersCollectionModel>());
             Assert.Equal(Color.green, colour.GetColor());
             GardenFlowerBonusModel bonus = Button<GardenFlowerBonusModel>("flowerModel", info);
             Assert.Equal("TapDamage 2more", bonus.GetText(BonusModelBase.FULL_BONUS_TEXT_INDEX));

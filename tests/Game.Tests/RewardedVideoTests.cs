@@ -106,6 +106,8 @@ namespace Game.Tests
             button.GetComponent<UIController>().Refresh();
 
             Assert.True(button.activeSelf);
+            Ads.ShowRewardedVideo("GiftGems");
+            Wait(0.3f);
         }
 
         [Fact]

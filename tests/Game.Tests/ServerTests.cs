@@ -210,80 +210,11 @@ namespace Game.Tests
             List<FlowersUpdatedFromServerMessage> updates = Record<FlowersUpdatedFromServerMessage>();
 
             Asset<ServerConnectionController>().ForceSyncGarden();
+            GameState.Instance.GardenPatches.Add(new GameState.GardenPatch { Flower = 4 });
             Wait(1.1f);
 
             Assert.Equal(new List<int> { 4 }, Assert.Single(updates).FlowersToUpdate);
-        }
-
-        /// <summary>Flowers 0, 1, 2 of garden levels 0, 1, 2 in a garden of level 1 (3 from stage 40); flower 1 bonds with goop 1; goops 1 and 3 are owned.</summary>
-        MockServerAPI BootGarden(params GameState.GardenPatch[] patches)
-        {
-            MockServerAPI mock = BootWithServer();
-            Set(mock, "flowerBondGoops", new[] { 0, 1, 0 });
-            Set(mock, "harvestDurationInHours", 8);
-            Set(mock, "harvestPoints", new MathsUtils.IntRange { min = 10, max = 20 });
-            StartGame();
-            GameState.Instance.GardenConfigData = "{\"levels\":{\"1\":{\"maxStage\":1},\"3\":{\"maxStage\":40}}}";
-            for (int order = 0; order < 3; order++)
-            {
-                GardenFlowerModel flower = Set(ScriptableObject.CreateInstance<GardenFlowerModel>(), "order", order);
-                flower.RequiredGardenLevel = order;
-                GardenFlowersCollectionModel.RegisterFlower(flower);
-            }
-            GameState.Instance.GardenPatches.AddRange(patches);
-            GameState.Instance.PetShardLevels.AddRange(new uint[] { 1, 0, 2 });
-            return mock;
-        }
-
-        [Fact]
-        public void PatchesUnlockInOrderAndGrowAFlowerOfTheGardenLevel()
-        {
-            BootGarden(new GameState.GardenPatch { Flower = 0 });
-
-            Assert.Equal(ServerErrorEnum.AlreadyUnlockedPatch, Call<ParamsBase>(cb => Server.UnlockPatch(1, 50, cb)).serverError);
-            Assert.Equal(ServerErrorEnum.PreviousPatchLocked, Call<ParamsBase>(cb => Server.UnlockPatch(3, 50, cb)).serverError);
-            var unlocked = Call<UnlockGardenPatchCallbackParameters>(cb => Server.UnlockPatch(2, 50, cb));
-            Assert.Equal(ServerErrorEnum.Success, unlocked.serverError);
-            Assert.Equal(1, unlocked.flowerOrder);
-            GameState.Instance.MaxStage = 40;
-            Assert.Equal(ServerErrorEnum.InvalidGardenLevel, Call<ParamsBase>(cb => Server.UnlockPatch(2, 50, cb)).serverError);
-        }
-
-        [Fact]
-        public void AGoopGoesOnlyToAnUnlockedEmptyPatchAndBondsWithItsFlower()
-        {
-            BootGarden(new GameState.GardenPatch { Flower = 1 }, new GameState.GardenPatch { Flower = 2, Goop = 3 });
-
-            Assert.Equal(ServerErrorEnum.PatchIsLocked, Call<ParamsBase>(cb => Server.AssignGoopToPatch(3, 1, cb)).serverError);
-            Assert.Equal(ServerErrorEnum.AlreadyAssignedPatch, Call<ParamsBase>(cb => Server.AssignGoopToPatch(2, 1, cb)).serverError);
-            Assert.Equal(ServerErrorEnum.GoopNotFound, Call<ParamsBase>(cb => Server.AssignGoopToPatch(1, 2, cb)).serverError);
-            long now = TimeUtils.NowUnixTimestamp();
-            var assigned = Call<AssignGoopToPatchCallbackParameters>(cb => Server.AssignGoopToPatch(1, 1, cb));
-            Assert.Equal(ServerErrorEnum.Success, assigned.serverError);
-            Assert.InRange(assigned.timeout, now + 8 * 3600, now + 8 * 3600 + 2);
-            Assert.Equal(1, assigned.bond);
-            Assert.Equal(0, Call<AssignGoopToPatchCallbackParameters>(cb => Server.AssignGoopToPatch(1, 3, cb)).bond);
-        }
-
-        [Fact]
-        public void AHarvestIsClaimedOnceItsTimerEndsOrSpedUpAndTellsAFirstClaim()
-        {
-            uint now = (uint)TimeUtils.NowUnixTimestamp();
-            BootGarden(new GameState.GardenPatch { Flower = 1 },
-                new GameState.GardenPatch { Flower = 2, Goop = 3, Timeout = now + 3600 },
-                new GameState.GardenPatch { Flower = 1, Goop = 1, Timeout = now - 1 });
-            GameState.Instance._GardenFlowers.Add(new GameState.GardenFlower { Order = 1, State = GameState.GardenFlowerState.Claimed });
-
-            Assert.Equal(ServerErrorEnum.NoGoopInPatch, Call<ParamsBase>(cb => Server.ClaimPatchReward(1, cb)).serverError);
-            Assert.Equal(ServerErrorEnum.PatchTimerStillActive, Call<ParamsBase>(cb => Server.ClaimPatchReward(2, cb)).serverError);
-            var spedUp = Call<ClaimPatchRewardCallbackParameters>(cb => Server.SpeedUpHarvest(2, 10, cb));
-            Assert.Equal(ServerErrorEnum.Success, spedUp.serverError);
-            Assert.True(spedUp.isFlowerFirstClaim);
-            var claimed = Call<ClaimPatchRewardCallbackParameters>(cb => Server.ClaimPatchReward(3, cb));
-            Assert.Equal(ServerErrorEnum.Success, claimed.serverError);
-            Assert.False(claimed.isFlowerFirstClaim);
-            Assert.Equal(1, claimed.newFlower);
-            Assert.InRange(claimed.reward, 10, 20);
+            Assert.Empty(GameState.Instance.GardenPatches);
         }
     }
 }

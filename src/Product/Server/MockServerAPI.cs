@@ -264,8 +264,6 @@ namespace Product.Server
         /// as 0 is a patch without goop, and goop n has its level at PetShardLevels[n - 1].
         /// </summary>
         [SerializeField] private int[] flowerBondGoops;
-        [SerializeField] private int harvestDurationInHours;
-        [SerializeField] private MathsUtils.IntRange harvestPoints;
 
         /// <summary>
         /// The addresses and version are not read: the mock is always ready, and says so after
@@ -938,8 +936,8 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// The mock's inventory is the saved state: success carries the saved garden patches and
-        /// flowers, keyed by their InventoryType names.
+        /// The mock's inventory is the saved state as it is when asked: success carries copies of the
+        /// saved garden patch and flower lists, keyed by their InventoryType names.
         /// </summary>
         public void GetInventory(GeneralCallback callback)
         {
@@ -949,8 +947,8 @@ namespace Product.Server
             {
                 getInventoryCallbackParameters.inventoryData = new Dictionary<string, object>
                 {
-                    { InventoryType.GardenPatch.ToString(), GameState.Instance.GardenPatches },
-                    { InventoryType.GardenFlower.ToString(), GameState.Instance._GardenFlowers }
+                    { InventoryType.GardenPatch.ToString(), new List<GameState.GardenPatch>(GameState.Instance.GardenPatches) },
+                    { InventoryType.GardenFlower.ToString(), new List<GameState.GardenFlower>(GameState.Instance._GardenFlowers) }
                 };
             }
             Answer(getInventoryCallbackParameters, callback);
@@ -1005,7 +1003,7 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// The harvest ends harvestDurationInHours from now; the bond is the goop's order when the
+        /// The harvest ends the flower's HarvestDurationInHours from now; the bond is the goop's order when the
         /// patch's flower bonds with it, else 0.
         /// </summary>
         public void AssignGoopToPatch(int patch, int goop, GeneralCallback callback)
@@ -1031,7 +1029,8 @@ namespace Product.Server
                 else
                 {
                     uint flower = patches[patch - 1].Flower;
-                    assignGoopToPatchCallbackParameters.timeout = (int)TimeUtils.NowUnixTimestamp() + harvestDurationInHours * 60 * 60;
+                    assignGoopToPatchCallbackParameters.timeout = (int)TimeUtils.NowUnixTimestamp()
+                        + GardenFlowersCollectionModel.GetFlower((int)flower).HarvestDurationInHours * 60 * 60;
                     assignGoopToPatchCallbackParameters.bond = flower < flowerBondGoops.Length && flowerBondGoops[flower] == goop ? goop : 0;
                 }
             }
@@ -1052,7 +1051,7 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// Success carries a reward within harvestPoints, the patch's next flower, and whether the
+        /// Success carries a reward within the harvested flower's points, the patch's next flower, and whether the
         /// harvested flower was claimed for the first time.
         /// </summary>
         private void ClaimHarvest(int patch, ServerErrorEnum errorType, bool waitForTimer, GeneralCallback callback)
@@ -1078,7 +1077,8 @@ namespace Product.Server
                 {
                     GameState.GardenFlower harvested = GameState.GardenFlowers[patches[patch - 1].Flower];
                     claimPatchRewardCallbackParameters.serverError = PickFlower(out claimPatchRewardCallbackParameters.newFlower);
-                    claimPatchRewardCallbackParameters.reward = UnityEngine.Random.Range(harvestPoints.min, harvestPoints.max + 1);
+                    GardenFlowerModel harvestedModel = GardenFlowersCollectionModel.GetFlower((int)patches[patch - 1].Flower);
+                    claimPatchRewardCallbackParameters.reward = UnityEngine.Random.Range(harvestedModel.MinPoints, harvestedModel.MaxPoints + 1);
                     claimPatchRewardCallbackParameters.isFlowerFirstClaim =
                         harvested == null || harvested.State != GameState.GardenFlowerState.Claimed;
                 }
