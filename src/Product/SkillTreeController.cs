@@ -194,7 +194,7 @@ namespace Product
         }
 
         /// <summary>
-        /// Reapplies each subtree's skill bonuses after a prestige.
+        /// Applies each subtree's skill bonuses at start and again after a prestige.
         /// </summary>
         private void ApplySkillsBonuses()
         {

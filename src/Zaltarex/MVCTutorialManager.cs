@@ -15,9 +15,6 @@ namespace Zaltarex
             public Rect uiElement;
         }
 
-        /// <summary>The trigger of the tutorial on screen; it fills in where the tutorial points.</summary>
-        public ShowTutorialTrigger CurrentTrigger { get; private set; }
-
         public bool IsTutorialShown(Tutorial tutorial)
         {
             return GameState.Instance.ShownTutorials.Contains(tutorial.ToString());
@@ -29,10 +26,10 @@ namespace Zaltarex
                 GameState.Instance.ShownTutorials.Add(tutorial.ToString());
         }
 
-        public void ShowTutorial(ShowTutorialTrigger trigger)
+        /// <summary>Shows a tutorial, once: it is kept as shown in the saved state.</summary>
+        public void ShowTutorial(Tutorial tutorial)
         {
-            CurrentTrigger = trigger;
-            SetTutorialAsShown(trigger.TutorialId);
+            SetTutorialAsShown(tutorial);
             GameStateManager.Save();
         }
     }

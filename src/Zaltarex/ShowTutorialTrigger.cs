@@ -35,7 +35,7 @@ namespace Zaltarex
         protected void OnTrigger()
         {
             UnregisterToTrigger();
-            MVCTutorialManager.Instance.ShowTutorial(this);
+            MVCTutorialManager.Instance.ShowTutorial(tutorialId);
         }
     }
 }

@@ -36,7 +36,6 @@ namespace Game.Tests
             Wait(1.1f);
 
             Assert.True(UIManager.instance.IsInputEnabled);
-            Assert.Same(trigger, MVCTutorialManager.Instance.CurrentTrigger);
             Assert.Equal(new Rect(4f, 4f, 2f, 4f), trigger.tutorialUI.uiElement);
             Assert.Equal(Tutorial.FightBoss, trigger.tutorialUI.tutorialId);
             trigger.tutorialUI = null;

@@ -20,7 +20,7 @@ namespace Product.Parameters
         {
             BigInt cost = 0;
             for (int i = level; i < level + count; i++)
-                cost += (BigInt)baseCost * (float)System.Math.Pow(growth, i);
+                cost += new BigInt(new System.Numerics.BigInteger(baseCost * System.Math.Pow(growth, i)));
             return cost;
         }
     }

@@ -37,10 +37,11 @@ namespace Product.Settings
             Change(GetBonusConfig(key), value, false);
         }
 
+        /// <summary>Takes off a bonus in effect; one that is not (a prestige took it off) changes nothing.</summary>
         public void RemoveBonus(string key, float value)
         {
-            appliedBonuses.Remove(new KeyValuePair<string, float>(key, value));
-            Change(GetBonusConfig(key), value, true);
+            if (appliedBonuses.Remove(new KeyValuePair<string, float>(key, value)))
+                Change(GetBonusConfig(key), value, true);
         }
 
         /// <summary>Takes off every bonus in effect, leaving each parameter at its base value.</summary>

@@ -79,7 +79,9 @@ namespace Product.Settings
                         BigInt balance = CurrencyManager.GetBigIntBalance(PriceCurrency);
                         BigInt cost = upgradeCostFormula.GetValue(CurrentLevel);
                         int count = 1;
-                        while (!(balance < (cost += upgradeCostFormula.GetValue(CurrentLevel + count))))
+                        BigInt next;
+                        // Levels that cost nothing would never run the balance out: MAX buys one.
+                        while ((next = upgradeCostFormula.GetValue(CurrentLevel + count)) > 0 && !(balance < (cost += next)))
                             count++;
                         return count;
                     default:

@@ -32,11 +32,11 @@ namespace Product.UI
             switch (index)
             {
                 case DESCRIPTION_PREFIX_TEXT_INDEX:
-                    return ScriptableSingleton<LocalizationManager>.Instance.TranslateToSelectedLanguage(config.descriptionPrefixId) ?? config.defaultDescriptionPrefix;
+                    return config.GetText(0);
                 case BONUS_VALUE_TEXT_INDEX:
                     return FloatParameterText.GetFloatText(BonusValue, config.isPercent ? DisplayValueType.Percent : DisplayValueType.Float);
                 case DESCRIPTION_SUFFIX_TEXT_INDEX:
-                    return ScriptableSingleton<LocalizationManager>.Instance.TranslateToSelectedLanguage(config.descriptionSuffixId) ?? config.defaultDescriptionSuffix;
+                    return config.GetText(1);
                 case FULL_BONUS_TEXT_INDEX:
                     return GetText(DESCRIPTION_PREFIX_TEXT_INDEX) + GetText(BONUS_VALUE_TEXT_INDEX) + GetText(DESCRIPTION_SUFFIX_TEXT_INDEX);
                 default:
