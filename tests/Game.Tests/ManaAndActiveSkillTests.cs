@@ -207,7 +207,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABossFightSchedulesTheWeakSpotUntilTheFightEnds()
+        public void ABossFightSchedulesTheWeakSpot()
         {
             BootWithActiveSkills(megaHit: 0, tapForGold: 0);
             List<BossWeakSpotSkillActivatedMessage> weakSpots = Record<BossWeakSpotSkillActivatedMessage>();

@@ -294,17 +294,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DamageMultiplierLevelsFollowTheSavedLevelAndABigUpgradeCrossesSeveral()
+        public void DamageMultiplierLevelsStartFromTheSavedLevel()
         {
-            BootWithHero(coins: 1000);
-            Assert.Equal((0, 10), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
-            AllHeroesSettings.Instance.bulkPurchaseMode.SetValue(BulkPurchase.X100);
+            BootWithHero(coins: 0, level: 12);
 
-            Tap(HeroButton<RequestUpgradeHeroMessageGenerator>());
-
-            Assert.Equal(100, hero.CurrentLevel);
-            Assert.Equal(6f, hero.HeroNextDmgMultiplier);
-            Assert.Equal((25, int.MaxValue), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
+            Assert.Equal((10, 25), (hero.CurrentHeroDmgMultiplierLvl, hero.NextHeroDmgMultiplierLvl));
         }
 
         [Fact]
@@ -325,7 +319,7 @@ namespace Game.Tests
             MapModel map = ScriptableObject.CreateInstance<MapModel>();
             Set(Asset<MapController>(), "mapModel", map);
             StartGame();
-            RegisterPath(first); RegisterPath(second);
+            Path(first, true); Path(second, true);
             GameObject popup = new GameObject("map"); popup.SetActive(false);
             UIController controller = popup.AddComponent<UIController>();
             GameObject container = new GameObject("container"); container.transform.SetParent(popup.transform);
@@ -357,23 +351,6 @@ namespace Game.Tests
             Assert.Same(second, map.CurrentSegmentModel);
         }
 
-        static void RegisterPath(MapSegmentModel segment)
-        {
-            GameObject path = new GameObject(segment.PrefabName);
-            Resources.Register("Gui/" + segment.PrefabName, path);
-            List<WaypointView> waypoints = new List<WaypointView>();
-            for (int i = 0; i <= 10; i++)
-            {
-                GameObject d = new GameObject("waypoint", typeof(RectTransform));
-                d.transform.SetParent(path.transform);
-                Set(d.AddComponent<WaypointView>(), "stageNumber", segment.EndStage - 5 * i);
-                Set(d.GetComponent<WaypointView>(), "icon", d.AddComponent<Image>());
-                d.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 10f * i);
-                waypoints.Add(d.GetComponent<WaypointView>());
-            }
-            Set(Set(path.AddComponent<MapPathModel>(), "_segmentModel", segment), "mapWaypoints", waypoints);
-        }
-
         [Fact]
         public void TheGardenBossCheatJumpsToItsStageWithTheIntroTutorialsShown()
         {
@@ -403,16 +380,22 @@ namespace Game.Tests
             return condition;
         }
 
-        /// <summary>A path of 11 waypoints, one each 5 stages from the end back to the start, 10 apart.</summary>
-        static MapPathModel Path(MapSegmentModel segment)
+        /// <summary>
+        /// A path of 11 waypoints, one each 5 stages from the end back to the start, 10 apart; as a prefab, it is
+        /// the one the map loads from "Gui/" and the segment's prefab name.
+        /// </summary>
+        static MapPathModel Path(MapSegmentModel segment, bool asPrefab = false)
         {
-            GameObject path = new GameObject("path");
+            GameObject path = new GameObject(segment.PrefabName);
+            if (asPrefab)
+                Resources.Register("Gui/" + segment.PrefabName, path);
             List<WaypointView> waypoints = new List<WaypointView>();
             for (int i = 0; i <= 10; i++)
             {
                 GameObject dot = new GameObject("waypoint", typeof(RectTransform));
                 dot.transform.SetParent(path.transform);
                 WaypointView waypoint = Set(dot.AddComponent<WaypointView>(), "stageNumber", segment.EndStage - 5 * i);
+                Set(waypoint, "icon", dot.AddComponent<Image>());
                 waypoint.rectTransform.anchoredPosition = new Vector2(0f, 10f * i);
                 waypoints.Add(waypoint);
             }

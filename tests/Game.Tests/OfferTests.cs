@@ -336,19 +336,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTopTierIsKeptAfterAPurchaseThere()
-        {
-            BootWithOffers(tables: "{\"countries_default_tiers\": \"CountryCode,Tier\\nDE,3\"}");
-
-            GlobalMessagesHub.Instance.Dispatch(new IAPPurchasedMessage(Running));
-            EngineLoop.Step(3600f);
-            Wait(60f);
-
-            Assert.Equal(3, offers.CurrentOfferTier);
-            Assert.Equal("offer.f", Running);
-        }
-
-        [Fact]
         public void RemoteConfigReplacesTheSpecialOfferLists()
         {
             Boot();

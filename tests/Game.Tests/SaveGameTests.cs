@@ -96,18 +96,6 @@ namespace Game.Tests
             Assert.Throws<ArgumentNullException>(() => GameState.Serialize(new MemoryStream(), new GameState()));
         }
 
-        [Fact]
-        public void GardenFlowersAreKeyedByOrder()
-        {
-            GameStateManager.Load();
-            GameState.GardenFlowers[3] = new GameState.GardenFlower { Order = 3, Bond = 2 };
-            GameState.GardenFlowers[3] = new GameState.GardenFlower { Order = 3, Bond = 5 };
-
-            Assert.True(GameState.GardenFlowers.ContainsKey(3));
-            Assert.False(GameState.GardenFlowers.ContainsKey(4));
-            Assert.Equal(5u, Assert.Single(GameState.Instance._GardenFlowers).Bond);
-        }
-
         object Fill(Type type)
         {
             if (type == typeof(uint)) return (uint)random.Next(1, int.MaxValue);

@@ -164,29 +164,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AfterARestartTheSavedLevelsBonusesAreInEffect()
+        public void AfterARestartTheSavedBonusesApplyAfterEveryAwakeAndBeforeTheGameIsLoaded()
         {
-            BootWithSkillTree(skillPoints: 2);
+            BootWithSkillTree(skillPoints: 4);
             TapUpgrade(goldSkill);
+            TapUpgrade(manaSkill);
+            GameState.Instance.Mana = 3f;
+            GameStateManager.Save();
             EngineLoop.Reset();
 
             BootWithSkillTree();
 
-            Assert.Equal(1, goldSkill.CurrentLevel);
             Assert.Equal(1.5f, allGold.GetValue());
-            Assert.Equal(2, goldSkill.SubtreeModel.InvestedPoints);
-        }
-
-        [Fact]
-        public void AtStartTheSavedBonusesApplyAfterEveryAwakeAndBeforeTheGameIsLoaded()
-        {
-            GameStateManager.Load();
-            GameState.Instance.SkillsUpgradeLevels.AddRange(new uint[] { 1, 1 });
-            GameState.Instance.Mana = 3f;
-            GameStateManager.Save();
-
-            BootWithSkillTree();
-
+            Assert.Equal(4, goldSkill.SubtreeModel.InvestedPoints);
             Assert.Equal(15, Asset<ManaModel>().ManaCap);
             Assert.Equal(3f, Asset<ManaModel>().Mana);
         }

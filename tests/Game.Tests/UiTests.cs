@@ -332,20 +332,6 @@ namespace Game.Tests
             return pairs;
         }
 
-        /// <summary>Sets a serialized field as the inspector does.</summary>
-        static T Set<T>(T target, string field, object value)
-        {
-            for (Type type = target.GetType(); ; type = type.BaseType)
-            {
-                FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (info != null)
-                {
-                    info.SetValue(target, value);
-                    return target;
-                }
-            }
-        }
-
         class ColorModel : ScriptableObject, IColorModel
         {
             public Color color;
