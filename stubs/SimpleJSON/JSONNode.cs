@@ -8,13 +8,12 @@ namespace SimpleJSON
     {
         readonly Dictionary<string, JSONNode> children = new Dictionary<string, JSONNode>();
 
-        public string Value { get; set; } = "";
+        public string Value { get; } = "";
 
         // A missing key reads as an empty node.
         public JSONNode this[string key]
         {
             get { JSONNode node; return children.TryGetValue(key, out node) ? node : new JSONNode(); }
-            set { children[key] = value; }
         }
 
         // 0 for an empty or non-numeric value.

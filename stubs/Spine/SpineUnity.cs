@@ -9,7 +9,6 @@ namespace Spine.Unity
 
     public class SkeletonAnimation : MonoBehaviour
     {
-        public SkeletonDataAsset skeletonDataAsset;
         AnimationState state;
 
         // Null until Initialize, which Awake calls.

@@ -6,7 +6,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
-        readonly HashSet<int> triggers = new HashSet<int>();
 
         // A stable hash (FNV-1a) of the parameter name.
         public static int StringToHash(string name)
@@ -21,11 +20,8 @@ namespace UnityEngine
         }
 
         public void SetBool(int id, bool value) => bools[id] = value;
-        public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
         public bool GetBool(int id) => bools.TryGetValue(id, out bool value) && value;
         public bool GetBool(string name) => GetBool(StringToHash(name));
-        public void SetTrigger(int id) => triggers.Add(id);
-        public void SetTrigger(string name) => SetTrigger(StringToHash(name));
     }
 
     public struct AnimatorStateInfo { }

@@ -13,8 +13,6 @@ namespace UnityEngine
         Transform m_Transform;
         string m_Name;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, true, false) { }
 
         public GameObject(string name, params Type[] components) : this(name)
@@ -70,8 +68,7 @@ namespace UnityEngine
                 return null;
             }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type required in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (required != null && GetComponent(required) == null) AddComponent(required);
+                if (req.m_Type0 != null && GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
 
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;

@@ -34,12 +34,6 @@ namespace UnityEngine
             if (routine != null && routine.owner == this) routine.Finish();
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in running.ToArray())
-                if (ReferenceEquals(c.root, routine)) c.Finish();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in running.ToArray()) c.Finish();

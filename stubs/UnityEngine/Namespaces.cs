@@ -1,10 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): namespaces the game imports but takes nothing from.
 namespace UnityEngine.Assertions { }
 
-namespace UnityEngine.Timeline { }
-
-namespace UnityEngine.Playables { }
-
 namespace Unity.Jobs { }
 
 namespace UnityEngine.Events { }

@@ -26,8 +26,6 @@ namespace UnityEngine
         internal virtual string GetName() => objectName;
         internal virtual void SetName(string value) => objectName = value;
 
-        public int GetInstanceID() => instanceId;
-
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         // Like Unity, a destroyed object equals null.
@@ -63,23 +61,9 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj) => EngineLoop.DestroyNow(obj);
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Instantiate(original, null, false);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Instantiate(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
             => (T)Cloner.Instantiate(original, parent, worldPositionStays);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T clone = Instantiate(original);
-            Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return clone;
-        }
-
-        public static Object Instantiate(Object original) => Instantiate<Object>(original);
-        public static Object Instantiate(Object original, Transform parent) => Instantiate<Object>(original, parent);
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
-            => Instantiate<Object>(original, parent, worldPositionStays);
 
         // Active scene objects only (components on active GameObjects), plus live ScriptableObjects.
         public static T[] FindObjectsOfType<T>() where T : Object

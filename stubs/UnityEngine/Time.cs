@@ -4,12 +4,11 @@ namespace UnityEngine
     public static class Time
     {
         // Kept in double so that many small steps add up exactly enough for timers.
-        internal static double timeD, unscaledD, realD;
+        internal static double timeD, realD;
         internal const double Tolerance = 1e-5;
 
         public static float time => (float)timeD;
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime => (float)unscaledD;
         public static float unscaledDeltaTime { get; internal set; }
         public static float realtimeSinceStartup => (float)realD;
         public static float timeScale { get; set; } = 1f;
@@ -21,13 +20,12 @@ namespace UnityEngine
             unscaledDeltaTime = step;
             deltaTime = step * timeScale;
             timeD += deltaTime;
-            unscaledD += step;
             realD += step;
         }
 
         internal static void Reset()
         {
-            timeD = unscaledD = realD = 0;
+            timeD = realD = 0;
             deltaTime = unscaledDeltaTime = 0;
             timeScale = 1f;
             frameCount = 0;

@@ -14,8 +14,6 @@ namespace UnityEngine.UI
     {
         readonly List<UIVertex> stream = new List<UIVertex>();
 
-        public int currentVertCount => stream.Count;
-
         public void Clear() => stream.Clear();
 
         public void GetUIVertexStream(List<UIVertex> output)
