@@ -31,12 +31,12 @@ namespace Zaltarex.InAppPurchase
 
         public bool IsConsumable() { return isConsumable; }
 
-        public bool IsOwned() { return !isConsumable && GetCurrentPurchaseCount() > 0; }
+        public bool IsOwned() { return IAP.IsOwned(this); }
 
         public int GetPurchaseCountLimit() { return purchaseCountLimit; }
 
-        public int GetCurrentPurchaseCount() { return GameState.Instance.BoughtPacks.FindAll(id => id == iapId).Count; }
+        public int GetCurrentPurchaseCount() { return IAP.GetPurchaseCount(iapId); }
 
-        public bool CanPurchase() { return !IsOwned() && (purchaseCountLimit <= 0 || GetCurrentPurchaseCount() < purchaseCountLimit); }
+        public bool CanPurchase() { return IAP.CanPurchase(this); }
     }
 }
