@@ -11,9 +11,10 @@ using Zaltarex.Utils;
 namespace Zaltarex
 {
     /// <summary>
-    /// Starts the game, as the scene does: adds the UIManager, loads the saved state, creates and
-    /// registers the game's setup assets, and runs their hooks in order. It hosts the game's coroutines and the actions queued for
-    /// the next frame.
+    /// Starts the game, as the scene does: adds the UIManager, loads the saved state, makes the game's
+    /// setup assets from the build's asset files (an empty one of each class that no file gives),
+    /// registers them, and runs their hooks in order. It hosts the game's coroutines and the actions
+    /// queued for the next frame.
     /// </summary>
     public class GameController : MonoBehaviour
     {
@@ -24,6 +25,7 @@ namespace Zaltarex
 
         readonly List<ZaltarexScriptableObject> assets = new List<ZaltarexScriptableObject>();
         readonly List<Action> updateActions = new List<Action>();
+        readonly HashSet<Type> registered = new HashSet<Type>();
 
         void Awake()
         {
@@ -33,9 +35,29 @@ namespace Zaltarex
             GlobalMessagesHub.Instance.Clear();
             GameStateManager.Load();
             Ads.Init();
+            // The assets from the build's files: each class is registered with its file named after it, else
+            // (a setup asset) with its first file; a setup asset class that no file gives gets an empty one.
+            ScriptableObject[] files = Resources.LoadAll<ScriptableObject>("");
+            foreach (ScriptableObject file in files)
+                if (file.name == file.GetType().Name)
+                    Register(file);
+            foreach (ScriptableObject file in files)
+                if (file is ZaltarexScriptableObject asset)
+                {
+                    assets.Add(asset);
+                    if (!registered.Contains(file.GetType()))
+                        Register(file);
+                }
             foreach (Type type in typeof(GameController).Assembly.GetTypes())
-                if (type.IsSubclassOf(typeof(ZaltarexScriptableObject)) && !type.IsAbstract && !type.ContainsGenericParameters)
-                    Register((ZaltarexScriptableObject)ScriptableObject.CreateInstance(type));
+                if (type.IsSubclassOf(typeof(ZaltarexScriptableObject)) && !type.IsAbstract && !type.ContainsGenericParameters && !registered.Contains(type))
+                {
+                    ScriptableObject asset = ScriptableObject.CreateInstance(type);
+                    assets.Add((ZaltarexScriptableObject)asset);
+                    Register(asset);
+                }
+            foreach (ScriptableObject file in files)
+                if (!(file is ZaltarexScriptableObject))
+                    FillReferences(file, new List<Type>());
             foreach (ZaltarexScriptableObject asset in assets)
             {
                 FillReferences(asset, new List<Type>());
@@ -67,11 +89,11 @@ namespace Zaltarex
             path.Remove(asset.GetType());
         }
 
-        void Register(ZaltarexScriptableObject asset)
+        void Register(ScriptableObject asset)
         {
-            assets.Add(asset);
+            registered.Add(asset.GetType());
             ServiceLocator.Register(asset.GetType(), asset);
-            for (Type type = asset.GetType(); type != typeof(ZaltarexScriptableObject); type = type.BaseType)
+            for (Type type = asset.GetType(); type != typeof(ScriptableObject); type = type.BaseType)
                 if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ScriptableSingleton<>))
                     type.GetProperty("Instance").SetValue(null, asset);
         }

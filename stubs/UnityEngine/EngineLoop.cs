@@ -71,6 +71,7 @@ namespace UnityEngine
             behaviours.Clear();
             scriptableObjects.Clear();
             Resources.registered.Clear();
+            AssetFiles.loaded.Clear();
             Time.Reset();
             Random.InitState(0);
             inFrame = false;

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): Resources, serving the assets a host or test registers.
-// The engine's asset files are not here: Register (the stand-in's own) puts an asset, e.g. a prefab, under its path.
+// The engine's asset files are not here: Register (the stand-in's own) puts an asset, e.g. a prefab, under its path;
+// any other path loads the asset file of that name (AssetFiles).
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -18,8 +20,13 @@ namespace UnityEngine
 
         public static Object Load(string path)
         {
-            registered.TryGetValue(path, out Object asset);
-            return asset;
+            return registered.TryGetValue(path, out Object asset) ? asset : AssetFiles.Load(path);
+        }
+
+        // Every asset file of type T, by name.
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            return AssetFiles.Names().Select(Load).OfType<T>().ToArray();
         }
 
         // A component type loads that component of a registered prefab.
