@@ -4,7 +4,6 @@ using Product;
 using Product.Garden;
 using Product.Gameplay;
 using Product.Map;
-using Product.Parameters;
 using Product.Settings;
 using Product.UI;
 using UnityEngine;
@@ -13,7 +12,6 @@ using Xunit;
 using Zaltarex;
 using Zaltarex.Animation;
 using Zaltarex.Audio;
-using Zaltarex.Config;
 using Zaltarex.InAppPurchase;
 using Zaltarex.Messages;
 using Zaltarex.UI;
@@ -30,27 +28,25 @@ namespace Game.Tests
         HeroSettings hero;
 
         /// <summary>
-        /// Boots with a map of two segments, stages 0-50 and 51-100, the player at stage 31 (index 30)
-        /// and 61 the best.
+        /// Boots on the shipped map (ForestSegment, stages 0-50, and CavesSegment, 51-100), the player at
+        /// stage 31 (index 30) and 61 the best.
         /// </summary>
         void BootWithMap()
         {
             Boot();
             GameState.Instance.Stage = 30;
             GameState.Instance.MaxStage = 60;
-            first = Segment(0, 50, "PathA");
-            second = Segment(51, 100, "PathB");
-            Set(Asset<MapSettingsModel>(), "segments", new[] { first, second });
-            map = ScriptableObject.CreateInstance<MapModel>();
-            Set(Asset<MapController>(), "mapModel", map);
-            Set(Asset<WorldsManager>(), "stageLimit", 100);
             StartGame();
+            map = Asset<MapModel>();
+            first = (MapSegmentModel)Resources.Load("ForestSegment");
+            second = (MapSegmentModel)Resources.Load("CavesSegment");
         }
 
         /// <summary>
-        /// Boots with one hero whose levels cost 10 coins each and whose two skills open at levels 5 and
-        /// 50 for twice the price of that level; levels 10 and 25 double and triple its damage. The bulk
-        /// mode button cycles x1, x10, x100, MAX.
+        /// Boots with the shipped first hero, Archer: its levels cost 10 coins each, its two skills open
+        /// at levels 5 and 25 for twice and three times the price of that level; levels 10 and 25
+        /// double and triple its damage (config/Hero Dmg.csv). The bulk mode button cycles x1, x10,
+        /// x100, MAX.
         /// </summary>
         void BootWithHero(uint coins, uint level = 0)
         {
@@ -58,15 +54,8 @@ namespace Game.Tests
             GameState.Instance.Coins = coins;
             if (level > 0)
                 GameState.Instance.HeroLevels.Add(level);
-            RemoteConfigManager.UpdateConfig("{\"hero_dmg\":\"Level,Multiplier\\n10,2\\n25,3\"}");
-            HeroSkillSettings[] skills = { Skill(0), Skill(1) };
-            hero = Set(ScriptableObject.CreateInstance<HeroSettings>(), "upgradeCostFormula", new HeroUpgradeCostFormula { baseCost = 10 });
-            Set(hero, "skills", skills);
-            Set(Asset<AllHeroesSettings>(), "heroes", new[] { hero });
-            Set(Asset<HeroesSkillsSettings>(), "skillLevels", new[] { 5, 50 });
-            Set(Asset<BulkPurchaseModeModel>(), "labels", new[] { BulkPurchase.X1, BulkPurchase.X10, BulkPurchase.X100, BulkPurchase.MAX }
-                .Select(mode => new BulkPurchaseModeModel.BulkPurchaseModeLabel { mode = mode, englishLabel = mode == BulkPurchase.MAX ? "MAX" : mode.ToString().ToLower() }).ToArray());
             StartGame();
+            hero = (HeroSettings)Resources.Load("Archer");
         }
 
         [Fact]
@@ -77,9 +66,10 @@ namespace Game.Tests
             Assert.Same(first, map.CurrentSegmentModel);
 
             Tap(ScriptableObject.CreateInstance<ShowNextMapMessageGenerator>());
+            map.CurrentSegmentModel = second;
             Tap(ScriptableObject.CreateInstance<ShowPreviousMapMessageGenerator>());
 
-            Assert.Equal(new IMapSegmentModel[] { second, null }, loads.Select(load => load.MapModel));
+            Assert.Equal(new IMapSegmentModel[] { second, first }, loads.Select(load => load.MapModel));
             Assert.True(Arrow<DrawIfUnlockedNextMapSegment>(first).ShouldDraw());
             Assert.False(Arrow<DrawIfUnlockedNextMapSegment>(second).ShouldDraw());
             Assert.False(Arrow<DrawIfNotFirstMapSegment>(first).ShouldDraw());
@@ -146,7 +136,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheBulkModeCyclesItsTextsFollowAndItIsKeptAcrossARestart()
+        public void TheBulkModeCyclesItsTextsFollowMaxBuysWhatTheCoinsPayForAndTheModeIsKept()
         {
             BootWithHero(coins: 35);
             List<ChangedBulkPurchaseModeMessage> changed = Record<ChangedBulkPurchaseModeMessage>();
@@ -158,8 +148,8 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "x100", "MAX", "x1" }, Texts(mode));
             Assert.Equal(3, changed.Count);
-            Assert.Equal(3, hero.UpgradesToBuy);
-            Assert.Equal("30", hero.Cost.ToString());
+            Tap(HeroButton<RequestUpgradeHeroMessageGenerator>());
+            Assert.Equal((3, 5), (hero.CurrentLevel, CurrencyManager.GetBalance(Currency.Coins)));
             EngineLoop.Reset();
             BootWithHero(coins: 5);
             Assert.Equal("MAX", Asset<BulkPurchaseModeModel>().GetText(1));
@@ -203,13 +193,6 @@ namespace Game.Tests
         public void AMenuWithItsOwnMusicCrossfadesToIt()
         {
             Boot();
-            CrossfadeMusicManager music = Asset<CrossfadeMusicManager>();
-            Set(music, "crossfadeDuration", 2);
-            Set(music, "menuAndMusicPairs", new[]
-            {
-                new CrossfadeMusicManager.MenuMusicPair { musicType = Music.Normal, menu = "GameGuiMenu", maxVolume = 1f },
-                new CrossfadeMusicManager.MenuMusicPair { musicType = Music.Garden, menu = "GoopGardenMenu", maxVolume = 0.8f },
-            });
             foreach (string track in new[] { "Normal", "Garden" })
                 Resources.Register("Music/" + track, new AudioClip { name = track });
             StartGame();
@@ -231,10 +214,8 @@ namespace Game.Tests
         public void TheMasterWearsItsEquippedItemsAndDressesAgainWhenTheyChange()
         {
             Boot();
-            EquipmentSettings sword = Item(EquipmentType.Weapon, "sword"), cape = Item(EquipmentType.Cape, "cape");
-            Set(Asset<InventoryManager>(), "equipmentSettings", new[] { sword, cape });
-            GameState.Equipment capeRecord = new GameState.Equipment { Type = EquipmentType.Cape, Key = "cape" };
-            GameState.Instance.OwnedEquipment.Add(new GameState.Equipment { Type = EquipmentType.Weapon, Key = "sword", Equipped = true });
+            GameState.Equipment capeRecord = new GameState.Equipment { Type = EquipmentType.Cape, Key = "RedCape" };
+            GameState.Instance.OwnedEquipment.Add(new GameState.Equipment { Type = EquipmentType.Weapon, Key = "IronSword", Equipped = true });
             GameState.Instance.OwnedEquipment.Add(capeRecord);
             StartGame();
             GameObject master = new GameObject("master");
@@ -242,39 +223,39 @@ namespace Game.Tests
             SkeletonAttachmentsUtility skeleton = master.GetComponent<SkeletonAttachmentsUtility>();
             Wait(0.2f);
 
-            Assert.Equal("sword", skeleton.Attachments["Weapon"]);
+            Assert.Equal("iron_sword", skeleton.Attachments["Weapon"]);
             Assert.Null(skeleton.Attachments["Cape"]);
             Assert.False(skeleton.Attachments.ContainsKey("Helmet"));
             capeRecord.Equipped = true;
             master.SetActive(false);
             master.SetActive(true);
-            Assert.Equal("cape", skeleton.Attachments["Cape"]);
+            Assert.Equal("red_cape", skeleton.Attachments["Cape"]);
         }
 
         [Fact]
-        public void TheCapacityTierShowsItsPriceAndItsGrantMessageAndEquipmentMessagesGoOut()
+        public void BuyingCapacityGivesTheOfferedTierAndOffersTheNextAndEquipmentMessagesGoOut()
         {
-            Boot();
-            NextEquipmentCapacityTierModel tier = Set(Asset<NextEquipmentCapacityTierModel>(), "_nextCapacityTierModel", Tier(60, 50, 30));
-            StartGame();
-            List<RequestIncreaseEquipmentCapacityMessage> requests = Record<RequestIncreaseEquipmentCapacityMessage>();
+            BootAndStart();
+            NextEquipmentCapacityTierModel tier = Asset<NextEquipmentCapacityTierModel>();
+            List<EquipmentCapacityIncreasedMessage> increased = Record<EquipmentCapacityIncreasedMessage>();
             List<EquipmentLockChangedMessage> locks = Record<EquipmentLockChangedMessage>();
             List<EquipmentSoldMessage> sold = Record<EquipmentSoldMessage>();
             Product.Settings.Equipment item = ScriptableObject.CreateInstance<Product.Settings.Equipment>();
+            Assert.Equal(new[] { "30", "50", "20" }, new[] { tier.GetText(0), tier.GetText(1), tier.GetText(2) });
+            Assert.Equal((50, Currency.Gems, "Capacity30"), (tier.GetPrice(), tier.GetCurrency(), tier.ItemId));
 
-            Assert.Equal(new[] { "60", "50", "30" }, new[] { tier.GetText(0), tier.GetText(1), tier.GetText(2) });
-            Assert.Equal((50, Currency.Gems, "Capacity60"), (tier.GetPrice(), tier.GetCurrency(), tier.ItemId));
             GlobalMessagesHub.Instance.Dispatch(tier.GenerateRequestGrantPurchaseMessage());
+            Assert.Equal((30u, "Capacity40"), (GameState.Instance.EquipmentCapacity, tier.ItemId));
             Tap(ScriptableObject.CreateInstance<RequestIncreaseEquipmentCapacityMessageGenerator>());
             Tap(Set(ScriptableObject.CreateInstance<EquipmentLockChangedMessageGenerator>(), "equipment", item));
             Tap(ScriptableObject.CreateInstance<EquipmentSoldMessageGenerator>());
-            tier.SetNextTier(Tier(80, 100, 60));
 
-            Assert.Equal(2, requests.Count);
-            Assert.IsType<EquipmentCapacityIncreasedMessage>(requests[1].GenerateSuccessResponseMessage());
+            Assert.Equal(2, increased.Count);
             Assert.Same(item, Assert.Single(locks).equipment);
             Assert.Same(EquipmentSoldMessage.instance, Assert.Single(sold));
-            Assert.Equal("Capacity80", tier.ItemId);
+            EngineLoop.Reset();
+            Boot();
+            Assert.Equal(40u, GameState.Instance.EquipmentCapacity);
         }
 
         [Fact]
@@ -304,21 +285,13 @@ namespace Game.Tests
         [Fact]
         public void OpeningTheMapLoadsTheSegmentOfTheStageAndBrowsingLoadsAnother()
         {
-            Boot();
-            GameState.Instance.Stage = 30;
+            BootWithMap();
             GameState.Instance.MaxStage = 42;
-            MapSegmentModel first = Segment(0, 50, "PathA"), second = Segment(51, 100, "PathB");
-            Sprite feature = new Sprite(), hiddenFeature = new Sprite(), hiddenLoot = new Sprite(), equipment = new Sprite(), skillPoint = new Sprite(), dot = new Sprite();
+            Sprite feature = new Sprite();
             MapSettingsModel settings = Asset<MapSettingsModel>();
-            Set(settings, "segments", new[] { first, second });
             Set(settings, "features", new[] { new MapSettingsModel.FeatureStage { stage = 50, sprite = feature }, new MapSettingsModel.FeatureStage { stage = 20, sprite = feature } });
-            Set(Set(Set(settings, "hiddenFeatureSprite", hiddenFeature), "hiddenLootSprite", hiddenLoot), "equipmentSprite", equipment);
-            Set(Set(settings, "skillPointSprite", skillPoint), "defaultWaypointSprite", dot);
             Set(Asset<EquipmentDropSettings>(), "dropStages", new[] { 45, 40 });
             Set(Asset<SkillPointDropSettings>(), "dropStages", new[] { 35 });
-            MapModel map = ScriptableObject.CreateInstance<MapModel>();
-            Set(Asset<MapController>(), "mapModel", map);
-            StartGame();
             Path(first, true); Path(second, true);
             GameObject popup = new GameObject("map"); popup.SetActive(false);
             UIController controller = popup.AddComponent<UIController>();
@@ -336,9 +309,10 @@ namespace Game.Tests
             controller.Refresh();
 
             Transform path = container.transform.GetChild(0);
-            Assert.Equal("PathA", path.name);
+            Assert.Equal("ForestMapPath", path.name);
             Sprite[] icons = path.GetComponentsInChildren<WaypointView>().Select(w => w.GetComponent<Image>().sprite).ToArray();
-            Assert.Equal(new[] { hiddenFeature, hiddenLoot, equipment, skillPoint, dot, dot, feature, dot }, icons.Take(8));
+            Sprite dot = settings.DefaultWaypointSprite;
+            Assert.Equal(new[] { settings.HiddenFeatureSprite, settings.HiddenLootSprite, settings.EquipmentSprite, settings.SkillPointSprite, dot, dot, feature, dot }, icons.Take(8));
             Assert.Equal(31f / 50f, content.pivot.y, 3);
             Assert.Single(initialized);
 
@@ -347,7 +321,7 @@ namespace Game.Tests
             Assert.Single(closes);
             controller.Refresh(MapClosedMessage.instance);
             EngineLoop.Step(0.1f);
-            Assert.Equal("PathB", container.transform.GetChild(0).name);
+            Assert.Equal("CavesMapPath", container.transform.GetChild(0).name);
             Assert.Same(second, map.CurrentSegmentModel);
         }
 
@@ -363,12 +337,6 @@ namespace Game.Tests
             Assert.True(MVCTutorialManager.Instance.IsTutorialShown(Tutorial.TapToKillMonster));
             Assert.Equal(11, GameState.Instance.ShownTutorials.Count);
             Assert.Single(changed);
-        }
-
-        static MapSegmentModel Segment(int start, int end, string prefab)
-        {
-            MapSegmentModel segment = Set(Set(ScriptableObject.CreateInstance<MapSegmentModel>(), "startStage", start), "endStage", end);
-            return Set(segment, "prefabName", prefab);
         }
 
         static T Arrow<T>(MapSegmentModel segment) where T : ShouldDrawBase
@@ -414,11 +382,6 @@ namespace Game.Tests
             return (RectTransform)marker.transform;
         }
 
-        static HeroSkillSettings Skill(int index)
-        {
-            return Set(Set(ScriptableObject.CreateInstance<HeroSkillSettings>(), "skillIndex", index), "skillCostMultiplier", 2f);
-        }
-
         T HeroButton<T>() where T : MonoBehaviour, IMessageGenerator
         {
             return Set(new GameObject("button").AddComponent<T>(), "heroModel", hero);
@@ -449,27 +412,6 @@ namespace Game.Tests
             });
             canvas.SetActive(true);
             return effect;
-        }
-
-        static EquipmentSettings Item(EquipmentType type, string name)
-        {
-            EquipmentSettings item = Set(Set(ScriptableObject.CreateInstance<EquipmentSettings>(), "type", type), "attachment", name);
-            item.name = name;
-            return item;
-        }
-
-        static CapacityTier Tier(int capacity, int price, int stage)
-        {
-            CapacityTier tier = ScriptableObject.CreateInstance<CapacityTier>();
-            (tier.Capacity, tier.Price, tier.StageRequirement) = (capacity, price, stage);
-            return tier;
-        }
-
-        class CapacityTier : ScriptableObject, IEquipmentCapacityTier
-        {
-            public int Capacity { get; set; }
-            public int Price { get; set; }
-            public int StageRequirement { get; set; }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Animation;
+using Zaltarex.Messages;
 using static Zaltarex.GameState;
 
 namespace Product.Settings
@@ -10,15 +11,42 @@ namespace Product.Settings
     /// <summary>
     /// The equipment the player owns (GameState.OwnedEquipment): one Equipment per saved record, defined
     /// by the settings named by the record's Key, and how the master wears the equipped ones. A slot's
-    /// skeleton attachment slot is named after its EquipmentType.
+    /// skeleton attachment slot is named after its EquipmentType. It grants the capacity tiers bought
+    /// (GameState.EquipmentCapacity).
     /// </summary>
     [CreateAssetMenu(menuName = "Hopeless Heroes/Setup/Inventory Manager")]
-    public class InventoryManager : ScriptableSingleton<InventoryManager>
+    public class InventoryManager : ScriptableSingleton<InventoryManager>, IMessageHandler
     {
         [SerializeField]
         private EquipmentSettings[] equipmentSettings;
+        /// <summary>
+        /// The capacity tiers, by rising capacity; nextCapacityTier offers the one after the capacity reached.
+        /// </summary>
+        [SerializeField]
+        private EquipmentCapacityTier[] capacityTiers;
+        [SerializeField]
+        private NextEquipmentCapacityTierModel nextCapacityTier;
 
         private readonly Dictionary<GameState.Equipment, Equipment> items = new Dictionary<GameState.Equipment, Equipment>();
+
+        public override void OnGameAwake()
+        {
+            base.OnGameAwake();
+
+            GlobalMessagesHub.Instance.Subscribe<RequestIncreaseEquipmentCapacityMessage>(this);
+        }
+
+        /// <summary>
+        /// A granted capacity purchase: the capacity becomes the offered tier's, and the next tier is
+        /// offered (none past the last).
+        /// </summary>
+        public void OnMessage<T>(T message) where T : class
+        {
+            GameState.Instance.EquipmentCapacity = (uint)nextCapacityTier.Capacity;
+            nextCapacityTier.SetNextTier(Array.Find(capacityTiers, tier => tier.Capacity > GameState.Instance.EquipmentCapacity));
+            GameStateManager.Save();
+            GlobalMessagesHub.Instance.Dispatch((message as RequestIncreaseEquipmentCapacityMessage).GenerateSuccessResponseMessage());
+        }
 
         /// <summary>
         /// The item equipped in the slot, or null.
