@@ -246,15 +246,17 @@ namespace Game.Tests
 
             GlobalMessagesHub.Instance.Dispatch(tier.GenerateRequestGrantPurchaseMessage());
             Assert.Equal((30u, "Capacity40"), (GameState.Instance.EquipmentCapacity, tier.ItemId));
-            Tap(ScriptableObject.CreateInstance<RequestIncreaseEquipmentCapacityMessageGenerator>());
             Tap(Set(ScriptableObject.CreateInstance<EquipmentLockChangedMessageGenerator>(), "equipment", item));
             Tap(ScriptableObject.CreateInstance<EquipmentSoldMessageGenerator>());
-
-            Assert.Equal(2, increased.Count);
+            Assert.Single(increased);
             Assert.Same(item, Assert.Single(locks).equipment);
             Assert.Same(EquipmentSoldMessage.instance, Assert.Single(sold));
+
+            // A restart offers the tier after the saved capacity.
             EngineLoop.Reset();
-            Boot();
+            BootAndStart();
+            Assert.Equal("Capacity40", Asset<NextEquipmentCapacityTierModel>().ItemId);
+            Tap(ScriptableObject.CreateInstance<RequestIncreaseEquipmentCapacityMessageGenerator>());
             Assert.Equal(40u, GameState.Instance.EquipmentCapacity);
         }
 

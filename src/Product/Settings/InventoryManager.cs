@@ -36,6 +36,19 @@ namespace Product.Settings
             GlobalMessagesHub.Instance.Subscribe<RequestIncreaseEquipmentCapacityMessage>(this);
         }
 
+        /// <summary>After the tier model's own awake: the tier offered is the one after the saved capacity.</summary>
+        public override void OnGameLateAwake()
+        {
+            base.OnGameLateAwake();
+
+            OfferNextTier();
+        }
+
+        private void OfferNextTier()
+        {
+            nextCapacityTier.SetNextTier(Array.Find(capacityTiers, tier => tier.Capacity > GameState.Instance.EquipmentCapacity));
+        }
+
         /// <summary>
         /// A granted capacity purchase: the capacity becomes the offered tier's, and the next tier is
         /// offered (none past the last).
@@ -43,7 +56,7 @@ namespace Product.Settings
         public void OnMessage<T>(T message) where T : class
         {
             GameState.Instance.EquipmentCapacity = (uint)nextCapacityTier.Capacity;
-            nextCapacityTier.SetNextTier(Array.Find(capacityTiers, tier => tier.Capacity > GameState.Instance.EquipmentCapacity));
+            OfferNextTier();
             GameStateManager.Save();
             GlobalMessagesHub.Instance.Dispatch((message as RequestIncreaseEquipmentCapacityMessage).GenerateSuccessResponseMessage());
         }
