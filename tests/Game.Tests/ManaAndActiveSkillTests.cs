@@ -9,7 +9,6 @@ using Product.Settings;
 using UnityEngine;
 using Xunit;
 using Zaltarex;
-using Zaltarex.Math;
 using Zaltarex.Messages;
 using Zaltarex.Utils;
 using static Zaltarex.GameState;
@@ -19,30 +18,35 @@ namespace Game.Tests
     public class ManaAndActiveSkillTests : GameTestBase
     {
         ManaModel mana;
-        ModifiableFloatParameter manaCap;
 
-        /// <summary>Boots with the ManaCap bonus on the mana model's cap and the saved mana given.</summary>
+        /// <summary>Boots on the shipped assets with the saved mana given.</summary>
         void BootWithMana(float savedMana, bool newVersion = false)
         {
             GameStateManager.Load();
             GameState.Instance.Mana = savedMana;
             GameState.Instance.Version = newVersion ? "0.1" : Application.version;
             GameStateManager.Save();
-            Boot();
+            BootAndStart();
             mana = Asset<ManaModel>();
-            manaCap = (ModifiableFloatParameter)typeof(ManaModel).GetField("manaCap", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mana);
-            Set(Asset<BonusesSettings>(), "bonuses", new[] { new BonusConfig { bonus = "ManaCap", floatParameter = manaCap } });
-            StartGame();
+        }
+
+        static void TapUpgrade(string node)
+        {
+            GameObject button = new GameObject("upgrade");
+            button.SetActive(false);
+            Tap(Set(button.AddComponent<RequestUpgradeSkillMessageGenerator>(), "skillModel", Resources.Load(node)));
         }
 
         [Fact]
-        public void ManaIsKeptAndARaisedCapAddsTheDifference()
+        public void UpgradingTheMaxManaSkillRaisesTheCapAndAddsTheDifference()
         {
             BootWithMana(6.7f);
             Assert.Equal(6f, mana.Mana);
             Assert.Equal(10, mana.ManaCap);
+            GameState.Instance.SkillPoints = 2;
 
-            BonusesSettings.Instance.ApplyBonus("ManaCap", 5f);
+            TapUpgrade("AllGoldNode");
+            TapUpgrade("MaxManaNode");
 
             Assert.Equal(15, mana.ManaCap);
             Assert.Equal(11f, mana.Mana);
@@ -92,9 +96,8 @@ namespace Game.Tests
         public void ARefillMonsterFillsThePoolAfterTheDelayUpToTheOverflowCap()
         {
             BootWithMana(7f);
-            Set(Asset<ManaController>(), "refillManaFromMonsterDelay", 1f);
 
-            GlobalMessagesHub.Instance.Dispatch(new RefillManaMonsterDiedMessage());
+            Tap(ScriptableObject.CreateInstance<RefillManaMonsterDiedMessageGenerator>());
             Wait(0.5f);
             Assert.Equal(7f, mana.Mana);
             Wait(0.6f);
@@ -124,54 +127,57 @@ namespace Game.Tests
         public void GoingToTheBackgroundUnderHalfManaSchedulesTheRefilledNotification()
         {
             BootWithMana(1f);
-            Set(mana, "minSecondsToManaNotification", 60);
-            Set(mana, "manaRefilledNotificationText", Set(ScriptableObject.CreateInstance<LocalizedTextModel>(), "defaultText", "Mana is full"));
             DeviceNotifications.Scheduled.Clear();
 
             EngineLoop.SendApplicationPause(true);
 
             ScheduledNotification notification = DeviceNotifications.Scheduled[400];
-            Assert.Equal("Mana is full", notification.Text);
+            Assert.Equal("Your mana is full again!", notification.Text);
             Assert.Equal(270, notification.FireTimeUtc - (int)RealUtcTime.RealTime, 1);
         }
     
-        ActiveSkillsController skills;
-
-        T ActiveSkill<T>(string field, int order, uint level, float interval) where T : SkillModel
-        {
-            T model = (T)typeof(ActiveSkillsController).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(skills);
-            Set(model, "order", order);
-            while (GameState.Instance.SkillsUpgradeLevels.Count <= order)
-                GameState.Instance.SkillsUpgradeLevels.Add(0);
-            GameState.Instance.SkillsUpgradeLevels[order] = level;
-            if (typeof(T) != typeof(TapDamageWhenSpellActiveSkillModel))
-                Set(model, "showTimeInterval", new MathsUtils.FloatRange { min = interval, max = interval });
-            return model;
-        }
-
-        void BootWithActiveSkills(uint megaHit, uint tapForGold, float showDuration = 1f)
+        /// <summary>
+        /// Boots on the shipped active skills with the saved levels given, by order: goop mega hit (2, every 10 s,
+        /// shown 3 s), goop tap for gold (3, the same), tap on object (4, every 15 s), boss weak spot (5, every 5 s),
+        /// tap damage while a spell runs (6, times 2 at level 1).
+        /// </summary>
+        void BootWithActiveSkills(uint megaHit = 0, uint tapForGold = 0, uint weakSpot = 0, uint spellTapDamage = 0)
         {
             Boot();
-            skills = Asset<ActiveSkillsController>();
-            Set(ActiveSkill<GoopMegaHitSkillModel>("goopMegaHitSkillModel", 0, megaHit, 2f), "showDuration", showDuration);
-            Set(ActiveSkill<GoopTapForGoldSkillModel>("goopTapForGoldSkillModel", 1, tapForGold, 2f), "showDuration", showDuration);
-            ActiveSkill<TapOnObjectForMegaHitSkillModel>("tapOnObjectForMegaHitSkillModel", 2, 0, 3f);
-            ActiveSkill<BossWeakSpotSkillModel>("bossWeakSpotSkillModel", 3, 1, 1.5f);
-            Set(ActiveSkill<TapDamageWhenSpellActiveSkillModel>("tapDamageWhenSpellActiveSkillModel", 4, 1, 0f), "tapDamageMultiplier",
-                new RollingExponentialDiscreteFormula { baseValue = 1.5f, factor = 2f });
+            List<uint> levels = GameState.Instance.SkillsUpgradeLevels;
+            levels.AddRange(new uint[] { 0, 0, megaHit, tapForGold, 0, weakSpot, spellTapDamage });
             StartGame();
         }
 
         [Fact]
-        public void AnUnlockedTimedSkillFiresAgainAndAgainAtItsInterval()
+        public void AnUpgradedActiveSkillFiresAfterItsIntervalAndNoMoreOften()
         {
-            BootWithActiveSkills(megaHit: 1, tapForGold: 0);
+            BootWithActiveSkills();
+            List<TapOnObjectForMegaHitSkillActivatedMessage> taps = Record<TapOnObjectForMegaHitSkillActivatedMessage>();
+            GameState.Instance.SkillPoints = 1;
+
+            TapUpgrade("TapOnObjectForMegaHitNode");
+            Wait(14.9f);
+            Assert.Empty(taps);
+            Wait(0.2f);
+            Assert.Single(taps);
+            Wait(14.8f);
+            Assert.Single(taps);
+            Wait(0.2f);
+
+            Assert.Equal(2, taps.Count);
+        }
+
+        [Fact]
+        public void ASavedActiveSkillFiresFromTheStartAgainAndAgainAtItsInterval()
+        {
+            BootWithActiveSkills(megaHit: 1);
             List<GoopMegaHitSkillActivatedMessage> megaHits = Record<GoopMegaHitSkillActivatedMessage>();
             List<GoopTapForGoldSkillActivatedMessage> tapsForGold = Record<GoopTapForGoldSkillActivatedMessage>();
 
-            Wait(1.9f);
+            Wait(9.9f);
             Assert.Empty(megaHits);
-            Wait(2.2f);
+            Wait(10.2f);
 
             Assert.Equal(2, megaHits.Count);
             Assert.Empty(tapsForGold);
@@ -180,43 +186,42 @@ namespace Game.Tests
         [Fact]
         public void TheTwoGoopSkillsNeverShowAtOnce()
         {
-            BootWithActiveSkills(megaHit: 1, tapForGold: 1, showDuration: 3f);
+            BootWithActiveSkills(megaHit: 1, tapForGold: 1);
             List<GoopTapForGoldSkillActivatedMessage> tapsForGold = Record<GoopTapForGoldSkillActivatedMessage>();
 
-            Wait(5.9f);
+            Wait(13.9f);
             Assert.Empty(tapsForGold);
             Wait(0.2f);
             Assert.Single(tapsForGold);
         }
 
         [Fact]
-        public void ASkillUnlockedNowStartsItsTimerAndAResetStopsTheSkills()
+        public void AResetStopsTheTimedSkills()
         {
-            BootWithActiveSkills(megaHit: 0, tapForGold: 0);
+            BootWithActiveSkills();
             List<TapOnObjectForMegaHitSkillActivatedMessage> taps = Record<TapOnObjectForMegaHitSkillActivatedMessage>();
+            GameState.Instance.SkillPoints = 1;
+            GameState.Instance.Gems = 10;
+            TapUpgrade("TapOnObjectForMegaHitNode");
+            Wait(15.1f);
 
-            GameState.Instance.SkillsUpgradeLevels[2] = 1;
-            GlobalMessagesHub.Instance.Dispatch(new SubtreeSkillUpgradedMessage(2));
-            Wait(3.1f);
-            Assert.Single(taps);
+            Tap(ScriptableObject.CreateInstance<RequestResetSkillsMessageGenerator>());
+            Wait(30f);
 
-            GameState.Instance.SkillsUpgradeLevels[2] = 0;
-            GlobalMessagesHub.Instance.Dispatch(SkillsResetMessage.instance);
-            Wait(6f);
             Assert.Single(taps);
         }
 
         [Fact]
         public void ABossFightSchedulesTheWeakSpot()
         {
-            BootWithActiveSkills(megaHit: 0, tapForGold: 0);
+            BootWithActiveSkills(weakSpot: 1);
             List<BossWeakSpotSkillActivatedMessage> weakSpots = Record<BossWeakSpotSkillActivatedMessage>();
             List<SpawnBossMessage> bosses = Record<SpawnBossMessage>();
 
-            Wait(2f);
+            Wait(6f);
             Assert.Empty(weakSpots);
             WorldsManager.Instance.CurrentWorld.FightBoss();
-            Wait(1.6f);
+            Wait(5.1f);
 
             Assert.Single(bosses);
             Assert.Single(weakSpots);
@@ -225,21 +230,19 @@ namespace Game.Tests
         [Fact]
         public void TheTapDamageBonusHoldsWhileAnySpellIsActive()
         {
-            BootWithActiveSkills(megaHit: 0, tapForGold: 0);
-            ModifiableFloatParameter tapDamage = ScriptableObject.CreateInstance<ModifiableFloatParameter>();
-            tapDamage.SetValue(1f);
-            Set(BonusesSettings.Instance, "bonuses", new[] { new BonusConfig { bonus = "TapDamage", floatParameter = tapDamage, isMultiplied = true } });
+            BootWithActiveSkills(spellTapDamage: 1);
+            ((ModifiableBigIntParameter)Resources.Load("TapDamage")).SetValue(10);
             GameState.Instance.Spells.Add(new SpellLevel { Spell = Spell.TapBoost, Level = 1 });
             GameState.Instance.Spells.Add(new SpellLevel { Spell = Spell.GoldBoost, Level = 1 });
 
             SpellsActivator.ActivateSpell(Spell.TapBoost);
             SpellsActivator.ActivateSpell(Spell.GoldBoost);
-            Assert.Equal(3f, tapDamage.GetValue());
+            Assert.Equal(20, (int)MasterHeroSettings.TapDamage);
             SpellsActivator.DeactivateSpell(Spell.TapBoost, false);
-            Assert.Equal(3f, tapDamage.GetValue());
+            Assert.Equal(20, (int)MasterHeroSettings.TapDamage);
             SpellsActivator.DeactivateSpell(Spell.GoldBoost, false);
 
-            Assert.Equal(1f, tapDamage.GetValue());
+            Assert.Equal(10, (int)MasterHeroSettings.TapDamage);
         }
     }
 }

@@ -16,167 +16,141 @@ namespace Game.Tests
 {
     public class SkillTests : GameTestBase
     {
-        ModifiableFloatParameter allGold;
-        SubtreeSkillModel goldSkill, manaSkill;
-
         /// <summary>
-        /// Boots the game with a skill tree of one subtree: a gold skill (order 0, costs 2, 4, 6 points, adds
-        /// 0.5, 1, 2 to AllGold) and a mana skill (order 1) that needs the gold skill first.
+        /// Boots on the shipped skill tree (SkillTreeModel): the root AllGoldNode (order 0, level n costs n points,
+        /// adds 0.5, 1, 2 to AllGold) and MaxManaNode (order 1) that needs it; a reset costs 10 gems, then 15.
         /// </summary>
-        void BootWithSkillTree(uint skillPoints = 0, uint gems = 0)
+        void BootWith(uint skillPoints, uint gems = 0)
         {
             Boot();
             GameState.Instance.SkillPoints = skillPoints;
             GameState.Instance.Gems = gems;
-            allGold = ScriptableObject.CreateInstance<ModifiableFloatParameter>();
-            allGold.SetValue(1f);
-            ModifiableFloatParameter manaCap = (ModifiableFloatParameter)typeof(ManaModel)
-                .GetField("manaCap", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Asset<ManaModel>());
-            Set(Asset<BonusesSettings>(), "bonuses", new[]
-            {
-                new BonusConfig { bonus = "AllGold", floatParameter = allGold },
-                new BonusConfig { bonus = "ManaCap", floatParameter = manaCap },
-            });
-            SkillsSubtreeModel subtree = ScriptableObject.CreateInstance<SkillsSubtreeModel>();
-            goldSkill = Skill(Set(ScriptableObject.CreateInstance<AllGoldBonusSkillModel>(), "allGoldMultiplier",
-                new RollingExponentialDiscreteFormula { baseValue = 0.25f, factor = 2f }), 0, subtree);
-            manaSkill = Skill(Set(ScriptableObject.CreateInstance<MaxManaBonusSkillModel>(), "maxManaBonus",
-                new RollingExponentialDiscreteFormula { baseValue = 5f, factor = 1f }), 1, subtree);
-            Set(manaSkill, "requiredSkills", new[] { goldSkill });
-            Set(subtree, "skills", new[] { goldSkill, manaSkill });
-            SkillTreeModel tree = Set(ScriptableObject.CreateInstance<SkillTreeModel>(), "subtrees", new[] { subtree });
-            Set(tree, "resetCost", new LinearDiscreteFormula { baseValue = 10f, step = 5f });
-            Set(Asset<SkillTreeController>(), "skillTreeModel", tree);
-            Set(Asset<NewSkillNotificationController>(), "skillTreeModel", tree);
             StartGame();
         }
 
-        static SubtreeSkillModel Skill(SkillModel model, int order, SkillsSubtreeModel subtree)
+        static SubtreeSkillModel Node(string name)
         {
-            Set(model, "order", order);
-            SubtreeSkillModel skill = ScriptableObject.CreateInstance<SubtreeSkillModel>();
-            Set(skill, "skillModel", model);
-            Set(skill, "subtreeModel", subtree);
-            Set(skill, "cost", new LinearDiscreteFormula { baseValue = 0f, step = 2f });
-            return Set(skill, "maxLevel", 3);
+            return (SubtreeSkillModel)Resources.Load(name);
         }
 
-        static void TapUpgrade(SubtreeSkillModel skill)
+        static float AllGold => ((ModifiableFloatParameter)Resources.Load("AllGold")).GetValue();
+
+        static void TapUpgrade(string node)
         {
             GameObject button = new GameObject("upgrade");
             button.SetActive(false);
-            Tap(Set(button.AddComponent<RequestUpgradeSkillMessageGenerator>(), "skillModel", skill));
+            Tap(Set(button.AddComponent<RequestUpgradeSkillMessageGenerator>(), "skillModel", Node(node)));
         }
 
         [Fact]
-        public void UpgradingASkillSpendsPointsRaisesTheLevelAndAppliesTheBonus()
+        public void TheTutorialPointBuysTheRootSkillWhoseBonusIsBackAtTheNextStart()
         {
-            BootWithSkillTree(skillPoints: 7);
+            BootAndStart();
             List<SubtreeSkillUpgradedMessage> upgraded = Record<SubtreeSkillUpgradedMessage>();
 
-            TapUpgrade(goldSkill);
-            TapUpgrade(goldSkill);
+            Tap(ScriptableObject.CreateInstance<RequestSkillPointFromTutorialMessageGenerator>());
+            Tap(ScriptableObject.CreateInstance<RequestSkillPointFromTutorialMessageGenerator>());
+            TapUpgrade("AllGoldNode");
+            TapUpgrade("AllGoldNode");
 
-            Assert.Equal(2, goldSkill.CurrentLevel);
+            Assert.Equal(0, Assert.Single(upgraded).SkillOrder);
+            Assert.Equal(0u, GameState.Instance.SkillPoints);
+            Assert.Equal(1.5f, AllGold);
+            EngineLoop.Reset();
+            BootAndStart();
+            Assert.Equal(new uint[] { 1, 0, 0, 0, 0, 0, 0 }, GameState.Instance.SkillsUpgradeLevels);
+            Assert.Equal(1.5f, AllGold);
+        }
+
+        [Fact]
+        public void AnUpgradeReplacesTheBonusOfTheLevelBeforeAndRaisesTheCost()
+        {
+            BootWith(skillPoints: 4);
+
+            TapUpgrade("AllGoldNode");
+            TapUpgrade("AllGoldNode");
+
+            Assert.Equal(2, Node("AllGoldNode").CurrentLevel);
             Assert.Equal(1u, GameState.Instance.SkillPoints);
-            Assert.Equal(2f, allGold.GetValue());
-            Assert.Equal(6, goldSkill.SubtreeModel.InvestedPoints);
-            Assert.Equal(6, goldSkill.Cost);
-            Assert.Equal(new[] { 0, 0 }, upgraded.ConvertAll(m => m.SkillOrder));
-            GameStateManager.Load();
-            Assert.Equal(new uint[] { 2, 0 }, GameState.Instance.SkillsUpgradeLevels);
+            Assert.Equal(2f, AllGold);
+            Assert.Equal(3, Node("AllGoldNode").SubtreeModel.InvestedPoints);
+            Assert.Equal(3, Node("AllGoldNode").Cost);
             Assert.True(GameState.Instance.SyncToCloud);
         }
 
         [Fact]
-        public void WithoutEnoughPointsOrRequirementsNothingChanges()
+        public void ASkillWhoseRequiredSkillIsLockedIsNotUpgraded()
         {
-            BootWithSkillTree(skillPoints: 1);
+            BootWith(skillPoints: 10);
             List<SubtreeSkillUpgradedMessage> upgraded = Record<SubtreeSkillUpgradedMessage>();
 
-            TapUpgrade(goldSkill);
-            GameState.Instance.SkillPoints = 10;
-            TapUpgrade(manaSkill);
+            TapUpgrade("MaxManaNode");
 
             Assert.Empty(upgraded);
-            Assert.Equal(new uint[] { 0, 0 }, GameState.Instance.SkillsUpgradeLevels);
-            Assert.Equal(1f, allGold.GetValue());
-            Assert.False(manaSkill.MatchRequirements);
+            Assert.Equal(10u, GameState.Instance.SkillPoints);
+            Assert.False(Node("MaxManaNode").MatchRequirements);
         }
 
         [Fact]
         public void ResettingRefundsThePointsSpendsTheGemsAndRemovesTheBonuses()
         {
-            BootWithSkillTree(skillPoints: 6, gems: 12);
-            TapUpgrade(goldSkill);
-            TapUpgrade(manaSkill);
+            BootWith(skillPoints: 3, gems: 12);
+            TapUpgrade("AllGoldNode");
+            TapUpgrade("MaxManaNode");
             List<SkillsResetMessage> reset = Record<SkillsResetMessage>();
 
             Tap(ScriptableObject.CreateInstance<RequestResetSkillsMessageGenerator>());
 
             Assert.Single(reset);
-            Assert.Equal(6u, GameState.Instance.SkillPoints);
+            Assert.Equal(3u, GameState.Instance.SkillPoints);
             Assert.Equal(0u, GameState.Instance.TotalSkillPointsEarned);
             Assert.Equal(2u, GameState.Instance.Gems);
-            Assert.Equal(new uint[] { 0, 0 }, GameState.Instance.SkillsUpgradeLevels);
-            Assert.Equal(1f, allGold.GetValue());
-            Assert.Equal(0, goldSkill.SubtreeModel.InvestedPoints);
+            Assert.Equal(new uint[] { 0, 0, 0, 0, 0, 0, 0 }, GameState.Instance.SkillsUpgradeLevels);
+            Assert.Equal(1f, AllGold);
+            Assert.Equal(10, Asset<ManaModel>().ManaCap);
+            Assert.Equal(0, Node("AllGoldNode").SubtreeModel.InvestedPoints);
             Assert.Equal(1u, GameState.Instance.SkillsResetCount);
         }
 
         [Fact]
         public void ResettingWithoutEnoughGemsAsksForTheMissingGems()
         {
-            BootWithSkillTree(skillPoints: 2, gems: 4);
-            TapUpgrade(goldSkill);
+            BootWith(skillPoints: 1, gems: 4);
+            TapUpgrade("AllGoldNode");
             List<RequestShowInsufficientFundsPopupMessage> asked = Record<RequestShowInsufficientFundsPopupMessage>();
 
             Tap(ScriptableObject.CreateInstance<RequestResetSkillsMessageGenerator>());
 
             Assert.Equal(6, Assert.Single(asked).MissingAmount);
-            Assert.Equal(1, goldSkill.CurrentLevel);
+            Assert.Equal(1, Node("AllGoldNode").CurrentLevel);
             Assert.Equal(4u, GameState.Instance.Gems);
-        }
-
-        [Fact]
-        public void TheTutorialSkillPointIsGivenOnce()
-        {
-            BootWithSkillTree();
-            List<EarnedSkillPointsFromTutorialMessage> earned = Record<EarnedSkillPointsFromTutorialMessage>();
-
-            Tap(ScriptableObject.CreateInstance<RequestSkillPointFromTutorialMessageGenerator>());
-            Tap(ScriptableObject.CreateInstance<RequestSkillPointFromTutorialMessageGenerator>());
-
-            Assert.Single(earned);
-            Assert.Equal(1u, GameState.Instance.SkillPoints);
         }
 
         [Fact]
         public void APrestigeLeavesEachBonusAppliedOnceOnBaseValues()
         {
-            BootWithSkillTree(skillPoints: 2);
-            TapUpgrade(goldSkill);
+            BootWith(skillPoints: 1);
+            TapUpgrade("AllGoldNode");
 
             PrestigeSettings.Instance.Prestige();
             PrestigeSettings.Instance.Prestige();
 
-            Assert.Equal(1.5f, allGold.GetValue());
+            Assert.Equal(1.5f, AllGold);
         }
 
         [Fact]
         public void AfterARestartTheSavedBonusesApplyAfterEveryAwakeAndBeforeTheGameIsLoaded()
         {
-            BootWithSkillTree(skillPoints: 4);
-            TapUpgrade(goldSkill);
-            TapUpgrade(manaSkill);
+            BootWith(skillPoints: 2);
+            TapUpgrade("AllGoldNode");
+            TapUpgrade("MaxManaNode");
             GameState.Instance.Mana = 3f;
             GameStateManager.Save();
             EngineLoop.Reset();
 
-            BootWithSkillTree();
+            BootAndStart();
 
-            Assert.Equal(1.5f, allGold.GetValue());
-            Assert.Equal(4, goldSkill.SubtreeModel.InvestedPoints);
+            Assert.Equal(2, Node("AllGoldNode").SubtreeModel.InvestedPoints);
             Assert.Equal(15, Asset<ManaModel>().ManaCap);
             Assert.Equal(3f, Asset<ManaModel>().Mana);
         }
@@ -184,22 +158,23 @@ namespace Game.Tests
         [Fact]
         public void TheBadgeCountsNewlyUpgradableSkillsUntilTheTreeIsShown()
         {
-            BootWithSkillTree();
+            BootAndStart();
             NewSkillNotificationController badge = NewSkillNotificationController.Instance;
             List<SkillAvailabilityChangedMessage> changed = Record<SkillAvailabilityChangedMessage>();
 
             CurrencyManager.EarnAmount(Currency.SkillPoints, 2);
             CurrencyManager.EarnAmount(Currency.Gems, 2);
-            Assert.Equal("1", badge.GetText());
+            Assert.Equal("6", badge.GetText());
             GlobalMessagesHub.Instance.Dispatch(new RootUIShownMessage("SkillTreeMenu"));
 
             Assert.Equal("0", badge.GetText());
             Assert.Equal(2, changed.Count);
         }
+
         [Fact]
         public void EverySkillDescribesItsBonusAndRemovingItUndoesApplyingIt()
         {
-            BootWithSkillTree();
+            BootAndStart();
             List<ModifiableFloatParameter> parameters = new List<ModifiableFloatParameter>();
             List<BonusConfig> configs = new List<BonusConfig>();
             foreach (string key in System.Enum.GetNames(typeof(BonusType)))
