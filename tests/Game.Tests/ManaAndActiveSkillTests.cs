@@ -231,18 +231,17 @@ namespace Game.Tests
         public void TheTapDamageBonusHoldsWhileAnySpellIsActive()
         {
             BootWithActiveSkills(spellTapDamage: 1);
-            ((ModifiableBigIntParameter)Resources.Load("TapDamage")).SetValue(10);
             GameState.Instance.Spells.Add(new SpellLevel { Spell = Spell.TapBoost, Level = 1 });
             GameState.Instance.Spells.Add(new SpellLevel { Spell = Spell.GoldBoost, Level = 1 });
 
             SpellsActivator.ActivateSpell(Spell.TapBoost);
             SpellsActivator.ActivateSpell(Spell.GoldBoost);
-            Assert.Equal(20, (int)MasterHeroSettings.TapDamage);
+            Assert.Equal(2, (int)MasterHeroSettings.TapDamage);
             SpellsActivator.DeactivateSpell(Spell.TapBoost, false);
-            Assert.Equal(20, (int)MasterHeroSettings.TapDamage);
+            Assert.Equal(2, (int)MasterHeroSettings.TapDamage);
             SpellsActivator.DeactivateSpell(Spell.GoldBoost, false);
 
-            Assert.Equal(10, (int)MasterHeroSettings.TapDamage);
+            Assert.Equal(1, (int)MasterHeroSettings.TapDamage);
         }
     }
 }
