@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Zaltarex;
 using Zaltarex.Collections;
@@ -25,6 +26,9 @@ namespace Product.Garden {
         [Inject(Zaltarex.Utils.InjectionType.Assets)]
         [SerializeField]
         PendingFirstTimeHarvestModel pendingFirstTimeHarvestModel;
+        [Inject(Zaltarex.Utils.InjectionType.Assets)]
+        [SerializeField]
+        GardenFlowerInfoModel flowerInfoModel;
 
         // current state
         GardenPatchesModel patchesModel;
@@ -60,11 +64,21 @@ namespace Product.Garden {
             GlobalMessagesHub.Instance.Subscribe<RequestClaimPatchRewardMessage>(this);
             GlobalMessagesHub.Instance.Subscribe<RequestGardenSpeedUpHarvestMessage>(this);
             GlobalMessagesHub.Instance.Subscribe<ClaimedPatchRewardMessage>(this);
+            GlobalMessagesHub.Instance.Subscribe<RequestOpenFlowerInfoMessage>(this);
             // Patch notifications are rebuilt just before the notification manager schedules its
             // own.
             NotificationsManager.OnBeforeActualScheduleNotifications += ScheduleNotifications;
 
             pendingClaimPatches = new bool[TOTAL_PATCHES];
+        }
+
+        /// <summary>
+        /// The garden config, as the server's garden sync gives it: the saved one, else the one
+        /// shipped with the game (config/Garden.json).
+        /// </summary>
+        public override void OnGameLateAwake() {
+            GameState.Instance.GardenConfigData = GameState.Instance.GardenConfigData ?? File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config", "Garden.json"));
+            GlobalMessagesHub.Instance.Dispatch(new GotGoopGardenConfigMessage(GameState.Instance.GardenConfigData.DictionaryFromJson()));
         }
 
         override public void OnApplicationPause(bool isPaused) {
@@ -87,6 +101,7 @@ namespace Product.Garden {
             GlobalMessagesHub.Instance.Unsubscribe<RequestClaimPatchRewardMessage>(this);
             GlobalMessagesHub.Instance.Unsubscribe<RequestGardenSpeedUpHarvestMessage>(this);
             GlobalMessagesHub.Instance.Unsubscribe<ClaimedPatchRewardMessage>(this);
+            GlobalMessagesHub.Instance.Unsubscribe<RequestOpenFlowerInfoMessage>(this);
             NotificationsManager.OnBeforeActualScheduleNotifications -= ScheduleNotifications;
         }
 
@@ -144,6 +159,9 @@ namespace Product.Garden {
                 // set.
                 GardenPatchModel patchModel = patchesModel.GetPatch(responseMessage.PatchNumber);
                 CurrencyManager.EarnAmount(Currency.GoopPoints, patchModel.Reward, false);
+            }
+            else if (type == typeof(RequestOpenFlowerInfoMessage)) {
+                flowerInfoModel.SetFlower(((RequestOpenFlowerInfoMessage)(object)message).FlowerOrder);
             }
         }
 
