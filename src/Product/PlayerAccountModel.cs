@@ -1,5 +1,7 @@
+using PlayFab;
 using UnityEngine;
 using Zaltarex;
+using Zaltarex.Messages;
 
 namespace Product
 {
@@ -13,6 +15,15 @@ namespace Product
         public string CountryCode
         {
             get { return GameState.Instance.CountryCode; }
+        }
+
+        public override void OnGameAwake()
+        {
+            PlayFabClientAPI.LoginWithCustomID(GameState.Instance.Udid, countryCode =>
+            {
+                GameState.Instance.CountryCode = countryCode;
+                GlobalMessagesHub.Instance.Dispatch(new LoggedInToPlayFabMessage());
+            });
         }
     }
 }

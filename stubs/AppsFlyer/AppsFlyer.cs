@@ -1,5 +1,6 @@
 // Stand-in for the AppsFlyer SDK (install attribution, global namespace): records events, sends nothing.
-// No attribution ever arrives.
+// Started, it answers the install's conversion data once, at once: none, an organic install.
+using System;
 using System.Collections.Generic;
 
 public static class AppsFlyer
@@ -9,10 +10,7 @@ public static class AppsFlyer
 
     public static void trackRichEvent(string eventName, Dictionary<string, string> eventValues = null)
         => RecordedEvents.Add(new KeyValuePair<string, Dictionary<string, string>>(eventName, eventValues));
-}
 
-public static class AppsFlyerTrackerCallbacks
-{
-    public static string mediaSource = null;
-    public static string campaign = null;
+    public static void init(string devKey, Action<Dictionary<string, string>> conversionDataCallback)
+        => conversionDataCallback(new Dictionary<string, string>());
 }

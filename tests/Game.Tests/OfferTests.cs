@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Fabric.Answers;
@@ -23,64 +24,50 @@ namespace Game.Tests
 {
     public class OfferTests : GameTestBase
     {
-        const string DefaultTiers = "{\"countries_default_tiers\": \"CountryCode,Tier\\nDE,2\\nUS,1\"}";
-
         SmartOffersModel offers;
-        PlayerSegmentationModel segmentation;
 
         public OfferTests()
         {
             Answers.RecordedEvents.Clear();
         }
 
-        /// <summary>
-        /// Boots a player from Germany on a later visit (attribution given up: organic) with three tiers of smart
-        /// offers (1: a, b, c; 2: d, e; 3: f), two unbought offers allowed per tier, offers of an hour with a minute
-        /// between them, unlocked at stage 5. The default table puts Germany in tier 2.
-        /// </summary>
-        void BootWithOffers(uint maxStage = 10, uint dailyVisits = 2, string tables = DefaultTiers, bool start = true)
+        public override void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PLAYFAB_COUNTRY_CODE", null);
+            base.Dispose();
+        }
+
+        /// <summary>Starts from a fresh save; the sign-in gives the country (US unless a test sets another).</summary>
+        void BootWithOffers(bool start = true)
         {
             Boot();
-            GameState.Instance.CountryCode = "DE";
-            GameState.Instance.MaxStage = maxStage;
-            GameState.Instance.DailyVisitsNumber = dailyVisits;
-            RemoteConfigManager.UpdateConfig(tables);
-            segmentation = Set(ScriptableObject.CreateInstance<PlayerSegmentationModel>(), "defaultPlayerTier", 1);
-            Set(Asset<PlayerSegmentationController>(), "model", segmentation);
-            Set(Asset<SmartOffersController>(), "segmentationModel", segmentation);
             offers = Asset<SmartOffersModel>();
-            Set(offers, "tiers", new[] { Tier("a", "b", "c"), Tier("d", "e"), Tier("f") });
-            Set(offers, "offersAllowedPerTier", 2);
-            Set(offers, "cooldownBetweenOffersInSeconds", 60);
-            Set(offers, "offersDurationInHours", Set(new ConfigurableInt(), "value", 1));
-            Set(Asset<GameFeaturesUnlockModel>(), "features",
-                new[] { new GameFeaturesUnlockModel.FeatureUnlockStage { feature = IntParam.SmartOfferUnlockedAtStage, stage = 5 } });
             if (start)
                 StartGame();
         }
 
-        static SmartOffersModel.OfferTier Tier(params string[] ids)
+        /// <summary>Smart offers unlocked at stage 5, a player who reached stage 3.</summary>
+        void BootWithOffersUnlockedAtStage5()
         {
-            return new SmartOffersModel.OfferTier { offers = ids.Select(id => (Object)Pack("offer." + id, 4.99f)).ToArray() };
+            BootWithOffers(start: false);
+            Set(Asset<GameFeaturesUnlockModel>(), "features",
+                new[] { new GameFeaturesUnlockModel.FeatureUnlockStage { feature = IntParam.SmartOfferUnlockedAtStage, stage = 5 } });
+            GameState.Instance.MaxStage = 3;
+            StartGame();
         }
 
-        static IAPRewardModel Pack(string id, float price, int gems = 0)
+        static SmartOffersModel.OfferTier Tier(params string[] ids)
         {
-            IAPRewardModel pack = Set(Set(ScriptableObject.CreateInstance<IAPRewardModel>(), "iapId", id), "defaultPriceInUSD", price);
-            return Set(Set(pack, "gems", gems), "prominentRewardType", "Gems");
+            return new SmartOffersModel.OfferTier { offers = ids.Select(id => (Object)Set(Set(ScriptableObject.CreateInstance<IAPRewardModel>(), "iapId", "offer." + id), "prominentRewardType", "Gems")).ToArray() };
         }
 
         string Running => GameState.Instance.CurrentOffer;
 
-        /// <summary>
-        /// Lets the running offer's hour and the cooldown after it pass. An offer running at start expires by
-        /// the controller's own delay; one chosen later when its timer view reports the end.
-        /// </summary>
+        /// <summary>Lets the running offer's hour (its end runs a whole second after it) and the cooldown after it pass.</summary>
         void LetTheOfferExpire()
         {
-            EngineLoop.Step(3600f);
-            if (offers.IsCurrentOfferSet)
-                GlobalMessagesHub.Instance.Dispatch(new SmartOfferTimerExpiredMessage());
+            EngineLoop.Step(3601f);
+            Assert.False(offers.IsCurrentOfferSet);
             Wait(60f);
         }
 
@@ -90,89 +77,102 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheSmartOffersProductsAreRegisteredWithTheStoreAtStart()
+        public void AFreshSaveSignsInAndStartsAnOfferOfItsCountrysTier()
         {
-            BootWithOffers(start: false);
-            Set(offers, "firstOfferTiers", new[] { Tier("first") });
+            Boot();
+            List<LoggedInToPlayFabMessage> logins = Record<LoggedInToPlayFabMessage>();
+            List<ConversionDataReceivedMessage> conversions = Record<ConversionDataReceivedMessage>();
+            List<PlayerOfferTierSetMessage> tiers = Record<PlayerOfferTierSetMessage>();
+            List<SmartOfferSetMessage> set = Record<SmartOfferSetMessage>();
             StartGame();
+            offers = Asset<SmartOffersModel>();
 
-            foreach (string id in new[] { "offer.a", "offer.c", "offer.f", "offer.first" })
-                Assert.True(IAP.IsDefined(id));
-            Assert.Equal("$4.99", IAP.GetLocalizedPriceString("offer.d"));
+            Assert.Single(logins);
+            Assert.Equal("US", GameState.Instance.CountryCode);
+            Assert.Null(Assert.Single(conversions).mediaSource);
+            Assert.Equal(2, Assert.Single(tiers).OfferTier);
+            Assert.Contains(Running, new[] { "offer.tier2.gems", "offer.tier2.chest" });
+            Assert.Equal(Running, Asset<CurrentSmartOfferModel>().GetIapId());
+            Assert.Equal(new[] { Running }, Reported("SmartOfferSelected"));
+            Assert.Equal(offers.OfferEndTime, Assert.Single(set).EndTime);
+            Assert.InRange(Asset<CurrentSmartOfferModel>().GetTimeInSeconds(), 3599, 3600);
+        }
+
+        [Fact]
+        public void TheStoreKnowsThePacksAndTheSmartOffersAtTheirPrices()
+        {
+            BootWithOffers();
+
+            Assert.Equal("$0.99", IAP.GetLocalizedPriceString("gems.small"));
+            Assert.Equal("$2.99", IAP.GetLocalizedPriceString("event.winter"));
+            Assert.Equal("$2.99", IAP.GetLocalizedPriceString("offer.tier1.chest"));
+            Assert.Equal("$9.99", IAP.GetLocalizedPriceString("offer.tier2.gems"));
             Assert.False(IAP.IsDefined("offer.unknown"));
         }
 
         [Fact]
-        public void TheCountryAndTheInstallSourcePickTheOfferTier()
+        public void TheInstallSourcesTableDecidesBeforeTheCountrysDefault()
         {
-            BootWithOffers(dailyVisits: 1, tables: "{\"countries_default_tiers\": \"CountryCode,Tier\\nDE,2\", \"android_facebook_tiers\": \"CountryCode,Tier\\nDE,3\"}");
-            List<PlayerOfferTierSetMessage> tiers = Record<PlayerOfferTierSetMessage>();
-            Assert.Equal(0, offers.CurrentOfferTier);
+            BootWithOffers(start: false);
+            AppsFlyerTrackerCallbacks.mediaSource = PlayerSegmentationModel.FACEBOOK_MEDIA_SOURCE;
+            StartGame();
 
-            GlobalMessagesHub.Instance.Dispatch(new ConversionDataReceivedMessage("Facebook Ads", "spring"));
-
-            Assert.Equal(3, Assert.Single(tiers).OfferTier);
             Assert.Equal("Facebook Ads", GameState.Instance.MediaSource);
-            Assert.Equal(3, offers.CurrentOfferTier);
-            Assert.Equal("offer.f", Running);
+            Assert.Equal(1, offers.CurrentOfferTier);
+            Assert.Contains(Running, new[] { "offer.tier1.gems", "offer.tier1.chest" });
         }
 
         [Fact]
-        public void WithNoAttributionDataTheDefaultTableDecides()
+        public void OnALaterVisitWithoutAttributionTheDefaultTableDecides()
         {
-            BootWithOffers();
+            BootWithOffers(start: false);
+            GameState.Instance.DailyVisitsNumber = 2;
+            StartGame();
 
-            Assert.Equal(2, segmentation.PlayerSegmentationTier);
             Assert.Equal(2, offers.CurrentOfferTier);
             Assert.Contains(Answers.RecordedEvents, e => e.Key == "NoAppsFlyerData");
         }
 
         [Fact]
-        public void ACountryInNoTableKeepsTheDefaultTierAndWithoutACountryTheTierWaitsForTheLogin()
+        public void WithoutACountryTheTierWaitsForTheLoginAndACountryInNoTableKeepsTheDefault()
         {
-            BootWithOffers(start: false);
-            GameState.Instance.CountryCode = "";
-            StartGame();
+            Environment.SetEnvironmentVariable("PLAYFAB_COUNTRY_CODE", "");
+            BootWithOffers();
             List<PlayerOfferTierSetMessage> tiers = Record<PlayerOfferTierSetMessage>();
             Assert.Equal(0, offers.CurrentOfferTier);
 
             GameState.Instance.CountryCode = "FR";
             GlobalMessagesHub.Instance.Dispatch(new LoggedInToPlayFabMessage());
+            GlobalMessagesHub.Instance.Dispatch(new ConversionDataReceivedMessage(null, null));
 
             Assert.Equal(1, Assert.Single(tiers).OfferTier);
             Assert.Equal(1, offers.CurrentOfferTier);
         }
 
         [Fact]
-        public void TheFirstOfferStartsOnceTheTierIsSetAndTheStageAllowsIt()
+        public void TheFirstOfferWaitsForTheStageThatUnlocksIt()
         {
-            BootWithOffers(maxStage: 3);
-            List<SmartOfferSetMessage> set = Record<SmartOfferSetMessage>();
+            BootWithOffersUnlockedAtStage5();
             Assert.Equal(2, offers.CurrentOfferTier);
             Assert.False(offers.IsCurrentOfferSet);
 
             GameState.Instance.Stage = 4;
             GlobalMessagesHub.Instance.Dispatch(StageChangedMessage.instance);
 
-            CurrentSmartOfferModel current = Asset<CurrentSmartOfferModel>();
-            Assert.Contains(Running, new[] { "offer.d", "offer.e" });
-            Assert.Equal(Running, current.GetIapId());
-            Assert.Equal(new[] { Running }, Reported("SmartOfferSelected"));
-            Assert.Equal(offers.OfferEndTime, Assert.Single(set).EndTime);
-            Assert.InRange(current.GetTimeInSeconds(), 3590, 3600);
+            Assert.Contains(Running, new[] { "offer.tier2.gems", "offer.tier2.chest" });
         }
 
         [Fact]
         public void AnExpiredOfferIsReplacedByTheNextOfTheTierAfterTheCooldown()
         {
             BootWithOffers();
+            List<SmartOfferSetMessage> set = Record<SmartOfferSetMessage>();
             string first = Running;
 
-            EngineLoop.Step(3600f);
-            Assert.False(offers.IsCurrentOfferSet);
-            Wait(60f);
+            LetTheOfferExpire();
 
-            Assert.Equal(first == "offer.d" ? "offer.e" : "offer.d", Running);
+            Assert.Equal(first == "offer.tier2.gems" ? "offer.tier2.chest" : "offer.tier2.gems", Running);
+            Assert.Single(set);
             Assert.Equal(2, offers.OffersOfferedInTier);
             Assert.Equal(Running, Asset<CurrentSmartOfferModel>().GetIapId());
         }
@@ -186,30 +186,33 @@ namespace Game.Tests
 
             Assert.Equal(1, offers.CurrentOfferTier);
             Assert.Equal(0, offers.OffersOfferedInTier);
-            Assert.Contains(Running, new[] { "offer.a", "offer.b", "offer.c" });
+            Assert.Contains(Running, new[] { "offer.tier1.gems", "offer.tier1.chest" });
             Assert.Equal(Running, Reported("SmartOfferSelected").Last());
         }
 
         [Fact]
         public void BuyingTheRunningOfferMarksItBoughtAndTheNextOfferIsATierUp()
         {
+            Environment.SetEnvironmentVariable("PLAYFAB_COUNTRY_CODE", "DE");
             BootWithOffers();
             List<SmartOfferPurchasedMessage> purchased = Record<SmartOfferPurchasedMessage>();
+            List<SmartOfferSetMessage> set = Record<SmartOfferSetMessage>();
+            Assert.Equal(1, offers.CurrentOfferTier);
 
             GlobalMessagesHub.Instance.Dispatch(new IAPPurchasedMessage(Running));
 
             Assert.Single(purchased);
             Assert.True(offers.DidBuyCurrentOffer);
             Assert.Equal(Reported("SmartOfferSelected"), Reported("SmartOfferPurchased"));
-            EngineLoop.Step(3600f);
-            Wait(60f);
-            Assert.Equal(3, offers.CurrentOfferTier);
-            Assert.Equal("offer.f", Running);
+            LetTheOfferExpire();
+            Assert.Single(set);
+            Assert.Equal(2, offers.CurrentOfferTier);
+            Assert.Contains(Running, new[] { "offer.tier2.gems", "offer.tier2.chest" });
             Assert.False(offers.DidBuyCurrentOffer);
         }
 
         [Fact]
-        public void ARunningOfferKeepsItsEndTimeAfterARestart()
+        public void ARunningOfferResumesAfterARestartUntilItsEnd()
         {
             BootWithOffers();
             string running = Running;
@@ -222,6 +225,8 @@ namespace Game.Tests
             Assert.Equal(endTime, offers.OfferEndTime);
             Assert.Equal(running, Asset<CurrentSmartOfferModel>().GetIapId());
             Assert.Single(Reported("SmartOfferSelected"));
+            LetTheOfferExpire();
+            Assert.NotEqual(running, Running);
         }
 
         [Fact]
@@ -265,20 +270,20 @@ namespace Game.Tests
             ui.SetActive(false);
             UIController controller = ui.AddComponent<UIController>();
             ProminentRewardPlaceholderView prominent = Set(ui.AddComponent<ProminentRewardPlaceholderView>(), "shouldLoadPrefabOnDraw", true);
-            Set(prominent, "_rewardPrefabPair", new[] { Pair("ChestSmall", "ChestPanel"), Pair("Gems", "GemsPanel") });
+            Set(prominent, "_rewardPrefabPair", new[] { Pair("ChestMedium", "ChestPanel"), Pair("Gems", "GemsPanel") });
             Set(prominent, "_currentSmartOfferModel", Asset<CurrentSmartOfferModel>());
             GameObject entry = new GameObject("reward");
             entry.AddComponent<RewardModelProxy>();
             entry.AddComponent<UIController>();
             GameObjectPool pool = Set(ui.AddComponent<GameObjectPool>(), "prefab", entry);
             Object[] rewards = { new GameObject("gems").AddComponent<RewardModelProxy>(), new GameObject("chest").AddComponent<RewardModelProxy>(), new GameObject("hero").AddComponent<RewardModelProxy>() };
-            IAPRewardModel pack = Set(Pack("gems.big", 4.99f), "_rewards", rewards);
+            IAPRewardModel pack = Set(Resources.Load<IAPRewardModel>("BigGemsPack"), "_rewards", rewards);
             Set(Set(Set(ui.AddComponent<IAPRewardsListView>(), "_currentOffer", pack), "rewardModelPool", pool), "maxRewardsToShow", 2);
             ui.SetActive(true);
 
             controller.Refresh();
 
-            Assert.Equal("GemsPanel", prominent.PrefabInstance.name);
+            Assert.Equal(Running == "offer.tier2.gems" ? "GemsPanel" : "ChestPanel", prominent.PrefabInstance.name);
             Assert.Equal(rewards.Take(2), pool.pool.Select(o => (Object)o.GetComponent<RewardModelProxy>().Model));
         }
 
@@ -297,7 +302,7 @@ namespace Game.Tests
             BootWithOffers();
             string running = Running;
 
-            GlobalMessagesHub.Instance.Dispatch(new IAPPurchasedMessage("offer.a"));
+            GlobalMessagesHub.Instance.Dispatch(new IAPPurchasedMessage("gems.small"));
             GlobalMessagesHub.Instance.Dispatch(new SmartOfferTimerExpiredMessage());
 
             Assert.False(offers.DidBuyCurrentOffer);
@@ -307,12 +312,11 @@ namespace Game.Tests
         [Fact]
         public void AStageChangeDuringTheCooldownStartsNoOffer()
         {
-            BootWithOffers(maxStage: 3);
+            BootWithOffersUnlockedAtStage5();
             GameState.Instance.Stage = 4;
             GlobalMessagesHub.Instance.Dispatch(StageChangedMessage.instance);
             List<SmartOfferSetMessage> set = Record<SmartOfferSetMessage>();
-            EngineLoop.Step(3600f);
-            GlobalMessagesHub.Instance.Dispatch(new SmartOfferTimerExpiredMessage());
+            EngineLoop.Step(3601f);
 
             GameState.Instance.Stage = 5;
             GlobalMessagesHub.Instance.Dispatch(StageChangedMessage.instance);
@@ -338,9 +342,7 @@ namespace Game.Tests
         [Fact]
         public void RemoteConfigReplacesTheSpecialOfferLists()
         {
-            Boot();
-            Set(Asset<GameIAP>(), "products", new IAPModel[] { Pack("gems.small", 0.99f, 100) });
-            StartGame();
+            BootAndStart();
             SpecialOffersModel special = Asset<SpecialOffersModel>();
 
             RemoteConfigManager.UpdateConfig("{\"economy\": {\"offers\": {"
@@ -362,7 +364,6 @@ namespace Game.Tests
         public void AnInvalidEntryKeepsTheListThatWasThere()
         {
             Boot();
-            Set(Asset<GameIAP>(), "products", new IAPModel[] { Pack("gems.small", 0.99f, 100) });
             SpecialOfferByStageModel inspectorOffer = new SpecialOfferByStageModel();
             Set(Asset<SpecialOffersModel>(), "stageOffers", new[] { inspectorOffer });
             StartGame();
@@ -382,18 +383,15 @@ namespace Game.Tests
         public void APackGivesItsNameCountsValueAndPrice()
         {
             Boot();
-            IAPRewardModel pack = Pack("gems.big", 4.99f, 12000);
-            Set(Set(pack, "valueMultiplier", 3), "purchaseCountLimit", 5);
-            Set(pack, "offerName", Set(ScriptableObject.CreateInstance<LocalizedTextModel>(), "defaultText", "Pile of Gems"));
-            Set(pack, "equipmentLevelPercent", 0.5f);
+            IAPRewardModel pack = Resources.Load<IAPRewardModel>("BigGemsPack");
+            Set(Set(Set(pack, "valueMultiplier", 3), "purchaseCountLimit", 5), "equipmentLevelPercent", 0.5f);
             Set(Asset<EquipmentGenerator>(), "levelsPerStage", new MathsUtils.FloatRange { min = 1f, max = 3f });
-            Set(Asset<GameIAP>(), "products", new IAPModel[] { pack });
             StartGame();
             GameState.Instance.MaxStage = 10;
             GameState.Instance.BoughtPacks.AddRange(new[] { "gems.big", "gems.other", "gems.big" });
 
             Assert.Equal("Pile of Gems", pack.GetText((int)IAPTexts.Name));
-            Assert.Equal("12,000", pack.GetText((int)IAPRewards.Gems));
+            Assert.Equal("600", pack.GetText((int)IAPRewards.Gems));
             Assert.Equal("3", pack.GetText((int)IAPTexts.ValueMultiplier));
             Assert.Equal(new[] { "2", "5", "3" }, new[] { IAPTexts.PurchaseCount, IAPTexts.TotalCount, IAPTexts.RemainingCount }.Select(t => pack.GetText((int)t)));
             Assert.Equal("$4.99", pack.GetText((int)IAPRewards.Equipment));
@@ -406,34 +404,31 @@ namespace Game.Tests
         {
             BootAndStart();
             GemsPackValueDiscountTextModel discount = new GameObject("discount").AddComponent<GemsPackValueDiscountTextModel>();
-            Set(Set(discount, "basePack", Pack("gems.small", 1f, 100)), "largerPack", Pack("gems.big", 5f, 600));
+            Set(Set(discount, "basePack", Resources.Load("SmallGemsPack")), "largerPack", Resources.Load("BigGemsPack"));
 
-            Assert.Equal("17", discount.GetText());
+            Assert.Equal("16", discount.GetText());
         }
 
         [Fact]
         public void AnEventOfferTellsTheTimeLeftOfItsEventAndShowsItsPack()
         {
-            Boot();
-            ScheduledSpecialEventModel halloween = Set(ScriptableObject.CreateInstance<ScheduledSpecialEventModel>(), "endTime", (int)RealUtcTime.RealTime + 7200);
-            Set(Set(Asset<EventSmartOfferModel>(), "scheduledSpecialEventModel", halloween), "eventOfferModel", Pack("event.pumpkin", 2.99f, 500));
-            StartGame();
+            BootAndStart();
             EventSmartOfferModel offer = Asset<EventSmartOfferModel>();
 
-            Assert.InRange(offer.GetTimeInSeconds(), 7190, 7200);
-            Assert.Equal("event.pumpkin", offer.GetIapId());
-            Assert.Equal("500", offer.GetText((int)IAPRewards.Gems));
+            Assert.InRange(offer.GetTimeInSeconds(), 1830297600 - (int)RealUtcTime.RealTime - 1, 1830297600 - (int)RealUtcTime.RealTime);
+            Assert.Equal("event.winter", offer.GetIapId());
+            Assert.Equal("400", offer.GetText((int)IAPRewards.Gems));
+            Assert.Equal("$2.99", offer.GetText((int)IAPRewards.Equipment));
         }
 
         [Fact]
         public void TheEventPrizesBadgeShowsWhetherTheEventsSetPrizesWereClaimed()
         {
             BootAndStart();
-            ScheduledSpecialEventModel halloween = Set(ScriptableObject.CreateInstance<ScheduledSpecialEventModel>(), "eventName", "Halloween");
-            DrawIfClaimedEventSetPrizes claimed = Set(new GameObject("badge").AddComponent<DrawIfClaimedEventSetPrizes>(), "eventModel", halloween);
+            DrawIfClaimedEventSetPrizes claimed = Set(new GameObject("badge").AddComponent<DrawIfClaimedEventSetPrizes>(), "eventModel", Resources.Load("WinterEvent"));
             Assert.False(claimed.ShouldDraw());
 
-            GameState.Instance.ClaimedRewardEvents.Add("Halloween");
+            GameState.Instance.ClaimedRewardEvents.Add("Winter");
 
             Assert.True(claimed.ShouldDraw());
         }

@@ -21,10 +21,8 @@ namespace Game.Tests
 
         void BootWithOfflineRewardVideo()
         {
-            Boot();
+            BootAndStart();
             request = ScriptableObject.CreateInstance<RequestOfflineRewardRewardedVideoMessageGeneratorPredicate>();
-            Set(Asset<RewardedVideoController>(), "rewardedVideoMessages", new Object[] { request });
-            StartGame();
             collected = Record<RequestCollectOfflineRewardMessage>();
             failed = Record<OfflineRewardRewardedVideoFailedMessage>();
         }
@@ -50,13 +48,19 @@ namespace Game.Tests
         public void WithoutAVideoTheInfoShowsAndNoReplyGoesOut()
         {
             BootWithOfflineRewardVideo();
+            List<PowerUpRewardMessage> rewards = Record<PowerUpRewardMessage>();
 
             Tap(request);
+            Wait(3f);
+            Assert.True(UIManager.instance.IsPopupShown("InformationPopup"));
+            UIManager.instance.HidePopup("InformationPopup");
+            Tap(ScriptableObject.CreateInstance<RequestPowerUpRewardedVideoMessageGeneratorPredicate>());
             Wait(3f);
 
             Assert.True(UIManager.instance.IsPopupShown("InformationPopup"));
             Assert.Empty(collected);
             Assert.Empty(failed);
+            Assert.Empty(rewards);
         }
 
         [Fact]
@@ -130,12 +134,8 @@ namespace Game.Tests
         [Fact]
         public void AWatchedVideoForAPowerUpRewardsThatPowerUp()
         {
-            Boot();
-            PowerUpWithDurationSettings autoTapper = Set(Set(ScriptableObject.CreateInstance<PowerUpWithDurationSettings>(),
-                "powerUpType", Zaltarex.GameState.PowerUpType.AutoTapper), "rvPlacement", "AutoTapperPowerUp");
-            Set(AllPowerUpsSettings.Instance, "powerUps", new PowerUpSettings[] { autoTapper });
-            Set(Asset<RewardedVideoController>(), "rewardedVideoMessages", new Object[] { ScriptableObject.CreateInstance<RequestPowerUpRewardedVideoMessageGeneratorPredicate>() });
-            StartGame();
+            BootAndStart();
+            PowerUpWithDurationSettings autoTapper = Resources.Load<PowerUpWithDurationSettings>("AutoTapperPowerUp");
             List<PowerUpRewardMessage> rewards = Record<PowerUpRewardMessage>();
             RewardedVideoNetwork.Arm("AutoTapperPowerUp", AdOutcome.Watched);
             GameObject button = new GameObject("power-up button");

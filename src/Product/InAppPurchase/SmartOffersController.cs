@@ -174,14 +174,15 @@ namespace Product.InAppPurchase
         }
 
         /// <summary>
-        /// Timers may fire before the end time, so act only once the real end time has passed. A
-        /// cooldown of zero or less selects the next offer at once.
+        /// Timers may fire before the end time, so act only once the real end time has passed, and
+        /// once for the running offer: its end is scheduled where it is chosen, at the start and at a
+        /// purchase, so it may come more than once. A cooldown of zero or less selects the next offer at once.
         /// </summary>
         private void OnOfferExpired()
         {
             double utcNow = RealUtcTime.RealTime;
 
-            if (smartOffersModel.OfferEndTime <= utcNow)
+            if (smartOffersModel.IsCurrentOfferSet && smartOffersModel.OfferEndTime <= utcNow)
             {
                 smartOffersModel.CurrentOffer = string.Empty;
 
@@ -254,6 +255,7 @@ namespace Product.InAppPurchase
             GameState.Instance.TotalOffersOffered++;
 
             smartOffersModel.offerTimeout.SetSecondsToTimeout(smartOffersModel.OffersDurationInSeconds);
+            timeoutsController.LongDelaySeconds(GameController.Instance, OnOfferExpired, currentSmartOfferModel.GetTimeInSeconds());
             ReportOfferEvent("SmartOfferSelected");
 
             GlobalMessagesHub.Instance.Dispatch(new SmartOfferSetMessage(smartOffersModel.offerTimeout.EndTime));

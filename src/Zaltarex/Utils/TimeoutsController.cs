@@ -8,10 +8,13 @@ namespace Zaltarex.Utils
     /// </summary>
     public class TimeoutsController : ScriptableObject
     {
-        /// <summary>Runs action once after seconds of real time, on host's coroutines.</summary>
+        /// <summary>
+        /// Runs action once after seconds of real time, on host's coroutines. The callers give the whole
+        /// seconds left to a time, cut toward zero, so the action runs a second later, once that time has passed.
+        /// </summary>
         public Coroutine LongDelaySeconds(MonoBehaviour host, Action action, int seconds)
         {
-            return CoroutineUtils.DelayRealSeconds(host, action, seconds);
+            return CoroutineUtils.DelayRealSeconds(host, action, seconds + 1);
         }
     }
 }
