@@ -9,20 +9,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Zaltarex;
+using Zaltarex.UI;
 using Zaltarex.Utils;
 
 namespace Game.Tests
 {
     public class ServerTests : GameTestBase
     {
-        /// <summary>Boots the game with the mock server answering after one second.</summary>
-        MockServerAPI BootWithServer()
-        {
-            Boot();
-            Set(MockServerAPI.Instance, "serverResponseDelay", 1f);
-            return MockServerAPI.Instance;
-        }
-
         static iServerAPI Server => Asset<ServerConnectionController>().ServerAPI;
 
         static T Call<T>(Action<GeneralCallback> call) where T : ParamsBase
@@ -36,7 +29,8 @@ namespace Game.Tests
         [Fact]
         public void TheServerAnswersAfterItsDelayWithTheResultAndErrorOfItsFields()
         {
-            MockServerAPI mock = BootWithServer();
+            Boot();
+            MockServerAPI mock = MockServerAPI.Instance;
             Set(mock, "errorType_JoinClan", ServerErrorEnum.ClanNotFound);
             StartGame();
             Assert.Same(mock, Server);
@@ -60,7 +54,8 @@ namespace Game.Tests
         [Fact]
         public void NotSignedInAnswersAtOnceServerDownBringsTheBackTimeAndPurchasesFailUnlessSet()
         {
-            MockServerAPI mock = BootWithServer();
+            Boot();
+            MockServerAPI mock = MockServerAPI.Instance;
             Set(mock, "errorType_GetClanDetailsById", ServerErrorEnum.NotSignedIn);
             Set(mock, "errorType_ClaimGift", ServerErrorEnum.ServerDown);
             Set(mock, "serverBackTime", 1234L);
@@ -82,20 +77,30 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AnErrorIsReportedWithItsTextOrTheFallbackWithTheDetails()
+        public void ARefusedGardenUnlockShowsTheTextOfItsErrorAfterTheServersDelay()
         {
-            Boot();
-            LocalizedTextModel text = Set(Set(ScriptableObject.CreateInstance<LocalizedTextModel>(), "id", "error.patch"), "defaultText", "Patch locked");
-            Set(Asset<ServerErrorMessagesModel>(), "errorMessages", new[]
-            {
-                new ServerErrorMessagesModel.ErrorMessage { errorCode = "PatchIsLocked", errorMessage = text, addErrorDetails = true },
-            });
-            StartGame();
+            BootAndStart();
+            List<FailedToUnlockGardenPatchMessage> failed = Record<FailedToUnlockGardenPatchMessage>();
+
+            Tap(Set(Set(ScriptableObject.CreateInstance<RequestUnlockGardenPatchMessageGenerator>(), "patchNumber", 2), "price", 0));
+            Wait(0.9f);
+            Assert.Empty(failed);
+            Wait(0.2f);
+
+            Assert.Equal(2, Assert.Single(failed).PatchNumber);
+            Assert.Equal("Unlock the previous patch first.", UIManager.instance.GetPopupParameters(Menu.InformationPopup.ToString())["text"]);
+        }
+
+        [Fact]
+        public void AnErrorIsReportedWithItsTextAndDetailsOrTheFallbackAndServerDownStartsTheMaintenance()
+        {
+            BootAndStart();
             ServerConnectionController connection = Asset<ServerConnectionController>();
             List<ServerDownMessage> down = Record<ServerDownMessage>();
 
-            Assert.Equal("Patch locked: p3", connection.ReportError("AssignGoop", new ParamsBase(ServerErrorEnum.PatchIsLocked, "p3")));
-            Assert.Equal("UGP: GeneralError\nEx:\nboom", connection.ReportError("UnlockGardenPatch", new ParamsBase(ServerErrorEnum.GeneralError, "Exception: boom")));
+            Assert.Equal("This patch is still locked.", connection.ReportError("AssignGoop", new ParamsBase(ServerErrorEnum.PatchIsLocked, "p3")));
+            Assert.Equal("Something went wrong: boom", connection.ReportError("ClaimGift", new ParamsBase(ServerErrorEnum.GeneralError, "boom")));
+            Assert.Equal("UGP: ValidationFailed\nEx:\nboom", connection.ReportError("UnlockGardenPatch", new ParamsBase(ServerErrorEnum.ValidationFailed, "Exception: boom")));
             ParamsBase serverDown = new ParamsBase(ServerErrorEnum.ServerDown, null) { serverBackTime = (long)RealUtcTime.RealTime + 60 };
             connection.ReportError("Login", serverDown);
 
@@ -120,11 +125,10 @@ namespace Game.Tests
             Assert.Equal(0, maintenance.GetTimeInSeconds());
         }
 
+        /// <summary>The clan form as the scene holds it (name and description inputs below it), for a player past stage 14.</summary>
         EditClanModelUIController ClanForm(ClanModel clan)
         {
-            Set(ClansSettingsModel.Instance, "clanMinMaxStageOptions", new[] { 0, 10, 20, 30 });
-            Set(ClansSettingsModel.Instance, "clanAutoKickDaysOptions", new[] { 3, 7, 14 });
-            StartGame();
+            BootAndStart();
             GameState.Instance.MaxStage = 14;
             GameObject form = new GameObject("EditClan");
             EditClanModelUIController controller = form.AddComponent<EditClanModelUIController>();
@@ -141,7 +145,6 @@ namespace Game.Tests
         [Fact]
         public void TheClanFormEditsTheClanAndSendsTheUpdate()
         {
-            Boot();
             ClanModel clan = ScriptableObject.CreateInstance<ClanModel>();
             EditClanModelUIController form = ClanForm(clan);
             List<ClanModelUpdatedMessage> updates = Record<ClanModelUpdatedMessage>();
@@ -162,7 +165,6 @@ namespace Game.Tests
         [Fact]
         public void TheClanFormSkipsStagesBeyondThePlayersReachAndWrapsAroundItsOptions()
         {
-            Boot();
             ClanModel clan = ScriptableObject.CreateInstance<ClanModel>();
             EditClanModelUIController form = ClanForm(clan);
 
@@ -204,8 +206,7 @@ namespace Game.Tests
         [Fact]
         public void ForcingAGardenSyncReadsTheGardenBackAndTellsWhichFlowersCame()
         {
-            BootWithServer();
-            StartGame();
+            BootAndStart();
             GameState.Instance._GardenFlowers.Add(new GameState.GardenFlower { Order = 4, State = GameState.GardenFlowerState.Unlocked });
             List<FlowersUpdatedFromServerMessage> updates = Record<FlowersUpdatedFromServerMessage>();
 

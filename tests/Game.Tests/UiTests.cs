@@ -64,6 +64,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AControllerWithAPanelThatStartsHiddenTakesTheGamesMessagesAndTheGardenReportsItsRefusal()
+        {
+            BootAndStart();
+            List<FailedToUnlockGardenPatchMessage> failed = Record<FailedToUnlockGardenPatchMessage>();
+            FailedToUnlockGardenPatchMessageGenerator refused = ScriptableObject.CreateInstance<FailedToUnlockGardenPatchMessageGenerator>();
+            GameObject ui = Inactive("ui");
+            UIController controller = ui.AddComponent<UIController>();
+            GameObject panel = Inactive("panel");
+            panel.transform.SetParent(ui.transform);
+            Animator animator = panel.AddComponent<Animator>();
+            Set(Set(panel.AddComponent<AnimationBoolView>(), "animatorComponent", animator), "messageBools", BoolPairs(refused, "refused", true));
+            Set(Set(panel.AddComponent<EnableDisableOnMessage>(), "_messages", new Object[] { refused }), "componentToAlter", animator);
+            ui.SetActive(true);
+            EngineLoop.Step(FRAME);
+            controller.SubscribeToRefreshMessage(typeof(RootUIShownMessage));
+
+            Tap(Set(Set(ScriptableObject.CreateInstance<RequestUnlockGardenPatchMessageGenerator>(), "patchNumber", 2), "price", 0));
+            Wait(1.1f);
+
+            Assert.Equal(2, Assert.Single(failed).PatchNumber);
+            Assert.False(animator.GetBool("refused"));
+            Assert.True(animator.enabled);
+        }
+
+        [Fact]
         public void DrawIfNotAllDrawsWhileOneOfItsConditionsFails()
         {
             BootAndStart();

@@ -8,7 +8,8 @@ namespace Zaltarex.UI
 {
     /// <summary>
     /// Draws the UI below it. It gathers the views, draw conditions, message filters and subscribers
-    /// on its object and its children (a child with a UIController of its own is that controller's),
+    /// on its object and its active children (an inactive child has not woken; a child with a
+    /// UIController of its own is that controller's),
     /// subscribes to the message types the subscribers ask for, and on such a message or a Refresh
     /// shows its object and draws the views when the filters pass and every condition holds, or hides
     /// its object when a condition fails.
@@ -34,7 +35,7 @@ namespace Zaltarex.UI
             filters.AddRange(part.GetComponents<IMessagesFilter>());
             subscribers.AddRange(part.GetComponents<IUIMessagesSubscriber>());
             foreach (Transform child in part)
-                if (child.GetComponent<UIController>() == null)
+                if (child.gameObject.activeSelf && child.GetComponent<UIController>() == null)
                     Gather(child);
         }
 
