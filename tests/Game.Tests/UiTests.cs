@@ -86,6 +86,12 @@ namespace Game.Tests
             Assert.Equal(2, Assert.Single(failed).PatchNumber);
             Assert.False(animator.GetBool("refused"));
             Assert.True(animator.enabled);
+
+            // Shown, the panel has woken and its views are drawn.
+            panel.SetActive(true);
+            EngineLoop.Step(FRAME);
+            Zaltarex.Messages.GlobalMessagesHub.Instance.Dispatch(new FailedToUnlockGardenPatchMessage(2));
+            Assert.True(animator.GetBool("refused"));
         }
 
         [Fact]

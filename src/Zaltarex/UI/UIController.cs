@@ -8,8 +8,7 @@ namespace Zaltarex.UI
 {
     /// <summary>
     /// Draws the UI below it. It gathers the views, draw conditions, message filters and subscribers
-    /// on its object and its active children (an inactive child has not woken; a child with a
-    /// UIController of its own is that controller's),
+    /// on its object and its children (a child with a UIController of its own is that controller's),
     /// subscribes to the message types the subscribers ask for, and on such a message or a Refresh
     /// shows its object and draws the views when the filters pass and every condition holds, or hides
     /// its object when a condition fails.
@@ -21,6 +20,8 @@ namespace Zaltarex.UI
         readonly List<IMessagesFilter> filters = new List<IMessagesFilter>();
         readonly List<IUIMessagesSubscriber> subscribers = new List<IUIMessagesSubscriber>();
         readonly List<Type> refreshMessages = new List<Type>();
+        readonly HashSet<IUIMessagesSubscriber> initializedSubscribers = new HashSet<IUIMessagesSubscriber>();
+        readonly HashSet<IUIView> initializedViews = new HashSet<IUIView>();
         bool initialized;
 
         protected void Awake()
@@ -35,7 +36,7 @@ namespace Zaltarex.UI
             filters.AddRange(part.GetComponents<IMessagesFilter>());
             subscribers.AddRange(part.GetComponents<IUIMessagesSubscriber>());
             foreach (Transform child in part)
-                if (child.gameObject.activeSelf && child.GetComponent<UIController>() == null)
+                if (child.GetComponent<UIController>() == null)
                     Gather(child);
         }
 
@@ -53,13 +54,36 @@ namespace Zaltarex.UI
             if (initialized)
                 return;
             initialized = true;
+            InitializeWoken();
+        }
+
+        /// <summary>
+        /// A child that starts hidden has not woken (the engine runs Awake when an object first becomes
+        /// active): its subscribers and views are initialized, and drawn, from the first frame or refresh
+        /// that finds it active.
+        /// </summary>
+        void InitializeWoken()
+        {
             foreach (IUIMessagesSubscriber subscriber in subscribers)
-            {
-                subscriber.SubscribeToRefreshMessages(this);
-                subscriber.SubscribeToHideMessages(this);
-            }
+                if (IsActive(subscriber) && initializedSubscribers.Add(subscriber))
+                {
+                    subscriber.SubscribeToRefreshMessages(this);
+                    subscriber.SubscribeToHideMessages(this);
+                }
             foreach (IUIView view in views)
-                view.OneTimeInitialization();
+                if (IsActive(view) && initializedViews.Add(view))
+                    view.OneTimeInitialization();
+        }
+
+        protected void Update()
+        {
+            if (initialized)
+                InitializeWoken();
+        }
+
+        static bool IsActive(object part)
+        {
+            return ((Component)part).gameObject.activeInHierarchy;
         }
 
         public void SubscribeToRefreshMessage(Type messageType)
@@ -104,8 +128,11 @@ namespace Zaltarex.UI
                 }
             }
             gameObject.SetActive(true);
+            if (initialized)
+                InitializeWoken();
             foreach (IUIView view in views)
-                view.Draw(message);
+                if (IsActive(view) || initializedViews.Contains(view))
+                    view.Draw(message);
         }
     }
 }
