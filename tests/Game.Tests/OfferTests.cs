@@ -415,7 +415,7 @@ namespace Game.Tests
             BootAndStart();
             EventSmartOfferModel offer = Asset<EventSmartOfferModel>();
 
-            Assert.InRange(offer.GetTimeInSeconds(), 1830297600 - (int)RealUtcTime.RealTime - 1, 1830297600 - (int)RealUtcTime.RealTime);
+            Assert.InRange(offer.GetTimeInSeconds(), 2145916800 - (int)RealUtcTime.RealTime - 1, 2145916800 - (int)RealUtcTime.RealTime);
             Assert.Equal("event.winter", offer.GetIapId());
             Assert.Equal("400", offer.GetText((int)IAPRewards.Gems));
             Assert.Equal("$2.99", offer.GetText((int)IAPRewards.Equipment));

@@ -54,7 +54,7 @@ namespace Game.Tests
             Wait(3f);
             Assert.True(UIManager.instance.IsPopupShown("InformationPopup"));
             UIManager.instance.HidePopup("InformationPopup");
-            Tap(ScriptableObject.CreateInstance<RequestPowerUpRewardedVideoMessageGeneratorPredicate>());
+            Tap((Zaltarex.Messages.IMessageGenerator)Resources.Load("PowerUpVideoRequest"));
             Wait(3f);
 
             Assert.True(UIManager.instance.IsPopupShown("InformationPopup"));
