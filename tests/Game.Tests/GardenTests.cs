@@ -358,6 +358,7 @@ namespace Game.Tests
             CurrencyManager.EarnAmount(Currency.GoopPoints, 20);
             Assert.Equal(GardenSkillState.CanUpgrade, skill.State);
             Assert.Equal("Prestige stage +5", skill.GetText(3).Trim());
+            Assert.Equal(("Prestige Head Start", "Start higher after a prestige."), (skill.GetText(0), skill.GetText(1)));
 
             Tap(Upgrade("IncreaseStageAfterPrestigeGardenSkillModel"));
             Assert.Equal("2", skill.GetText(2));
