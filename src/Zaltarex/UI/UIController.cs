@@ -77,7 +77,7 @@ namespace Zaltarex.UI
 
         protected void Update()
         {
-            if (initialized)
+            if (initialized && (initializedViews.Count < views.Count || initializedSubscribers.Count < subscribers.Count))
                 InitializeWoken();
         }
 
