@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): Resources, serving the assets a host or test registers.
 // The engine's asset files are not here: Register (the stand-in's own) puts an asset, e.g. a prefab, under its path;
-// any other path loads the asset file of that name (AssetFiles).
+// any other path loads the asset file of that name (AssetFiles), else, for an audio clip, a blank placeholder.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -29,10 +29,12 @@ namespace UnityEngine
             return AssetFiles.Names().Select(Load).OfType<T>().ToArray();
         }
 
-        // A component type loads that component of a registered prefab.
+        // A component type loads that component of a registered prefab; an audio clip that nothing
+        // gives is a blank placeholder (missing art).
         public static T Load<T>(string path) where T : Object
         {
             Object asset = Load(path);
+            if (asset == null && typeof(T) == typeof(AudioClip)) asset = AssetFiles.Blank(typeof(T), path);
             if (asset is GameObject go && typeof(Component).IsAssignableFrom(typeof(T))) return go.GetComponent<T>();
             return asset as T;
         }

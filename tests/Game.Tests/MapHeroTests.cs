@@ -192,10 +192,7 @@ namespace Game.Tests
         [Fact]
         public void AMenuWithItsOwnMusicCrossfadesToIt()
         {
-            Boot();
-            foreach (string track in new[] { "Normal", "Garden" })
-                Resources.Register("Music/" + track, new AudioClip { name = track });
-            StartGame();
+            BootAndStart();
             AudioSource[] channels = AudioManager.MusicSources;
             Assert.Equal(("Normal", 1f, 0f), (channels[0].clip.name, channels[0].volume, channels[1].volume));
 
