@@ -13,6 +13,7 @@ public class ScrollingTest : MonoBehaviour, IDragHandler, IEndDragHandler
     public float yFactor = 1;
     public float decayFactor = 1;
 
+    private float currentVelocity;
 
 
     private void Start()
@@ -23,10 +24,9 @@ public class ScrollingTest : MonoBehaviour, IDragHandler, IEndDragHandler
     {
         MathsUtils.SetY(dragSpeedVisualizer, Mathf.Abs(scrollSpeed) * yFactor);
 
-        float currentVelocity = 0;
-        // The visualizer's own height stores the last value, so gesture speed jumps up at once and
-        // eases down over decayFactor.
-        gestureSpeed = Mathf.Max(Mathf.Abs(scrollSpeed), Mathf.SmoothDamp(decisionVisualizer.position.y, Mathf.Abs(scrollSpeed), ref currentVelocity, decayFactor));
+        // The last gesture speed and the velocity are kept between frames, so gesture speed jumps
+        // up at once and eases down over decayFactor.
+        gestureSpeed = Mathf.Max(Mathf.Abs(scrollSpeed), Mathf.SmoothDamp(gestureSpeed, Mathf.Abs(scrollSpeed), ref currentVelocity, decayFactor));
 
         MathsUtils.SetY(decisionVisualizer, gestureSpeed* yFactor);
 

@@ -12,7 +12,8 @@ namespace Product
 {
     /// <summary>
     /// Schedules the timed active skills. Each unlocked skill re-arms its own delay after it fires,
-    /// so one chain runs per skill. A chain ends at its next tick once the skill reports IsLocked.
+    /// so one chain runs per skill. A reset stops the pending delays, and a chain also ends at its
+    /// next tick once the skill reports IsLocked.
     /// </summary>
     [CreateAssetMenu(menuName = "Hopeless Heroes/Setup/" + "Skill Tree/" + "Active Skills Controller")]
     public class ActiveSkillsController : ZaltarexScriptableObject, IMessageHandler
@@ -43,6 +44,13 @@ namespace Product
         /// weak-spot chain.
         /// </summary>
         private Coroutine bossWeakSpotTimer;
+        /// <summary>
+        /// The pending delays of the other timed chains, stopped by a reset so that a skill bought
+        /// again runs one chain.
+        /// </summary>
+        private Coroutine goopMegaHitTimer;
+        private Coroutine goopTapForGoldTimer;
+        private Coroutine tapOnObjectForMegaHitTimer;
         
         /// <summary>
         /// This holds the multiplier that was actually applied, so RemoveBonus takes off that same
@@ -67,12 +75,12 @@ namespace Product
             // later are started from CheckIfShouldActivateSkill.
             if (!this.goopMegaHitSkillModel.IsLocked)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
+                this.goopMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
             }
 
             if (!this.goopTapForGoldSkillModel.IsLocked)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
+                this.goopTapForGoldTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
             }
             
             if (!this.tapDamageWhenSpellActiveSkillModel.IsLocked)
@@ -82,7 +90,7 @@ namespace Product
                 
             if (!this.tapOnObjectForMegaHitSkillModel.IsLocked)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
+                this.tapOnObjectForMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
             }
             
             // Weak spots only run during a boss fight. SpawnBossMessage starts the chain for each
@@ -131,14 +139,14 @@ namespace Product
                 // is already running, and a second one would double how often it fires.
                 if (goopMegaHitSkillModel.UpgradeLevel == 1)
                 {
-                    CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
+                    this.goopMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
                 }
             }
             else if (skillOrder == goopTapForGoldSkillModel.Order)
             {
                 if (goopTapForGoldSkillModel.UpgradeLevel == 1)
                 {
-                    CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
+                    this.goopTapForGoldTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
                 }
             }
             else if (skillOrder == tapDamageWhenSpellActiveSkillModel.Order)
@@ -152,7 +160,7 @@ namespace Product
             {
                 if (tapOnObjectForMegaHitSkillModel.UpgradeLevel == 1)
                 {
-                    CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
+                    this.tapOnObjectForMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
                 }
             }
             else if (skillOrder == bossWeakSpotSkillModel.Order)
@@ -178,9 +186,16 @@ namespace Product
         
         private void DeactivateAllSkills()
         {
-            // Only the spell hook is removed here. The timed chains stop on their next tick if the
-            // skill reports IsLocked.
+            // The spell hook is removed and the timed chains' pending delays are stopped. The weak
+            // spot's chain stops on its next tick, as its skill reports IsLocked.
             SpellsActivator.OnSpellActivated -= ActivateDamageWhenSpellActive;
+            foreach (Coroutine timer in new[] { this.goopMegaHitTimer, this.goopTapForGoldTimer, this.tapOnObjectForMegaHitTimer })
+            {
+                if (timer != null)
+                {
+                    GameController.Instance.StopCoroutine(timer);
+                }
+            }
         }
         
         private void ActivateBossWeakSpot()
@@ -225,13 +240,13 @@ namespace Product
             // During prestige this skill retries every 20 seconds instead of firing.
             if (PrestigeSettings.Instance.IsDuringPrestige)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, 20);
+                this.tapOnObjectForMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, 20);
                 return;
             }
             
             GlobalMessagesHub.Instance.Dispatch(TapOnObjectForMegaHitSkillActivatedMessage.instance);
             
-            CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
+            this.tapOnObjectForMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateTapOnObjectForMegaHit, RandomUtils.Range(this.tapOnObjectForMegaHitSkillModel.ShowTimeInterval));
         }
         
         private void ActivateDamageWhenSpellActive(Spell spell)
@@ -286,7 +301,7 @@ namespace Product
             
             if (PrestigeSettings.Instance.IsDuringPrestige)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, 20);
+                this.goopMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, 20);
                 return;
             }
             
@@ -294,7 +309,7 @@ namespace Product
             // means a retry after 6 seconds.
             if (this.isGoopTapForGoldSkillShowing)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, this.goopTapForGoldSkillModel.ShowDuration + 1f);
+                this.goopMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, this.goopTapForGoldSkillModel.ShowDuration + 1f);
                 return;
             }
 
@@ -304,7 +319,7 @@ namespace Product
             // Clears the showing flag once the show time has passed.
             CoroutineUtils.DelaySeconds(GameController.Instance, OnGoopMegaHitOver, this.goopMegaHitSkillModel.ShowDuration);
             // The next show is timed from the start of this one, not from its end.
-            CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
+            this.goopMegaHitTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopMegaHit, RandomUtils.Range(this.goopMegaHitSkillModel.ShowTimeInterval));
         }
         
         private void OnGoopMegaHitOver()
@@ -321,14 +336,14 @@ namespace Product
             
             if (PrestigeSettings.Instance.IsDuringPrestige)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, 20);
+                this.goopTapForGoldTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, 20);
                 return;
             }
             
             // Same as for the mega hit: wait until that show is over plus one second.
             if (this.isGoopMegaHitSkillShowing)
             {
-                CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, this.goopMegaHitSkillModel.ShowDuration + 1f);
+                this.goopTapForGoldTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, this.goopMegaHitSkillModel.ShowDuration + 1f);
                 return;
             }
 
@@ -336,7 +351,7 @@ namespace Product
             
             this.isGoopTapForGoldSkillShowing = true;
             CoroutineUtils.DelaySeconds(GameController.Instance, OnGoopTapForGoldOver, this.goopTapForGoldSkillModel.ShowDuration);
-            CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
+            this.goopTapForGoldTimer = CoroutineUtils.DelaySeconds(GameController.Instance, ActivateGoopTapForGold, RandomUtils.Range(this.goopTapForGoldSkillModel.ShowTimeInterval));
         }
         
         private void OnGoopTapForGoldOver()

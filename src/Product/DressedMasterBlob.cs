@@ -86,6 +86,12 @@ namespace Product
 
             if (ShouldDressMaster())
             {
+                // The snapshot follows the dress, so changing back to earlier gear dresses again.
+                foreach (EquipmentType type in new List<EquipmentType>(cachedEquipment.Keys))
+                {
+                    cachedEquipment[type] = InventoryManager.Instance.GetEquippedItem(type);
+                }
+
                 InventoryManager.Instance.DressAsMasterBlob(utility);
 
                 Equipment cape = InventoryManager.Instance.GetEquippedItem(EquipmentType.Cape);

@@ -99,10 +99,9 @@ namespace Product
 
         private static void UpgradeSkill(ISubtreeSkillModel skill)
         {
-            if (skill.CanUpgrade)
+            // The message and the event go out only when the upgrade has happened.
+            if (skill.CanUpgrade && Upgrade(skill))
             {
-                Upgrade(skill);
-                
                 GlobalMessagesHub.Instance.Dispatch(new SubtreeSkillUpgradedMessage(skill.Order));
  
                 var dataObject = BI.GetDataObject();
@@ -115,15 +114,15 @@ namespace Product
             }
         }
         
-        public static void Upgrade(ISubtreeSkillModel skill)
+        public static bool Upgrade(ISubtreeSkillModel skill)
         {
             if (!GameState.ValidateLastModifiedBeforeAction(GameState.Instance.SkillsLastModified))
-                return;
+                return false;
             
             // Points are spent first. If the balance is too short, nothing else changes.
             if (!CurrencyManager.SpendAmount(Currency.SkillPoints, skill.Cost))
             {
-                return;
+                return false;
             }
 
             skill.SubtreeModel.InvestedPoints += skill.Cost;
@@ -142,6 +141,7 @@ namespace Product
             
             GameStateManager.RequestSaveToServer();
             GameStateManager.Save();
+            return true;
         }
         
         private void ResetSkills()

@@ -95,10 +95,12 @@ namespace Prototype
 		protected void FixedUpdate()
 		{
 			// InverseLerp clamps to 0..1, so after endTime the body holds at the curve's value for
-			// 1.
+			// 1. The curve gives the share of the farthest spawn distance covered; this projectile
+			// starts 1 - spawnDistance along, so that share is taken off and the rest is scaled to
+			// its own way, from its start to the target.
 			float normalizedTime = Mathf.InverseLerp(startTime, endTime, Time.time);
 			float normalizedDistance = positionFunction.Evaluate(normalizedTime);
-			body.position = Vector2.LerpUnclamped(startPosition, targetPosition, normalizedDistance * spawnDistance);
+			body.position = Vector2.LerpUnclamped(startPosition, targetPosition, (normalizedDistance - (1 - spawnDistance)) / spawnDistance);
 		}
 
 		public void ReturnSelf()

@@ -35,6 +35,10 @@ namespace Prototype
 		{
 			GameInputCapture.OnTouchDown += OnTouchDown;
 		}
+		protected void OnDestroy()
+		{
+			GameInputCapture.OnTouchDown -= OnTouchDown;
+		}
 		private void OnTouchDown(PointerEventData e, MutableBool handled)
 		{
 			if (mode == ShootingMode.Tap)
@@ -63,9 +67,9 @@ namespace Prototype
 		}
 		protected void Update()
 		{
-			// Continuous mode tries every frame, and the held key fires in any mode; both are
-			// limited by the cooldown in TryToShoot.
-			bool tryToShoot = mode == ShootingMode.Continuous || Input.GetKey(shootingKey);
+			// Auto mode tries every frame, and the held key fires in any mode; both are limited by
+			// the cooldown in TryToShoot.
+			bool tryToShoot = mode == ShootingMode.Auto || Input.GetKey(shootingKey);
 			if (tryToShoot)
 			{
 				TryToShoot();

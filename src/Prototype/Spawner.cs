@@ -102,10 +102,8 @@ namespace Prototype
 				if (rand <= 0)
 				{
 					Vector3 point = RandomUtils.ChooseRandom(entity.spawnPoints).position;
-					Vector2 shootingVector = (Vector2)target.position - (Vector2)point;
-
-					float angle = MathsUtils.GetAngle(shootingVector);
-					entity.pool.Borrow<Target>(point, angle, target.position);
+					// A target homes from its spawn point to the target's position (HomingProjectile).
+					entity.pool.Borrow<Target>(point, target.position);
 					return;
 				}
 			}

@@ -1146,12 +1146,12 @@ namespace Zaltarex {
                 instance._Placeholder = pb::ProtocolParser.ReadUInt32(stream);
                 continue;
               default:
-                // Unknown field numbers are skipped according to their wire type. Data with fields
-                // this code does not know still loads, but those values are dropped and not kept
-                // on the instance.
-                pb::ProtocolParser.SkipKey(stream, key);
                 break;
             }
+            // Unknown field numbers, and known ones sent with another wire type, are skipped
+            // according to their wire type. Data with fields this code does not know still loads,
+            // but those values are dropped and not kept on the instance.
+            pb::ProtocolParser.SkipKey(stream, key);
             continue;
         }
       }

@@ -178,20 +178,18 @@ namespace Zaltarex
 				// From here on the cases are field numbers, not key bytes, so a case 16 here means
 				// field 16, not the key byte 16 matched above. Fields 1 to 15 have no case in this
 				// switch. If one arrives with an unexpected wire type it falls to default and is
-				// skipped.
+				// skipped after the switch.
 				switch (key.Field)
 				{
 					default:
-						// Unknown field numbers are skipped by their wire type. This lets records
-						// written with newer fields still load.
-						ProtocolParser.SkipKey(stream, key);
 						break;
 					case 0:
 						// Field number 0 is not valid in the protobuf encoding, so a zero field
 						// means the stream is out of step and reading stops with an error.
 						throw new ProtocolBufferException("Invalid field id: 0, something went wrong in the stream");
 					case 153:
-					// Each known field is stored only when its wire type matches the one expected.
+					// Each known field is stored only when its wire type matches the one expected,
+					// and skipped after the switch otherwise.
 					// For field 153 the whole key must be the two-byte varint 1224.
 					if(key.WireType == Wire.Varint)
 					{
@@ -1506,6 +1504,9 @@ namespace Zaltarex
 					}
 					break;
 				}
+				// Unknown field numbers, and known ones with another wire type, are skipped by
+				// their wire type. This lets records written with newer fields still load.
+				ProtocolParser.SkipKey(stream, key);
 			}
 
 			// Reading stops at the first key at or past limit. Any position other than limit means

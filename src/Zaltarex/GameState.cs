@@ -1183,14 +1183,13 @@ namespace Zaltarex
                                 instance._Placeholder = global::SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32(stream);
                                 continue;
                             default:
-                                // Unknown field numbers, such as fields from a newer save format,
-                                // are skipped. SkipKey consumes the value according to its wire
-                                // type so that the next read starts at a key.
-                                global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                                 break;
                         }
-                        // Both the SkipKey path and any break out of the inner switch land here
-                        // and move on to the next key.
+                        // Unknown field numbers, such as fields from a newer save format, and
+                        // known fields sent with another wire type land here and are skipped.
+                        // SkipKey consumes the value according to its wire type so that the next
+                        // read starts at a key.
+                        global::SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey(stream, key);
                         continue;
                 }
             }

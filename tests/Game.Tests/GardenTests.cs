@@ -298,7 +298,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void GoingToTheBackgroundSchedulesTheHarvestNotificationsAndComingBackCancelsThePatchOnes()
+        public void GoingToTheBackgroundSchedulesTheHarvestNotificationsAndComingBackCancelsThem()
         {
             BootAndStart();
             DeviceNotifications.Scheduled.Clear();
@@ -317,7 +317,7 @@ namespace Game.Tests
 
             EngineLoop.SendApplicationPause(false);
             EngineLoop.Step(FRAME);
-            Assert.Equal(new[] { 1000 }, DeviceNotifications.Scheduled.Keys);
+            Assert.Empty(DeviceNotifications.Scheduled);
         }
 
         [Fact]

@@ -107,6 +107,8 @@ namespace Game.Tests
 
             Assert.Equal(20f, mana.Mana);
             Assert.StartsWith("<color=#", mana.GetText(0));
+            BonusesSettings.Instance.ApplyBonus("ManaCap", 0.5f);
+            Assert.Equal(20f, mana.Mana);
         }
 
         [Fact]
@@ -196,7 +198,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AResetStopsTheTimedSkills()
+        public void AResetStopsTheTimedSkillsSoOneBoughtAgainRunsOneChain()
         {
             BootWithActiveSkills();
             List<TapOnObjectForMegaHitSkillActivatedMessage> taps = Record<TapOnObjectForMegaHitSkillActivatedMessage>();
@@ -206,9 +208,13 @@ namespace Game.Tests
             Wait(15.1f);
 
             Tap(ScriptableObject.CreateInstance<RequestResetSkillsMessageGenerator>());
-            Wait(30f);
-
+            Wait(10f);
+            TapUpgrade("TapOnObjectForMegaHitNode");
+            Wait(14.9f);
             Assert.Single(taps);
+            Wait(0.2f);
+
+            Assert.Equal(2, taps.Count);
         }
 
         [Fact]

@@ -95,11 +95,14 @@ namespace Game.Tests
         [Fact]
         public void AnUpgradeBuysTheBulkAmountOfLevelsAndReachesADamageMultiplierLevel()
         {
-            BootWithHero(coins: 150);
+            BootWithHero(coins: 50);
             List<BlobHeroUpgradedMessage> upgraded = Record<BlobHeroUpgradedMessage>();
             List<BlobHeroDamageMultiplierLevelReachedMessage> reached = Record<BlobHeroDamageMultiplierLevelReachedMessage>();
             RequestUpgradeHeroMessageGenerator button = HeroButton<RequestUpgradeHeroMessageGenerator>();
             Tap(ScriptableObject.CreateInstance<RequestChangeBulkPurchaseModeMessageGenerator>());
+            Tap(button);
+            Assert.Empty(reached);
+            GameState.Instance.Coins = 150;
 
             Tap(button);
             Tap(button);
@@ -118,7 +121,7 @@ namespace Game.Tests
         [Fact]
         public void AHeroBuysItsNextSkillWhenItHasItsLevelAndTheCoins()
         {
-            BootWithHero(coins: 25, level: 5);
+            BootWithHero(coins: 55, level: 5);
             List<BlobHeroSkillPurchasedMessage> bought = Record<BlobHeroSkillPurchasedMessage>();
             RequestPurchaseHeroSkillMessageGenerator button = HeroButton<RequestPurchaseHeroSkillMessageGenerator>();
             Assert.True(hero.GetSkill(0).CanBuy);
@@ -128,7 +131,7 @@ namespace Game.Tests
 
             Assert.Equal(0, Assert.Single(bought).HeroOrder);
             Assert.Equal(1, HeroesSkillsSettings.Instance.GetNextSkillIndexToBuy(0));
-            Assert.Equal(5, CurrencyManager.GetBalance(Currency.Coins));
+            Assert.Equal(35, CurrencyManager.GetBalance(Currency.Coins));
             Assert.False(hero.GetSkill(1).CanBuy);
             EngineLoop.Reset();
             Boot();
@@ -227,6 +230,10 @@ namespace Game.Tests
             master.SetActive(false);
             master.SetActive(true);
             Assert.Equal("red_cape", skeleton.Attachments["Cape"]);
+            capeRecord.Equipped = false;
+            master.SetActive(false);
+            master.SetActive(true);
+            Assert.Null(skeleton.Attachments["Cape"]);
         }
 
         [Fact]

@@ -133,11 +133,34 @@ namespace Game.Tests
             Assert.True(flash.activeSelf);
             Wait(0.2f);
             Assert.False(flash.activeSelf);
+            events.ActivateTrigger(0);
+            Wait(0.5f);
+            events.ActivateTrigger(0);
+            Wait(0.9f);
+            Assert.True(flash.activeSelf);
 
             events.ActivateTrigger(1);
             TrackEntry track = skeleton.AnimationState.GetCurrent(0);
             Assert.Equal("idle", track.Animation.Name);
             Assert.InRange(track.TrackTime, 0f, track.AnimationEnd);
+        }
+
+        [Fact]
+        public void TheGestureSpeedTakesADragAtOnceAndEasesDownFromIt()
+        {
+            ScrollingTest scrolling = new GameObject("scrolling").AddComponent<ScrollingTest>();
+            scrolling.dragSpeedVisualizer = new GameObject("drag").transform;
+            scrolling.decisionVisualizer = new GameObject("decision").transform;
+            scrolling.yFactor = 2;
+            Wait(FRAME);
+
+            scrolling.OnDrag(new UnityEngine.EventSystems.PointerEventData { delta = new Vector2(-10, 0) });
+            Wait(FRAME);
+            Assert.Equal((100f, 200f), (scrolling.gestureSpeed, scrolling.decisionVisualizer.position.y));
+            Wait(1f);
+
+            Assert.InRange(scrolling.gestureSpeed, 1f, 60f);
+            Assert.Equal((0f, scrolling.gestureSpeed * 2), (scrolling.dragSpeedVisualizer.position.y, scrolling.decisionVisualizer.position.y));
         }
 
         [Fact]

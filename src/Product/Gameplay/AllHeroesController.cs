@@ -28,9 +28,12 @@ namespace Product.Gameplay
 			if (type == typeof(RequestUpgradeHeroMessage))
 			{
 				int heroOrder = (message as RequestUpgradeHeroMessage).HeroOrder;
-				// Runs before Upgrade so it compares against the level before the purchase; it
-				// also runs when the purchase then fails for lack of currency.
-				CheckDamageMultiplier(heroOrder);
+				// Runs before Upgrade so it compares against the level before the purchase, and
+				// only when the balance pays for the purchase.
+				if (HeroSettings.GetHero(heroOrder).CanUpgrade)
+				{
+					CheckDamageMultiplier(heroOrder);
+				}
 
 				// The success response is dispatched only when both spending and levelling
 				// succeeded.
@@ -83,13 +86,12 @@ namespace Product.Gameplay
 			var skill = heroSettings.GetSkill(skillIndex);
 			BigInt totalCost = skill.Cost;
 
-			
-			if (!GameCurrencyManager.SpendBigIntAmount(skill.PriceCurrency, totalCost))
+			// Nothing is spent unless the skill can be bought, so the unlock below doesn't fail
+			// after the currency has gone.
+			if (!skill.CanBuy || !GameCurrencyManager.SpendBigIntAmount(skill.PriceCurrency, totalCost))
 			{
 				return false;
 			}
-			// If unlocking fails here, the currency has already been spent and is not refunded in
-			// this method.
 			if (!GrantPurchase(heroOrder, skillIndex))
 			{
 				return false;

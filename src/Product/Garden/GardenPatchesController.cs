@@ -541,10 +541,11 @@ namespace Product.Garden {
         }
 
         /// <summary>
-        /// Cancels only the patch notifications, not the grouped id 1000; a new schedule cancels
-        /// that one.
+        /// Cancels the grouped notification and the patch notifications.
         /// </summary>
         private void CancelNotifications() {
+            const int GROUPED_NOTIFICATION_ID = 1000;
+            NotificationsManager.Instance.CancelNotification(GROUPED_NOTIFICATION_ID);
             foreach (var patch in patchesModel.Patches) {
                 CancelPatchNotification(patch.PatchNumber);
             }

@@ -82,7 +82,7 @@ namespace Product.Server
         private ServerErrorEnum errorType_GetUserInfo;
 
         /// <summary>
-        /// Not read by GetUserInfo, so a successful GetUserInfo reply carries only the error type.
+        /// The user info a successful GetUserInfo reply carries.
         /// </summary>
         [SerializeField] private UserInfoParams userInfoParams_GetUserInfo;
 
@@ -416,6 +416,10 @@ namespace Product.Server
             if (errorType_GetUserInfo == ServerErrorEnum.ServerDown)
             {
                 getUserInfoCallbackParameters.serverBackTime = serverBackTime;
+            }
+            if (errorType_GetUserInfo == ServerErrorEnum.Success)
+            {
+                getUserInfoCallbackParameters.userInfo = userInfoParams_GetUserInfo;
             }
 
             if (errorType_GetUserInfo == ServerErrorEnum.NotSignedIn)

@@ -93,12 +93,12 @@ namespace Product.Settings
                 float oldCap = lastManaCap;
                 // The difference is measured against lastManaCap rather than the parameter.
                 // Raising the cap from 10 to 15 adds 5 mana. Lowering it clamps mana down only
-                // when mana is above the new cap.
+                // when mana is above the new cap; an unchanged cap keeps any overflow.
                 float difference = value - oldCap;
 
                 if (difference > 0f)
                     Mana += difference;
-                else if (value < Mana)
+                else if (difference < 0f && value < Mana)
                     Mana = value;
                 else if (Mathf.Approximately(difference, 0f))
                     return;

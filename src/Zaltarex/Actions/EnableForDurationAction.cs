@@ -38,8 +38,12 @@ namespace Zaltarex.Actions
                 // it is already active.
                 objectToEnable.SetActive(false);
                 objectToEnable.SetActive(true);
-                // Each activation stores the newest coroutine; an earlier one still running is not
-                // stopped here.
+                // An earlier hide still pending is stopped, so each activation shows the object for
+                // the whole duration.
+                if (delayCoroutine != null)
+                {
+                    StopCoroutine(delayCoroutine);
+                }
                 delayCoroutine = CoroutineUtils.DelaySeconds(this, Hide, duration);
             }
         }
