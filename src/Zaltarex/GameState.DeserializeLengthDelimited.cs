@@ -99,20 +99,20 @@ namespace Zaltarex {
       // The length prefix is the byte count of the message body, not counting the prefix itself. A
       // zero length gives an empty message: the loop exits at once and only the defaults above
       // apply.
-      long length = pb::ProtocolParser.ReadUInt32(stream);
+      long limit = pb::ProtocolParser.ReadUInt32(stream);
       // Turns the body length into an absolute end offset. Example: the stream is at position 0,
       // the prefix is the single byte 120, Position is then 1, so parsing stops at 121. Reading
       // Position requires a seekable stream; Stream.Position throws NotSupportedException on
       // streams that cannot seek.
-      length += stream.Position;
+      limit += stream.Position;
       while (true)
       {
         // The loop ends only when the read position lands exactly on the end offset.
-        if (stream.Position >= length)
+        if (stream.Position >= limit)
         {
           // Anything past the offset means a value or nested message crossed the declared end.
           // This throws instead of reading into whatever follows in the stream.
-          if (stream.Position == length)
+          if (stream.Position == limit)
             break;
           else
             throw new pb::ProtocolBufferException("Read past max limit");
