@@ -94,9 +94,9 @@ namespace Product.Gameplay
 			{
 				case DESCRIPTION_PREFIX_TEXT_INDEX:
 					// Falls back to the default English prefix when no translation is found.
-					var translatedDefaultIcon = ScriptableSingleton<LocalizationManager>.Instance.TranslateToSelectedLanguage(bonusCfg.descriptionPrefixId);
+					var translatedDescriptionPrefix = ScriptableSingleton<LocalizationManager>.Instance.TranslateToSelectedLanguage(bonusCfg.descriptionPrefixId);
 
-					return translatedDefaultIcon ?? bonusCfg.defaultDescriptionPrefix;
+					return translatedDescriptionPrefix ?? bonusCfg.defaultDescriptionPrefix;
 
 				case BONUS_VALUE_TEXT_INDEX:
 					return BonusValueText;
