@@ -26,9 +26,9 @@ namespace Product.Map
 
         public override bool ShouldDraw(object message = null)
         {
-            MapPathModel currentMapPathPath = mapModel.CurrentMapPathModel;
+            MapPathModel currentMapPathModel = mapModel.CurrentMapPathModel;
             // Requires a map path to be loaded; CurrentMapPathModel must not be null here.
-            return currentMapPathPath.IsStageOnMap(_stageModel.Stage);
+            return currentMapPathModel.IsStageOnMap(_stageModel.Stage);
         }
     }
 }
