@@ -5,7 +5,7 @@ namespace Zaltarex.Engagement.Screencast {
   // We don't want class names to start with numbers so
   // we add "P" before permission.
   // More information on getting the permissions: http://answers.unity.com/answers/1133535/view.html
-  public enum AndroidPermission2 {
+  public enum AndroidPermission {
       You,
       Should,
       Add,
