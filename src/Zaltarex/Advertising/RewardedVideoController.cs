@@ -259,7 +259,7 @@ namespace Zaltarex.Advertising {
       return true;
     }
 
-    protected void OnRVSuccessful(WatchedRewardedVideoMessage watchedMessge) {
+    protected void OnRVSuccessful(WatchedRewardedVideoMessage watchedMessage) {
       GameState.Instance.RewardedVideosSeenCount++;
 
       // Compared with == rather than >=, so the install-window check runs once per count, on
@@ -271,7 +271,7 @@ namespace Zaltarex.Advertising {
       // A success with no pending request still counts toward RewardedVideosSeenCount. It is
       // reported through BI.Error and produces no response message.
       if (currentMessage == null) {
-        BI.Error("RVSuccess" + watchedMessge.Placement);
+        BI.Error("RVSuccess" + watchedMessage.Placement);
         return;
       }
       FacebookController.LogEvent("rv", 1);
