@@ -40,8 +40,8 @@ namespace Zaltarex.Actions
                 float endTime = skeletonAnimationPlayer.GetTrackEndTime(config.track);
                 // Picks a start point between zero and the track's end time, so looping copies
                 // don't move in step.
-                float randomtime = Random.Range(0, endTime);
-                skeletonAnimationPlayer.SetTrackTime(randomtime, config.track);
+                float randomTime = Random.Range(0, endTime);
+                skeletonAnimationPlayer.SetTrackTime(randomTime, config.track);
             }
 
             // Shows the new pose right away instead of waiting for the next update.
