@@ -63,21 +63,21 @@ namespace MiniGame
             base.Die();
 
             // Only active children are returned, so monsters already hidden are skipped.
-            MiniGameMonster[] monsters01 = regularMonstersPool.GetComponentsInChildren<MiniGameMonster>();
-            MiniGameBombMonster[] monsters02 = bombMonstersPool.GetComponentsInChildren<MiniGameBombMonster>();
+            MiniGameMonster[] regularMonsters = regularMonstersPool.GetComponentsInChildren<MiniGameMonster>();
+            MiniGameBombMonster[] bombMonsters = bombMonstersPool.GetComponentsInChildren<MiniGameBombMonster>();
 
-            foreach (MiniGameMonster monsterBase in monsters01)
+            foreach (MiniGameMonster monster in regularMonsters)
             {
-                float distance = Vector2.Distance(gameObject.transform.position, monsterBase.gameObject.transform.position);
+                float distance = Vector2.Distance(gameObject.transform.position, monster.gameObject.transform.position);
                 if(distance <= bombRadius)
                 {
                     // Damage scales with the bomb's max hp, e.g. 200 and factor 0.5 deal 100 after
                     // 0.2 s; bombs killed this way explode in turn.
-                    monsterBase.ApplyDamage((int)(maxHp * hpDamageFactor), 0.2f);
+                    monster.ApplyDamage((int)(maxHp * hpDamageFactor), 0.2f);
                 }
             }
 
-            foreach (MiniGameBombMonster bombMonster in monsters02)
+            foreach (MiniGameBombMonster bombMonster in bombMonsters)
             {
                 float distance = Vector2.Distance(gameObject.transform.position, bombMonster.gameObject.transform.position);
                 if (distance <= bombRadius)
