@@ -21,7 +21,7 @@ namespace MiniGame
         private float endTime;
         [SerializeField] [ReadOnly]
         private int reward;
-        private float trot0;
+        private float rotationPhase;
 
         #endregion
 
@@ -65,7 +65,7 @@ namespace MiniGame
             endTime = startTime + upFlyTime;
 
             // Random starting phase so blobs released together don't spin in sync.
-            trot0 = Random.value;
+            rotationPhase = Random.value;
 
             return index;
         }
@@ -109,7 +109,7 @@ namespace MiniGame
             MathsUtils.SetScale(transform, 0.75f + normalizedTimeX * 3);
 
             float normalizedTimeC = EaseUtils.EaseOut(normalizedTime);
-            float rot = (normalizedTimeC + trot0) * 360 * MiniGameSpawner.instance.rotationFactor;
+            float rot = (normalizedTimeC + rotationPhase) * 360 * MiniGameSpawner.instance.rotationFactor;
             MathsUtils.SetZRotation(transform, rot);
         }
 
