@@ -40,7 +40,7 @@ namespace MiniGame
             }
 
             GameObject portal = GameObject.Find("Portal");
-            targetPosition = (Vector2)portal.transform.position;
+            targetPosition = portal.transform.position;
         }
 
         #endregion
