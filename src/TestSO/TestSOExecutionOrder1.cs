@@ -9,7 +9,7 @@ namespace TestSO
 		/// Static log shared by all instances; it keeps growing across enables and play sessions
 		/// while the domain lives.
 		/// </summary>
-		public static string t = "";
+		public static string log = "";
 
 		/// <summary>
 		/// Time of the latest OnEnable; -1 until one happens.
@@ -20,23 +20,23 @@ namespace TestSO
 		protected void Awake()
 		{
 			// isPlaying is logged because these callbacks also fire in edit mode.
-			t = t + "Awake1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
+			log = log + "Awake1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
 			Debug.Log("Awake1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying);
 		}
 		protected void OnEnable()
 		{
-			t = t + "OnEnable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
+			log = log + "OnEnable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
 			Debug.Log("OnEnable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying);
 			enableTime = Time.realtimeSinceStartup;
 		}
 		protected void OnDisable()
 		{
-			t = t + "OnDisable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
+			log = log + "OnDisable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
 			Debug.Log("OnDisable1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying);
 		}
 		protected void OnDestroy()
 		{
-			t = t + "OnDestroy1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
+			log = log + "OnDestroy1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying + "\n";
 			Debug.Log("OnDestroy1 " + Time.realtimeSinceStartup + " isPlaying " + Application.isPlaying);
 		}
 	}
