@@ -1,6 +1,6 @@
 namespace Spine {
 	/// <summary>
-	/// Determines how to calculate and interpret values relted to a path constraint's spacing.
+	/// Determines how to calculate and interpret values related to a path constraint's spacing.
 	/// </summary>
 	public enum SpacingMode {
 		/// <summary>
