@@ -23,8 +23,7 @@ namespace Prototype
 		}
 		protected void OnCollisionEnter2D(UnityEngine.Collision2D collision)
 		{
-			GameObject obj = collision.gameObject;
-			OnCollision(obj);
+			OnCollision(collision.gameObject);
 		}
 		private void OnCollision(GameObject obj)
 		{
