@@ -737,8 +737,8 @@ namespace Product.Server
         /// </summary>
         public void ContributeToClanChallenge(string clanId, int points, int taps, int hits, int challengeDuration, GeneralCallback callback)
         {
-            ContributeToClanChallengeCallbackparameters contributeToClanChallengeCallbackParameters =
-                new ContributeToClanChallengeCallbackparameters(errorType_ContributeToClanChallenge, string.Empty);
+            ContributeToClanChallengeCallbackParameters contributeToClanChallengeCallbackParameters =
+                new ContributeToClanChallengeCallbackParameters(errorType_ContributeToClanChallenge, string.Empty);
             if (errorType_ContributeToClanChallenge == ServerErrorEnum.Success)
             {
                 contributeToClanChallengeCallbackParameters.clanMinigameParams =
