@@ -2,8 +2,7 @@ namespace Product.Server
 {
     /// <summary>
     /// Base of every server reply: the error code and the server's error text, and on a
-    /// ServerDown reply the time the server is back. (ParamsBase.cs holds two replies, not this
-    /// class.)
+    /// ServerDown reply the time the server is back.
     /// </summary>
     public class ParamsBase
     {
