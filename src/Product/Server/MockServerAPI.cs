@@ -766,8 +766,8 @@ namespace Product.Server
 
         public void PayToUnlockClanChallenge(string clanId, GeneralCallback callback)
         {
-            PayToUnlockClanChallengeCallbackParmeters payToUnlockClanChallengeCallbackParameters =
-                new PayToUnlockClanChallengeCallbackParmeters(errorType_PayToUnlockClanChallenge, string.Empty);
+            PayToUnlockClanChallengeCallbackParameters payToUnlockClanChallengeCallbackParameters =
+                new PayToUnlockClanChallengeCallbackParameters(errorType_PayToUnlockClanChallenge, string.Empty);
             if (errorType_PayToUnlockClanChallenge == ServerErrorEnum.Success)
             {
                 payToUnlockClanChallengeCallbackParameters.clanMinigameParams =
@@ -847,8 +847,8 @@ namespace Product.Server
 
         public void GetClansLeaderboard(GeneralCallback callback)
         {
-            GetClansLeaderboardCallbackParamerters getClansLeaderboardCallbackParameters =
-                new GetClansLeaderboardCallbackParamerters(errorType_GetClansLeaderboard, string.Empty);
+            GetClansLeaderboardCallbackParameters getClansLeaderboardCallbackParameters =
+                new GetClansLeaderboardCallbackParameters(errorType_GetClansLeaderboard, string.Empty);
             if (errorType_GetClansLeaderboard == ServerErrorEnum.Success)
             {
                 getClansLeaderboardCallbackParameters.clans = clansParams_GetClansLeaderboard;

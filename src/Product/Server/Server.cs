@@ -211,10 +211,10 @@ namespace Product.Server
     /// <summary>
     /// Result of paying to unlock a clan challenge, returning the challenge state afterwards.
     /// </summary>
-    public class PayToUnlockClanChallengeCallbackParmeters : ParamsBase {
+    public class PayToUnlockClanChallengeCallbackParameters : ParamsBase {
         public ClanMinigameParams clanMinigameParams;
 
-        public PayToUnlockClanChallengeCallbackParmeters(
+        public PayToUnlockClanChallengeCallbackParameters(
             ServerErrorEnum pServerError = ServerErrorEnum.Success,
             string pErrorMessage = "")
             : base(pServerError, pErrorMessage)
@@ -234,10 +234,10 @@ namespace Product.Server
         {
         }
     }
-    public class GetClansLeaderboardCallbackParamerters : ParamsBase {
+    public class GetClansLeaderboardCallbackParameters : ParamsBase {
         public ClanParams[] clans;
 
-        public GetClansLeaderboardCallbackParamerters(
+        public GetClansLeaderboardCallbackParameters(
             ServerErrorEnum pServerError = ServerErrorEnum.Success,
             string pErrorMessage = "")
             : base(pServerError, pErrorMessage)
