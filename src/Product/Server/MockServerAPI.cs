@@ -446,9 +446,9 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// useUserCountyCode is not read.
+        /// useUserCountryCode is not read.
         /// </summary>
-        public void CreateClan(ClanParams clanParams, bool useUserCountyCode, GeneralCallback createClanCallback)
+        public void CreateClan(ClanParams clanParams, bool useUserCountryCode, GeneralCallback createClanCallback)
         {
             CreateClanCallbackParams createClanCallbackParameters =
                 new CreateClanCallbackParams(errorType_CreateClan, string.Empty);
@@ -511,26 +511,26 @@ namespace Product.Server
         /// </summary>
         public void SearchClans(GeneralCallback callback)
         {
-            SearchClansCallbackParameters searchClansCallbackCallbackParameters =
+            SearchClansCallbackParameters searchClansCallbackParameters =
                 new SearchClansCallbackParameters(errorType_SearchClans, string.Empty);
             if (errorType_SearchClans == ServerErrorEnum.Success)
             {
-                searchClansCallbackCallbackParameters.clans = clansParams;
+                searchClansCallbackParameters.clans = clansParams;
             }
             else if (errorType_SearchClans == ServerErrorEnum.ServerDown)
             {
-                searchClansCallbackCallbackParameters.serverBackTime = serverBackTime;
+                searchClansCallbackParameters.serverBackTime = serverBackTime;
             }
 
             if (errorType_SearchClans == ServerErrorEnum.NotSignedIn)
             {
-                callback(searchClansCallbackCallbackParameters);
+                callback(searchClansCallbackParameters);
                 return;
             }
 
             CoroutineUtils.DelaySeconds(GameController.Instance, () =>
             {
-                callback(searchClansCallbackCallbackParameters);
+                callback(searchClansCallbackParameters);
             }, serverResponseDelay);
         }
 

@@ -3,5 +3,5 @@ namespace Product.Server
     /// <summary>
     /// Receives the result of sending a clan message.
     /// </summary>
-    public delegate void SendMessageCallback(SendMessageCallbackParameters signInCallbackParameters);
+    public delegate void SendMessageCallback(SendMessageCallbackParameters sendMessageCallbackParameters);
 }

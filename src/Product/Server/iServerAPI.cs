@@ -50,7 +50,7 @@ namespace Product.Server
 
         void GetUserToken(GetUserTokenCallback callback);
 
-        void CreateClan(ClanParams clanParams, bool useUserCountyCode, GeneralCallback callback);
+        void CreateClan(ClanParams clanParams, bool useUserCountryCode, GeneralCallback callback);
         /// <summary>
         /// updateMask selects which clan fields are written.
         /// </summary>
