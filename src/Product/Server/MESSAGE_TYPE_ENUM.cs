@@ -5,10 +5,7 @@ namespace Product.Server
     /// </summary>
     public enum MESSAGE_TYPE_ENUM
     {
-        /// <summary>
-        /// Tied to ServerErrorEnum.Success so that "no message" and "success" share the value zero.
-        /// </summary>
-        NONE = (int)Server.ServerErrorEnum.Success,
+        NONE = 0,
         PLAYER_MESSAGE = 1,
         NEW_PLAYER_JOINED,
         PLAYER_LEFT_CLAN,
