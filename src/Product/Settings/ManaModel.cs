@@ -77,8 +77,7 @@ namespace Product.Settings
         {
             get
             {
-                int manaCapFloor = Mathf.FloorToInt(manaCap.GetValue());
-                return manaCapFloor;
+                return Mathf.FloorToInt(manaCap.GetValue());
             }
             set
             {
@@ -118,8 +117,7 @@ namespace Product.Settings
             {
                 // The cap plus the cap times the factor, each floored. A cap of 10 with a factor
                 // of 1 gives 20.
-                int overflowManaCap = ManaCap + Mathf.FloorToInt(ManaCap * refillManaMonsterManaFactor.GetValue());
-                return overflowManaCap;
+                return ManaCap + Mathf.FloorToInt(ManaCap * refillManaMonsterManaFactor.GetValue());
             }
         }
 
