@@ -446,9 +446,9 @@ namespace Product.Server
         }
 
         /// <summary>
-        /// useUserCountyCode is not read.
+        /// useUserCountryCode is not read.
         /// </summary>
-        public void CreateClan(ClanParams clanParams, bool useUserCountyCode, GeneralCallback createClanCallback)
+        public void CreateClan(ClanParams clanParams, bool useUserCountryCode, GeneralCallback createClanCallback)
         {
             CreateClanCallbackParams createClanCallbackParameters =
                 new CreateClanCallbackParams(errorType_CreateClan, string.Empty);
@@ -511,26 +511,26 @@ namespace Product.Server
         /// </summary>
         public void SearchClans(GeneralCallback callback)
         {
-            SearchClansCallbackParameters searchClansCallbackCallbackParameters =
+            SearchClansCallbackParameters searchClansCallbackParameters =
                 new SearchClansCallbackParameters(errorType_SearchClans, string.Empty);
             if (errorType_SearchClans == ServerErrorEnum.Success)
             {
-                searchClansCallbackCallbackParameters.clans = clansParams;
+                searchClansCallbackParameters.clans = clansParams;
             }
             else if (errorType_SearchClans == ServerErrorEnum.ServerDown)
             {
-                searchClansCallbackCallbackParameters.serverBackTime = serverBackTime;
+                searchClansCallbackParameters.serverBackTime = serverBackTime;
             }
 
             if (errorType_SearchClans == ServerErrorEnum.NotSignedIn)
             {
-                callback(searchClansCallbackCallbackParameters);
+                callback(searchClansCallbackParameters);
                 return;
             }
 
             CoroutineUtils.DelaySeconds(GameController.Instance, () =>
             {
-                callback(searchClansCallbackCallbackParameters);
+                callback(searchClansCallbackParameters);
             }, serverResponseDelay);
         }
 
@@ -737,8 +737,8 @@ namespace Product.Server
         /// </summary>
         public void ContributeToClanChallenge(string clanId, int points, int taps, int hits, int challengeDuration, GeneralCallback callback)
         {
-            ContributeToClanChallengeCallbackparameters contributeToClanChallengeCallbackParameters =
-                new ContributeToClanChallengeCallbackparameters(errorType_ContributeToClanChallenge, string.Empty);
+            ContributeToClanChallengeCallbackParameters contributeToClanChallengeCallbackParameters =
+                new ContributeToClanChallengeCallbackParameters(errorType_ContributeToClanChallenge, string.Empty);
             if (errorType_ContributeToClanChallenge == ServerErrorEnum.Success)
             {
                 contributeToClanChallengeCallbackParameters.clanMinigameParams =
@@ -766,8 +766,8 @@ namespace Product.Server
 
         public void PayToUnlockClanChallenge(string clanId, GeneralCallback callback)
         {
-            PayToUnlockClanChallengeCallbackParmeters payToUnlockClanChallengeCallbackParameters =
-                new PayToUnlockClanChallengeCallbackParmeters(errorType_PayToUnlockClanChallenge, string.Empty);
+            PayToUnlockClanChallengeCallbackParameters payToUnlockClanChallengeCallbackParameters =
+                new PayToUnlockClanChallengeCallbackParameters(errorType_PayToUnlockClanChallenge, string.Empty);
             if (errorType_PayToUnlockClanChallenge == ServerErrorEnum.Success)
             {
                 payToUnlockClanChallengeCallbackParameters.clanMinigameParams =
@@ -847,8 +847,8 @@ namespace Product.Server
 
         public void GetClansLeaderboard(GeneralCallback callback)
         {
-            GetClansLeaderboardCallbackParamerters getClansLeaderboardCallbackParameters =
-                new GetClansLeaderboardCallbackParamerters(errorType_GetClansLeaderboard, string.Empty);
+            GetClansLeaderboardCallbackParameters getClansLeaderboardCallbackParameters =
+                new GetClansLeaderboardCallbackParameters(errorType_GetClansLeaderboard, string.Empty);
             if (errorType_GetClansLeaderboard == ServerErrorEnum.Success)
             {
                 getClansLeaderboardCallbackParameters.clans = clansParams_GetClansLeaderboard;

@@ -1,34 +1,22 @@
-using UnityEngine;
-using Product.Utils;
-
 namespace Product.Server
 {
-    public class ContributeToClanChallengeCallbackparameters : ParamsBase
+    /// <summary>
+    /// Base of every server reply: the error code and the server's error text, and on a
+    /// ServerDown reply the time the server is back.
+    /// </summary>
+    public class ParamsBase
     {
-        public ClanMinigameParams clanMinigameParams;
-        public long nextContributeTime;
-
-
+        public ServerErrorEnum serverError;
+        public string errorMessage;
         /// <summary>
-        /// With no arguments this reply reports success: Success and an empty error message.
+        /// Unix seconds when the server is back; set only on ServerDown replies.
         /// </summary>
-        public ContributeToClanChallengeCallbackparameters(ServerErrorEnum pServerError = ServerErrorEnum.Success, string pErrorMessage = "")
-            : base(pServerError, pErrorMessage)
-        {
-        }
-    }
+        public long serverBackTime;
 
-    public class GetClanChallengeLeaderboardCallbackParameters : ParamsBase
-    {
-        public ClanMinigameParams clanMinigameParams;
-        public ChallengeUserParams[] users;
-
-        /// <summary>
-        /// Same success defaults as the contribution reply; users stays null until assigned.
-        /// </summary>
-        public GetClanChallengeLeaderboardCallbackParameters(ServerErrorEnum pServerError = ServerErrorEnum.Success, string pErrorMessage = "")
-            : base(pServerError, pErrorMessage)
+        public ParamsBase(ServerErrorEnum pServerError, string pErrorMessage)
         {
+            serverError = pServerError;
+            errorMessage = pErrorMessage;
         }
     }
 }
