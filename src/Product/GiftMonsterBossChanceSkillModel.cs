@@ -39,9 +39,7 @@ namespace Product
 
             // Prefix and value are joined with no space, and the suffix follows one space. For
             // example, "+", "5%" and "chance" give "+5% chance".
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()

@@ -34,9 +34,7 @@ namespace Product
             var suffix = (giftMonsterGoldPerTapSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(giftMonsterGoldPerTap.GetValue(level), giftMonsterGoldPerTapValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         /// <summary>
@@ -56,9 +54,7 @@ namespace Product
         /// </summary>
         public float GetGoldPerTapMultiplier()
         {
-            var multiplier = giftMonsterGoldPerTap.GetValue(UpgradeLevel);
-
-            return multiplier;
+            return giftMonsterGoldPerTap.GetValue(UpgradeLevel);
         }
     }
 }

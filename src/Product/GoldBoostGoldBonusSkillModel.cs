@@ -38,9 +38,7 @@ namespace Product
             var suffix = (goldBoostGoldMultiplierSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(goldBoostGoldMultiplier.GetValue(level), goldBoostGoldMultiplierValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()

@@ -50,9 +50,7 @@ namespace Product
             var suffix = (goopDamageSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(goopDamage.GetValue(level), goopDamageValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()
@@ -69,9 +67,7 @@ namespace Product
         /// </summary>
         public float GetDamageMultiplier()
         {
-            var multiplayer = goopDamage.GetValue(UpgradeLevel);
-
-            return multiplayer;
+            return goopDamage.GetValue(UpgradeLevel);
         }
     }
 }

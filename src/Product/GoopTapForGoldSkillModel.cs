@@ -48,9 +48,7 @@ namespace Product
             var suffix = (monsterGoldMultiplierSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(monsterGoldMultiplier.GetValue(level), monsterGoldMultiplierValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()
@@ -66,9 +64,7 @@ namespace Product
         /// </summary>
         public float GetMonsterGoldMultiplier()
         {
-            var multiplier = monsterGoldMultiplier.GetValue(UpgradeLevel);
-
-            return multiplier;
+            return monsterGoldMultiplier.GetValue(UpgradeLevel);
         }
     }
 }

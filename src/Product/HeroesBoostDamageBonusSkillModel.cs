@@ -38,9 +38,7 @@ namespace Product
             var suffix = (heroesBoostDamageMultiplierSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(heroesBoostDamageMultiplier.GetValue(level), heroesBoostDamageMultiplierValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()

@@ -39,9 +39,7 @@ namespace Product
             var suffix = (allHeroesDamageSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(allHeroesDamage.GetValue(level), allHeroesDamageValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         /// <summary>

@@ -41,9 +41,7 @@ namespace Product
             var suffix = (manaRegenerationBonusSuffix as ITextModel).GetText();
             var value = FloatParameterText.GetFloatText(manaRegenerationBonus.GetValue(level), manaRegenerationBonusValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()

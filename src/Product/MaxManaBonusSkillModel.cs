@@ -40,9 +40,7 @@ namespace Product
             // Rounding here as well keeps the shown number equal to the applied one.
             var value = FloatParameterText.GetFloatText(Mathf.Round(maxManaBonus.GetValue(level)), maxManaBonusValueType);
 
-            var descriptionFormated = string.Format("{0}{1} {2}", prefix, value, suffix);
-
-            return descriptionFormated;
+            return string.Format("{0}{1} {2}", prefix, value, suffix);
         }
 
         public override void ApplySkill()
