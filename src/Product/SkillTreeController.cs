@@ -29,21 +29,21 @@ namespace Product
             GlobalMessagesHub.Instance.Subscribe<RequestReapplyOnPrestigeMessage>(this);
             GlobalMessagesHub.Instance.Subscribe<RequestSkillPointFromTutorialMessage>(this);
 
-            // This holds the largest SkillsMaxOrder across subtrees, not a total. For example,
+            // This holds the largest SkillsMaxOrder across subtrees. For example,
             // subtrees with 6 and 9 give 9, the length the saved level list must reach.
-            var skillsMaxSum = 0;
+            var skillsMaxOrder = 0;
 
             for (int i = 0; i < this.skillTreeModel.SubtreesAmount; i++)
             {
-                if (this.skillTreeModel.GetSubtree(i).SkillsMaxOrder > skillsMaxSum)
+                if (this.skillTreeModel.GetSubtree(i).SkillsMaxOrder > skillsMaxOrder)
                 {
-                    skillsMaxSum = this.skillTreeModel.GetSubtree(i).SkillsMaxOrder;
+                    skillsMaxOrder = this.skillTreeModel.GetSubtree(i).SkillsMaxOrder;
                 }
             }
             
             // Pads saved levels with zeros so newer skills have a slot. Existing entries are kept
             // and the list is never shortened.
-            for (int i = GameState.Instance.SkillsUpgradeLevels.Count; i < skillsMaxSum; i++)
+            for (int i = GameState.Instance.SkillsUpgradeLevels.Count; i < skillsMaxOrder; i++)
             {
                 GameState.Instance.SkillsUpgradeLevels.Add(0);
             }
