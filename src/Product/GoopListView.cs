@@ -101,8 +101,7 @@ namespace Product
 
         PoolableGoopModel ShowGoop(IGoopModel goopModel)
         {
-            PoolableGoopModel toDraw = pool.Borrow<PoolableGoopModel>(goopModel);
-            return toDraw;
+            return pool.Borrow<PoolableGoopModel>(goopModel);
         }
 
         void SetSelectedGoop(int goopOrder)

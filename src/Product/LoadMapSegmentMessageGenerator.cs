@@ -17,8 +17,7 @@ namespace Product {
 		public override object New() {
 			// The `as` cast gives null when the object lacks the interface, so receivers may get a
 			// null model.
-			var map = mapSegment as IMapSegmentModel;
-			return new LoadMapSegmentMessage(map);
+			return new LoadMapSegmentMessage(mapSegment as IMapSegmentModel);
 		}
 
 	}
