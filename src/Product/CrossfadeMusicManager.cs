@@ -83,8 +83,8 @@ namespace Product {
         }
 
         void CrossfadeMusic(MenuMusicPair menuMusicPair) {
-            AudioManager.SetMusicVolume(currentlyPlayingIndex, 0, (float) crossfadeDuration);
-            AudioManager.SetMusicVolume(NextPlayingIndex, menuMusicPair.maxVolume, (float) crossfadeDuration);
+            AudioManager.SetMusicVolume(currentlyPlayingIndex, 0, crossfadeDuration);
+            AudioManager.SetMusicVolume(NextPlayingIndex, menuMusicPair.maxVolume, crossfadeDuration);
             // Must come after both fades are started, because NextPlayingIndex is derived from
             // currentlyPlayingIndex and would point back at the fading-out channel.
             currentlyPlayingIndex = NextPlayingIndex;
