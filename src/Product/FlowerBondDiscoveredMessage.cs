@@ -9,7 +9,7 @@ namespace Product
     /// <summary>
     /// Raised when an assignment reveals a bond the flower did not have before.
     /// </summary>
-    public class FlowerBondDiscoveredMessage : object
+    public class FlowerBondDiscoveredMessage
     {
         private int flower;
         public FlowerBondDiscoveredMessage(int flower)
