@@ -9,8 +9,8 @@ using Product.Settings;
 namespace Product
 {
     /// <summary>
-    /// <see cref="ZaltarexScriptableObject"/> that enables dynamic updated of total pet damage percent 
-    /// accross all shards.
+    /// <see cref="ZaltarexScriptableObject"/> that enables dynamic updates of total pet damage percent 
+    /// across all shards.
     /// </summary>
     [CreateAssetMenu(menuName = "Hopeless Heroes/Setup/All Goops Model")]
     public class AllGoopsModel : ZaltarexScriptableObject, ITextModel

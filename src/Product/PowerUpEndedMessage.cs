@@ -34,7 +34,7 @@ namespace Product
     }
 
     /// <summary>
-    /// Scene-component counterpart of the asset generator below.
+    /// Scene-component counterpart of the asset generator above.
     /// </summary>
     public class PowerUpEndedMessageComponent : MessageGeneratorComponent<PowerUpEndedMessage>
     {
