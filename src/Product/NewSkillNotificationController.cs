@@ -68,9 +68,9 @@ namespace Product
 
             if (type == typeof(RootUIHiddenMessage))
             {
-                var UIName = (message as RootUIHiddenMessage).UIName;
+                var uiName = (message as RootUIHiddenMessage).UIName;
 
-                if (UIName == Menu.SkillTreeMenu.ToString())
+                if (uiName == Menu.SkillTreeMenu.ToString())
                 {
                     // Closing the tree recounts, so skills that became affordable while it was
                     // open are not shown as new.
@@ -82,9 +82,9 @@ namespace Product
 
             if (type == typeof(RootUIShownMessage))
             {
-                var UIName = (message as RootUIShownMessage).UIName;
+                var uiName = (message as RootUIShownMessage).UIName;
 
-                if (UIName == Menu.SkillTreeMenu.ToString())
+                if (uiName == Menu.SkillTreeMenu.ToString())
                 {
                     // Opening the tree clears the badge to zero.
                     this.lastSeenAvailableSkillCount = this.currentAvailableSkillCount;
