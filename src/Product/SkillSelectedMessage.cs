@@ -20,9 +20,9 @@ namespace Product
 	{
 		private SubtreeSkillViewModel skillViewModel;
 
-		public SkillSelectedMessage(SubtreeSkillViewModel skillModel)
+		public SkillSelectedMessage(SubtreeSkillViewModel skillViewModel)
 		{
-			skillViewModel = skillModel;
+			this.skillViewModel = skillViewModel;
 		}
 
 		public SubtreeSkillViewModel SkillViewModel => skillViewModel;
