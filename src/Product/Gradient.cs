@@ -42,7 +42,7 @@ namespace Product
             // Both bounds start at the first vertex, so a later y can't be both above the top and
             // below the bottom. That is why else-if is enough.
             float bottomY = vertexList[0].position.y;
-            float                 topY = vertexList[0].position.y;
+            float topY = vertexList[0].position.y;
 
             for (int i = 1; i < count; i++)
             {
