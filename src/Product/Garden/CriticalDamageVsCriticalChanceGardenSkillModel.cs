@@ -45,17 +45,17 @@ namespace Product.Garden {
 
 			string bonusCriticalDamage = BonusType.CriticalDamage.ToString();
 			BonusConfig criticalDamageConfig = BonusesSettings.Instance.GetBonusConfig(bonusCriticalDamage);
-			string textCritialDamageStart = criticalDamageConfig.GetText(0);
-			string textCritialDamageEnd = criticalDamageConfig.GetText(1);
+			string textCriticalDamageStart = criticalDamageConfig.GetText(0);
+			string textCriticalDamageEnd = criticalDamageConfig.GetText(1);
 			string criticalDamageString = FloatParameterText.GetFloatText(bonuses[bonusCriticalDamage], BonusesSettings.Instance.GetBonusValueType(bonusCriticalDamage), true);
-			string criticalDamageDescription = string.Format("{0}{1} {2}", textCritialDamageStart, criticalDamageString, textCritialDamageEnd);
+			string criticalDamageDescription = string.Format("{0}{1} {2}", textCriticalDamageStart, criticalDamageString, textCriticalDamageEnd);
 			sb.AppendLine(criticalDamageDescription);
 
 			string bonusCriticalChance = BonusType.CriticalChance.ToString();
 			BonusConfig criticalChanceConfig = BonusesSettings.Instance.GetBonusConfig(bonusCriticalChance);
-			string textCritialChanceEnd = criticalChanceConfig.GetText(1);
+			string textCriticalChanceEnd = criticalChanceConfig.GetText(1);
 			string criticalChanceString = FloatParameterText.GetFloatText(bonuses[bonusCriticalChance], BonusesSettings.Instance.GetBonusValueType(bonusCriticalChance), true);
-			string criticalChanceDescription = string.Format("{0} {1}", criticalChanceString, textCritialChanceEnd);
+			string criticalChanceDescription = string.Format("{0} {1}", criticalChanceString, textCriticalChanceEnd);
 			sb.AppendLine(criticalChanceDescription);
 
 			return sb.ToString();
