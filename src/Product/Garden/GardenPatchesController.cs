@@ -121,16 +121,16 @@ namespace Product.Garden {
                 }
             }
             else if (type == typeof(RequestUnlockGardenPatchMessage)) {
-                RequestUnlockGardenPatchMessage responseMessage = ((RequestUnlockGardenPatchMessage)(object)message);
-                UnlockGardenPatch(responseMessage);
+                RequestUnlockGardenPatchMessage requestMessage = (RequestUnlockGardenPatchMessage)(object)message;
+                UnlockGardenPatch(requestMessage);
             }
             else if (type == typeof(RequestAssignGoopToPatchMessage)) {
                 RequestAssignGoopToPatchMessage assignGoopMessage = (RequestAssignGoopToPatchMessage)(object)message;
                 AssignGoopToPatch(assignGoopMessage);
             }
             else if (type == typeof(RequestClaimPatchRewardMessage)) {
-                RequestClaimPatchRewardMessage responseMessage = (RequestClaimPatchRewardMessage)(object)message;
-                ClaimPatchReward(responseMessage);
+                RequestClaimPatchRewardMessage requestMessage = (RequestClaimPatchRewardMessage)(object)message;
+                ClaimPatchReward(requestMessage);
             }
             else if (type == typeof(RootUIHiddenMessage)) {
                 RootUIHiddenMessage responseMessage = (RootUIHiddenMessage)(object)message;
