@@ -289,8 +289,8 @@ namespace Product.Garden {
 
             // Bond 0 means none yet, so only the first bond found for a flower counts as a
             // discovery.
-            bool discovedBond = isBond && flowerModel.Bond == 0;
-            if (discovedBond) {
+            bool discoveredBond = isBond && flowerModel.Bond == 0;
+            if (discoveredBond) {
                 flowerModel.Bond = responseParams.bond;
 
                 GlobalMessagesHub.Instance.Dispatch(new FlowerBondDiscoveredMessage(patchModel.FlowerOrder));
@@ -312,7 +312,7 @@ namespace Product.Garden {
             BI.Event("GardenAssignGoop", bidata);
 
             Fabric.Crashlytics.Crashlytics.Log("GardenAssignGoop");
-            Answers.LogCustom("GardenAssignGoop", new Dictionary<string, object>() { { "Patch", patchModel.PatchNumber.ToString() }, { "Goop", patchModel.AssignedGoopOrder.ToString() }, { "IsBond", isBond }, { "FoundBond", discovedBond } });
+            Answers.LogCustom("GardenAssignGoop", new Dictionary<string, object>() { { "Patch", patchModel.PatchNumber.ToString() }, { "Goop", patchModel.AssignedGoopOrder.ToString() }, { "IsBond", isBond }, { "FoundBond", discoveredBond } });
         }
 
         private void ClaimPatchReward(RequestClaimPatchRewardMessage requestMessage) {
