@@ -191,11 +191,11 @@ namespace Product.Garden
         /// </summary>
         public void Configure(Dictionary<string, object> flowerConfig, int minPoints, int maxPoints)
         {
-            HarvestDurationInHours = (flowerConfig).GetIntFromJson("durationHours");
-            Rarity = (RarityType)((flowerConfig).GetIntFromJson("rarity"));
+            HarvestDurationInHours = flowerConfig.GetIntFromJson("durationHours");
+            Rarity = (RarityType)flowerConfig.GetIntFromJson("rarity");
             MaxPoints = maxPoints;
             MinPoints = minPoints;
-            RequiredGardenLevel = (flowerConfig).GetIntFromJson("gardenLevel");
+            RequiredGardenLevel = flowerConfig.GetIntFromJson("gardenLevel");
         }
 
         /// <summary>
