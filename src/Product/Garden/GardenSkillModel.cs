@@ -90,8 +90,7 @@ namespace Product.Garden {
 		/// </summary>
 		public int RequiredGardenLevel {
 			get {
-				var config = GetConfig(1);
-				return config.tier;
+				return GetConfig(1).tier;
 			}
 		}
 
