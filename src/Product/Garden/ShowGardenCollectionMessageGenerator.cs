@@ -50,13 +50,13 @@ namespace Product.Garden {
 				// levels 1, 2, 3 unlocking at stages 10, 20, 30 and current stage 25, the result
 				// is 2.
 				foreach(string gardenLevelString in GardenLevelsConfig.Keys) {
-					int value = int.Parse(gardenLevelString);
-					int unlockStage = GetUnlockStage(value);
+					int level = int.Parse(gardenLevelString);
+					int unlockStage = GetUnlockStage(level);
 					if(unlockStage > currentStageIndex) {
 						break;
 					}
 					else {
-						gardenLevel = value;
+						gardenLevel = level;
 					}
 				}
 				return gardenLevel;
