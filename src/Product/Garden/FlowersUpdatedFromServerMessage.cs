@@ -20,7 +20,7 @@ namespace Product.Garden {
     /// <summary>
     /// Holds the list it was given, so later edits to that list show through FlowersToUpdate.
     /// </summary>
-    public class FlowersUpdatedFromServerMessage : object {
+    public class FlowersUpdatedFromServerMessage {
         private List<int> flowersToUpdate;
 
         public FlowersUpdatedFromServerMessage(List<int> flowersToUpdate) {
