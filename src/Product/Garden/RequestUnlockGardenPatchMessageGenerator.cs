@@ -1,5 +1,4 @@
 using UnityEngine;
-using Product.Garden;
 
 namespace Product.Garden
 {
