@@ -30,8 +30,8 @@ namespace Product.Garden
 
             // Shards are matched by Order, not by reference. With no active shard the condition is
             // false, so drawIfActive = false then draws.
-            bool conditionTrue = activeShard != null && activeShard.Order == (goopModel as IGoopModel).Order;
-            return conditionTrue == drawIfActive;
+            bool isActiveShard = activeShard != null && activeShard.Order == (goopModel as IGoopModel).Order;
+            return isActiveShard == drawIfActive;
         }
     }
 }
