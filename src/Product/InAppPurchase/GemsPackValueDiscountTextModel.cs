@@ -19,7 +19,7 @@ namespace Product.InAppPurchase
 		[SerializeField, ImplementsAllInterfaces(typeof(IIAPRewardModel))]
 		private Object largerPack;
 
-        private int ValueIncreasePrecentage
+        private int ValueIncreasePercentage
         {
             get
             {
@@ -40,7 +40,7 @@ namespace Product.InAppPurchase
 
 		public string GetText(int index = 0)
 		{
-			return ValueIncreasePrecentage.ToString();
+			return ValueIncreasePercentage.ToString();
 		}
 	}
 }
