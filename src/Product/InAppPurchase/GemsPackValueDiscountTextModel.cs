@@ -23,18 +23,17 @@ namespace Product.InAppPurchase
         {
             get
             {
-                var first = basePack as IIAPRewardModel;
-                var second = largerPack as IIAPRewardModel;
+                var baseModel = basePack as IIAPRewardModel;
+                var largerModel = largerPack as IIAPRewardModel;
 
-                // Despite the names, firstBonus is the larger pack's price per gem and secondBonus
-                // is the base pack's.
-                var firstBonus = second.GetDefaultPriceInUSD() / second.GetGems();
-                var secondBonus = first.GetDefaultPriceInUSD() / first.GetGems();
+                // The default price in USD per gem of each pack.
+                var largerPricePerGem = largerModel.GetDefaultPriceInUSD() / largerModel.GetGems();
+                var basePricePerGem = baseModel.GetDefaultPriceInUSD() / baseModel.GetGems();
 
                 // For example, a base pack of $1 for 100 gems costs 0.01 per gem, and a larger
                 // pack of $5 for 600 gems costs about 0.00833. Then 1 - 0.833 = 0.167, which
                 // rounds up to 17.
-                return Mathf.CeilToInt((1f - (firstBonus / secondBonus)) * 100f);
+                return Mathf.CeilToInt((1f - (largerPricePerGem / basePricePerGem)) * 100f);
             }
         }
 
