@@ -140,8 +140,7 @@ namespace Product.InAppPurchase
 			if (index == DISCOUNT_FACTOR_TEXT_INDEX)
 			{
 				// The factor is used as is, not inverted: 0.3 gives "30".
-				float reciprocal = discountFactor;
-				return Mathf.RoundToInt(reciprocal * 100f).ToString();
+				return Mathf.RoundToInt(discountFactor * 100f).ToString();
 			}
 
 			return RewardModel.GetText(index);
