@@ -59,7 +59,7 @@ namespace Product.InAppPurchase
         {
             get
             {
-                return (SpecialOfferVisual)(GameState.Instance.SpecialOffer == null ? (int)SpecialOfferVisual.None : (int)GameState.Instance.SpecialOffer.Visual);
+                return GameState.Instance.SpecialOffer == null ? SpecialOfferVisual.None : GameState.Instance.SpecialOffer.Visual;
             }
         }
 
