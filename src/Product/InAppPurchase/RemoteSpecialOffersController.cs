@@ -52,7 +52,7 @@ namespace Product.InAppPurchase
             if (offerList != null)
             {
                 SpecialOfferByStageModel[] stageOffers = new SpecialOfferByStageModel[offerList.Count];
-				bool isFinite = true;
+				bool isValid = true;
 
                 for (int i = 0; i < stageOffers.Length; ++i)
                 {
@@ -61,14 +61,14 @@ namespace Product.InAppPurchase
                     var offer = ReadSpecialOfferFromConfig<SpecialOfferByStageModel>(offerData, "stage", i, CompleteReadingStageOffer);
                     if (offer == null)
                     {
-                        isFinite = false;
+                        isValid = false;
                         break;
                     }
 
                     stageOffers[i] = offer;
                 }
 
-                if (isFinite)
+                if (isValid)
                 {
                     model.StageOffers = stageOffers;
                 }
@@ -79,7 +79,7 @@ namespace Product.InAppPurchase
             if (offerList != null)
             {
                 SpecialOfferByBossModel[] bossOffers = new SpecialOfferByBossModel[offerList.Count];
-                bool isFinite = true;
+                bool isValid = true;
 
                 for (int i = 0; i < bossOffers.Length; ++i)
                 {
@@ -87,14 +87,14 @@ namespace Product.InAppPurchase
                     var offer = ReadSpecialOfferFromConfig<SpecialOfferByBossModel>(offerData, "boss", i, CompleteReadingBossOffer);
                     if (offer == null)
                     {
-						isFinite = false;
+						isValid = false;
                         break;
                     }
 
                     bossOffers[i] = offer;
                 }
 
-                if (isFinite)
+                if (isValid)
                 {
                     model.BossOffers = bossOffers;
                 }
@@ -105,7 +105,7 @@ namespace Product.InAppPurchase
             if (offerList != null)
             {
                 SpecialOfferByDaysPlayedModel[] dayOffers = new SpecialOfferByDaysPlayedModel[offerList.Count];
-                bool isFinite = true;
+                bool isValid = true;
 
                 for (int i = 0; i < dayOffers.Length; ++i)
                 {
@@ -113,14 +113,14 @@ namespace Product.InAppPurchase
                     var offer = ReadSpecialOfferFromConfig<SpecialOfferByDaysPlayedModel>(offerData, "day", i, CompleteReadingDayOffer);
                     if (offer == null)
                     {
-                        isFinite = false;
+                        isValid = false;
                         break;
                     }
 
                     dayOffers[i] = offer;
                 }
 
-                if (isFinite)
+                if (isValid)
                 {
                     model.DayOffers = dayOffers;
                 }
