@@ -191,8 +191,6 @@ namespace Product.InAppPurchase
             return offer;
         }
 
-		private delegate T CompleteReadingOfferFromConfig<T>(Dictionary<string, object> offerData, string listKey, int index, IIAPRewardModel iapRewardModel, float discountFactor, bool isKillerPack, float durationInHours);
-
 		/// <summary>
 		/// Checks shared by every offer type: the product must resolve through IAP to an
 		/// IIAPRewardModel, and discount and duration must be above zero. The callback then reads
