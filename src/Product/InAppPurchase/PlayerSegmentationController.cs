@@ -44,7 +44,7 @@ namespace Product.InAppPurchase
 
             smartOffersModel = ServiceLocator.Get<SmartOffersModel>();
 
-            //check if the current offer setup is made in the old fashion - player segementation tiers are no longer calculated only during installation
+            //check if the current offer setup is made in the old fashion - player segmentation tiers are no longer calculated only during installation
             if (smartOffersModel.CurrentOfferTier <= 0)
             {
                 // No offer tier is stored yet. Segmentation needs the country code, so wait for
