@@ -121,16 +121,16 @@ namespace Product.Garden {
                 }
             }
             else if (type == typeof(RequestUnlockGardenPatchMessage)) {
-                RequestUnlockGardenPatchMessage responseMessage = ((RequestUnlockGardenPatchMessage)(object)message);
-                UnlockGardenPatch(responseMessage);
+                RequestUnlockGardenPatchMessage requestMessage = (RequestUnlockGardenPatchMessage)(object)message;
+                UnlockGardenPatch(requestMessage);
             }
             else if (type == typeof(RequestAssignGoopToPatchMessage)) {
                 RequestAssignGoopToPatchMessage assignGoopMessage = (RequestAssignGoopToPatchMessage)(object)message;
                 AssignGoopToPatch(assignGoopMessage);
             }
             else if (type == typeof(RequestClaimPatchRewardMessage)) {
-                RequestClaimPatchRewardMessage responseMessage = (RequestClaimPatchRewardMessage)(object)message;
-                ClaimPatchReward(responseMessage);
+                RequestClaimPatchRewardMessage requestMessage = (RequestClaimPatchRewardMessage)(object)message;
+                ClaimPatchReward(requestMessage);
             }
             else if (type == typeof(RootUIHiddenMessage)) {
                 RootUIHiddenMessage responseMessage = (RootUIHiddenMessage)(object)message;
@@ -289,8 +289,8 @@ namespace Product.Garden {
 
             // Bond 0 means none yet, so only the first bond found for a flower counts as a
             // discovery.
-            bool discovedBond = isBond && flowerModel.Bond == 0;
-            if (discovedBond) {
+            bool discoveredBond = isBond && flowerModel.Bond == 0;
+            if (discoveredBond) {
                 flowerModel.Bond = responseParams.bond;
 
                 GlobalMessagesHub.Instance.Dispatch(new FlowerBondDiscoveredMessage(patchModel.FlowerOrder));
@@ -312,7 +312,7 @@ namespace Product.Garden {
             BI.Event("GardenAssignGoop", bidata);
 
             Fabric.Crashlytics.Crashlytics.Log("GardenAssignGoop");
-            Answers.LogCustom("GardenAssignGoop", new Dictionary<string, object>() { { "Patch", patchModel.PatchNumber.ToString() }, { "Goop", patchModel.AssignedGoopOrder.ToString() }, { "IsBond", isBond }, { "FoundBond", discovedBond } });
+            Answers.LogCustom("GardenAssignGoop", new Dictionary<string, object>() { { "Patch", patchModel.PatchNumber.ToString() }, { "Goop", patchModel.AssignedGoopOrder.ToString() }, { "IsBond", isBond }, { "FoundBond", discoveredBond } });
         }
 
         private void ClaimPatchReward(RequestClaimPatchRewardMessage requestMessage) {
