@@ -72,9 +72,7 @@ namespace Product.Events
 
         public int GetTimeInSeconds(int index = 0)
         {
-            // The cast assumes the event model also implements ITimeInSecondsModel; otherwise this
-            // throws on a null reference.
-            return (EventModel as ITimeInSecondsModel).GetTimeInSeconds(index);
+            return EventModel.GetTimeInSeconds(index);
         }
     }
 }

@@ -65,14 +65,12 @@ namespace Product.Gameplay
 
 		public string GetText(int index = 0)
 		{
-			// The skill model must also implement ITextModel and ISpriteModel, or these casts
-			// throw.
-			return ((ITextModel) SkillModel).GetText(index);
+			return SkillModel.GetText(index);
 		}
 
 		public Sprite GetSprite(int index = 0)
 		{
-			return ((ISpriteModel) SkillModel).GetSprite(index);
+			return SkillModel.GetSprite(index);
 		}
 
 		

@@ -96,27 +96,27 @@ namespace Product.Garden
         /// </summary>
         public string GetAnimation(int index = 0)
         {
-            return ((ISkeletonAnimationModel)flowerModel).GetAnimation(index);
+            return flowerModel.GetAnimation(index);
         }
 
         public SkeletonDataAsset GetSkeletonData(int index = 0)
         {
-            return ((ISkeletonDataModel)flowerModel).GetSkeletonData(index);
+            return flowerModel.GetSkeletonData(index);
         }
 
         public int GetTimeInSeconds(int index = 0)
         {
-            return ((ITimeInSecondsModel)flowerModel).GetTimeInSeconds(index);
+            return flowerModel.GetTimeInSeconds(index);
         }
 
         public string GetSkin(int index = 0)
         {
-            return ((ISkeletonSkinModel)flowerModel).GetSkin(index);
+            return flowerModel.GetSkin(index);
         }
 
         public string GetText(int index = 0)
         {
-            return ((ITextModel)flowerModel).GetText(index);
+            return flowerModel.GetText(index);
         }
     }
 }

@@ -59,22 +59,22 @@ namespace Product.Garden
 
 		public int GetTimeInSeconds(int index = 0)
 		{
-			return ((ITimeInSecondsModel)FlowerModel).GetTimeInSeconds(index);
+			return FlowerModel.GetTimeInSeconds(index);
 		}
 
 		public string GetSkin(int index = 0)
 		{
-			return ((ISkeletonSkinModel)FlowerModel).GetSkin(index);
+			return FlowerModel.GetSkin(index);
 		}
 
 		public SkeletonDataAsset GetSkeletonData(int index = 0)
 		{
-			return ((ISkeletonDataModel)FlowerModel).GetSkeletonData(index);
+			return FlowerModel.GetSkeletonData(index);
 		}
 
 		public string GetAnimation(int index = 0)
 		{
-			return ((ISkeletonAnimationModel)FlowerModel).GetAnimation(index);
+			return FlowerModel.GetAnimation(index);
 		}
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace Product.Garden
 					return CurrentFlower.reward.ToString();
 			}
 
-			return ((ITextModel)FlowerModel).GetText(index);
+			return FlowerModel.GetText(index);
 		}
 
 		public struct ClaimedFlower

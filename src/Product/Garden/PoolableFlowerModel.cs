@@ -64,27 +64,27 @@ namespace Product.Garden
 
 		public int GetTimeInSeconds(int index = 0)
 		{
-			return ((ITimeInSecondsModel)Flower).GetTimeInSeconds(index);
+			return Flower.GetTimeInSeconds(index);
 		}
 
 		public string GetSkin(int index = 0)
 		{
-			return ((ISkeletonSkinModel)Flower).GetSkin(index);
+			return Flower.GetSkin(index);
 		}
 
 		public SkeletonDataAsset GetSkeletonData(int index = 0)
 		{
-			return ((ISkeletonDataModel)Flower).GetSkeletonData(index);
+			return Flower.GetSkeletonData(index);
 		}
 
 		public string GetAnimation(int index = 0)
 		{
-			return ((ISkeletonAnimationModel)Flower).GetAnimation(index);
+			return Flower.GetAnimation(index);
 		}
 
 		public string GetText(int index = 0)
 		{
-			return ((ITextModel)Flower).GetText(index);
+			return Flower.GetText(index);
 		}
 
 		public int Order { get { return Flower.Order; } set { Flower.Order = value; } }
