@@ -309,7 +309,7 @@ namespace Product.Settings
                 // default is 1800 seconds, which is 30 minutes.
                 if (secondsToRecover >= minSecondsToManaNotification)
                 {
-                    ScriptableSingleton<NotificationsManager>.Instance.ScheduleNotificationInSeconds(400,
+                    ScriptableSingleton<NotificationsManager>.Instance.ScheduleNotificationInSeconds(NotificationsConfig.MANA_REFILLED_ID,
                                                                                                     secondsToRecover,
                                                                                                     "Hopeless Heroes",
                                                                                                     (manaRefilledNotificationText as ITextModel).GetText(),
