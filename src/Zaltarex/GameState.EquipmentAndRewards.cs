@@ -16,14 +16,14 @@ namespace Zaltarex
 			public static Equipment Deserialize(Stream stream, Equipment instance)
 			{
 				while (true) {
-					int i = stream.ReadByte();
+					int keyByte = stream.ReadByte();
 					// End of stream is the normal finish here, since no length bounds the record.
-					if (i == -1)
+					if (keyByte == -1)
 						break;
 					// Each case matches a whole one-byte key, (field number << 3) | wire type: 8
 					// is field 1 as a varint, 58 is field 7 length-delimited. Only fields 1 to 15
 					// fit in one byte, so this fast path covers every field here.
-					switch (i) {
+					switch (keyByte) {
 					case 8:
 						instance.Order = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32 (stream);
 						continue;
@@ -51,7 +51,7 @@ namespace Zaltarex
 					// wire type, is decoded in full and its value skipped, so unknown fields are
 					// tolerated.
 					default:
-						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)i, stream);
+						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)keyByte, stream);
 						// Field number 0 never occurs in valid protocol-buffer data; seeing it
 						// means the reader has lost alignment with the bytes.
 						if (key.Field == 0)
@@ -305,10 +305,10 @@ namespace Zaltarex
 			public static PromisedReward Deserialize(Stream stream, PromisedReward instance)
 			{
 				while (true) {
-					int i = stream.ReadByte();
-					if (i == -1)
+					int keyByte = stream.ReadByte();
+					if (keyByte == -1)
 						break;
-					switch (i) {
+					switch (keyByte) {
 					case 8:
 						instance.Type = (GameState.RewardType)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64 (stream);
 						continue;
@@ -319,7 +319,7 @@ namespace Zaltarex
 						instance.Value2 = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32 (stream);
 						continue;
 					default:
-						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)i, stream);
+						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)keyByte, stream);
 						if (key.Field == 0)
 							throw new SilentOrbit.ProtocolBuffers.ProtocolBufferException ("Invalid field id: 0, something went wrong in the stream");
 						SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey (stream, key);
@@ -437,7 +437,7 @@ namespace Zaltarex
 			}
 
 			/// <summary>
-			/// For example Type Gold, Value1 5 and Value2 300 give the body 08 01 10 05 18 AC 02,
+			/// For example Type Coins, Value1 5 and Value2 300 give the body 08 01 10 05 18 AC 02,
 			/// where 300 takes two varint bytes, so the prefix 07 comes first and eight bytes are
 			/// written in all.
 			/// </summary>
@@ -522,10 +522,10 @@ namespace Zaltarex
 			public static ShopOffer Deserialize(Stream stream, ShopOffer instance)
 			{
 				while (true) {
-					int i = stream.ReadByte();
-					if (i == -1)
+					int keyByte = stream.ReadByte();
+					if (keyByte == -1)
 						break;
-					switch (i) {
+					switch (keyByte) {
 					case 8:
 						instance.Type = (GameState.RewardType)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64 (stream);
 						continue;
@@ -548,7 +548,7 @@ namespace Zaltarex
 						instance.Id = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadString (stream);
 						continue;
 					default:
-						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)i, stream);
+						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)keyByte, stream);
 						if (key.Field == 0)
 							throw new SilentOrbit.ProtocolBuffers.ProtocolBufferException ("Invalid field id: 0, something went wrong in the stream");
 						SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey (stream, key);
@@ -772,10 +772,10 @@ namespace Zaltarex
 			public static AchievementClaimedTier Deserialize(Stream stream, AchievementClaimedTier instance)
 			{
 				while (true) {
-					int i = stream.ReadByte();
-					if (i == -1)
+					int keyByte = stream.ReadByte();
+					if (keyByte == -1)
 						break;
-					switch (i) {
+					switch (keyByte) {
 					// 10 is field 1 with wire type 2 ((1 << 3) | 2), a length-delimited string,
 					// not 8 as in the other records.
 					case 10:
@@ -785,7 +785,7 @@ namespace Zaltarex
 						instance.ClaimedTier = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32 (stream);
 						continue;
 					default:
-						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)i, stream);
+						var key = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadKey ((byte)keyByte, stream);
 						if (key.Field == 0)
 							throw new SilentOrbit.ProtocolBuffers.ProtocolBufferException ("Invalid field id: 0, something went wrong in the stream");
 						SilentOrbit.ProtocolBuffers.ProtocolParser.SkipKey (stream, key);

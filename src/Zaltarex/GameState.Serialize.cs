@@ -172,7 +172,7 @@ namespace Zaltarex
 			stream.WriteByte(224);
 			stream.WriteByte(1);
 			ProtocolParser.WriteBool(stream, instance.LoggedInToGooglePlay);
-			// Shares its first byte with the tag at 140 but is a different field: 224,1 is field
+			// Shares its first byte with the tag just above but is a different field: 224,1 is field
 			// 28, while 224,10 gives 96 + 1280 = 1376, which is field 172.
 			stream.WriteByte(224);
 			stream.WriteByte(10);

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Zaltarex.Advertising;
 using Zaltarex.Messages;
 
 namespace Zaltarex.Advertising

@@ -161,7 +161,7 @@ namespace Zaltarex.UI {
     EventPopup,
     Event2Popup,
 
-    /// Equipment
+    // Equipment
     IncreaseEquipmentCapacityPopup,
 
     // Smart offers

@@ -83,14 +83,14 @@ namespace Zaltarex.UI
         {
             // Creates the screen part under this transform, so lookups by prefab name find it as a
             // child.
-            GameObject gameObject = UIManager.GetPrefabUnderParent("Gui", prefabName, this.transform, true);
-            gameObject.SetActive(true);
+            GameObject prefabInstance = UIManager.GetPrefabUnderParent("Gui", prefabName, this.transform, true);
+            prefabInstance.SetActive(true);
 
             // Remembers the instance name so Draw can tell later whether the child is stale.
-            this.currentPrefabName = gameObject.name;
+            this.currentPrefabName = prefabInstance.name;
             // Passing true includes inactive children, so scripts on hidden objects are
             // initialized too.
-            var scripts = gameObject.GetComponentsInChildren<IUIScript>(true);
+            var scripts = prefabInstance.GetComponentsInChildren<IUIScript>(true);
             foreach (var script in scripts)
             {
                 script.Init(parameters);
@@ -104,7 +104,7 @@ namespace Zaltarex.UI
                 messagesHub.Dispatch<UIOneTimeInitializationMessage>(UIOneTimeInitializationMessage.instance);
             }
 
-            return gameObject;
+            return prefabInstance;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace Zaltarex.Engagement.Screencast {
       Actual,
       Values,
       Of,
-      This ,
+      This,
       Enum,
       /// <summary>
       /// P1 to P10 take values 18 to 27, after eighteen implicit members. C# identifiers cannot
