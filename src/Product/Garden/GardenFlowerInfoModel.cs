@@ -90,10 +90,6 @@ namespace Product.Garden
             flowerModel = GardenFlowersCollectionModel.GetFlower(flowerOrder);
         }
 
-        /// <summary>
-        /// The casts below throw if the selected flower does not also implement these view
-        /// interfaces.
-        /// </summary>
         public string GetAnimation(int index = 0)
         {
             return flowerModel.GetAnimation(index);

@@ -220,8 +220,8 @@ namespace Product.Garden {
 
             // The flower that comes with the patch becomes Unlocked; a state already beyond Locked
             // is left as it is.
-            int flowerIndex = responseParams.flowerOrder;
-            var flower = GardenFlowersCollectionModel.GetFlower(flowerIndex);
+            int flowerOrder = responseParams.flowerOrder;
+            var flower = GardenFlowersCollectionModel.GetFlower(flowerOrder);
             if (flower.FlowerState == GameState.GardenFlowerState.Locked) {
                 flower.FlowerState = GameState.GardenFlowerState.Unlocked;
             }
@@ -503,7 +503,7 @@ namespace Product.Garden {
             Fabric.Crashlytics.Crashlytics.SetKeyValue("NotificationsBug", "2");
 
             //set up notifications
-            int maxDelay = 0;
+            int latestTimeout = 0;
 
             // Each patch notification is cancelled first, so a patch that is no longer harvesting
             // leaves no old notification behind.
@@ -523,18 +523,18 @@ namespace Product.Garden {
                     NotificationsManager.Instance.ScheduleNotificationAt(notificationId, patch.Timeout, "Hopeless Heroes", patchesModel.PatchHarvestCompleteNotificationText.GetText(0), string.Empty);
                 }
                 else {
-                    if (patch.Timeout > maxDelay) {
-                        maxDelay = patch.Timeout;
+                    if (patch.Timeout > latestTimeout) {
+                        latestTimeout = patch.Timeout;
                     }
                 }
             }
             Fabric.Crashlytics.Crashlytics.SetKeyValue("NotificationsBug", "4");
 
-            // maxDelay stays 0 when no short timer is running, so no grouped notification is
+            // latestTimeout stays 0 when no short timer is running, so no grouped notification is
             // scheduled then.
-            if (maxDelay > 0) {
+            if (latestTimeout > 0) {
                 Fabric.Crashlytics.Crashlytics.SetKeyValue("Notif" + GROUPED_NOTIFICATION_ID, "schedule");
-                NotificationsManager.Instance.ScheduleNotificationAt(GROUPED_NOTIFICATION_ID, maxDelay, "Hopeless Heroes", patchesModel.PatchesHarvestCompleteNotificationText.GetText(0), string.Empty);
+                NotificationsManager.Instance.ScheduleNotificationAt(GROUPED_NOTIFICATION_ID, latestTimeout, "Hopeless Heroes", patchesModel.PatchesHarvestCompleteNotificationText.GetText(0), string.Empty);
             }
             Fabric.Crashlytics.Crashlytics.SetKeyValue("NotificationsBug", "5");
 

@@ -69,15 +69,11 @@ namespace Product.InAppPurchase
             // Throws if rewardModel is unassigned. An index out of range, or a reward that is not
             // equipment, gives null, and the getters then return empty text or a null sprite.
             IIAPRewardModel rewardModel = this.rewardModel as IIAPRewardModel;
-            IRewardViewModel[] equipmentRewards = rewardModel.GetRewards();
-            if (equipmentRewardIndex >= equipmentRewards.Length || equipmentRewardIndex < 0)
+            IRewardViewModel[] rewards = rewardModel.GetRewards();
+            if (equipmentRewardIndex >= rewards.Length || equipmentRewardIndex < 0)
                 return null;
 
-            ISpecificEquipmentRewardModel equipmentReward = equipmentRewards[equipmentRewardIndex] as ISpecificEquipmentRewardModel;
-            if (equipmentReward == null)
-                return null;
-
-            return equipmentReward;
+            return rewards[equipmentRewardIndex] as ISpecificEquipmentRewardModel;
         }
     }
 }

@@ -196,7 +196,7 @@ namespace Product.InAppPurchase
 		/// IIAPRewardModel, and discount and duration must be above zero. The callback then reads
 		/// the type-specific fields. A null from any step invalidates the list.
 		/// </summary>
-		private static T ReadSpecialOfferFromConfig<T>(Dictionary<string, object> offerData, string listKey, int index, CompleteReadingOfferFromConfig<T> CompleteReading) where T: SpecialOfferModel
+		private static T ReadSpecialOfferFromConfig<T>(Dictionary<string, object> offerData, string listKey, int index, CompleteReadingOfferFromConfig<T> completeReading) where T: SpecialOfferModel
 		{
 			if (offerData == null)
 			{
@@ -226,7 +226,7 @@ namespace Product.InAppPurchase
 				return null;
 			}
 
-			return CompleteReading(offerData, listKey, index, iapRewardModel, discountFactor, isKillerPack, durationInHours);
+			return completeReading(offerData, listKey, index, iapRewardModel, discountFactor, isKillerPack, durationInHours);
 		}
 
         #endregion
