@@ -28,8 +28,8 @@ namespace Product.Map
             // range.
             Vector2 position = currentMapPathModel.GetPositionForStage(stage);
 
-            RectTransform submap = GetComponent<RectTransform>();
-            submap.anchoredPosition = position;
+            RectTransform indicatorTransform = GetComponent<RectTransform>();
+            indicatorTransform.anchoredPosition = position;
         }
     }
 }

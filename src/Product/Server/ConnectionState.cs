@@ -9,10 +9,6 @@ namespace Product.Server
         LoggedIn = 1, // just got to player server
         VersionTooLow = 100, // either calledignore to update later or need to update now (should refer to app store)
         ServerMaintenance = 110, // need to go to title or something to wait maybe with popup, or tell them to wait for maintenance
-        /// <summary>
-        /// Ordered after LoggedIn, so a greater value means the player has moved further through
-        /// startup.
-        /// </summary>
         GotPlayerDetails = 200, // all good, ready to proceed with game
         InvalidAccount = 300, // the player's account w/e login server is was deleted
     }

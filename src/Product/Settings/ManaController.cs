@@ -3,7 +3,6 @@ using Zaltarex;
 using Zaltarex.Settings;
 using Zaltarex.Messages;
 using Zaltarex.Utils;
-using Product.Settings;
 
 namespace Product.Settings
 {

@@ -89,11 +89,10 @@ namespace Product.Settings
                     return;
                 }
 
-                float oldCap = lastManaCap;
                 // The difference is measured against lastManaCap rather than the parameter.
                 // Raising the cap from 10 to 15 adds 5 mana. Lowering it clamps mana down only
                 // when mana is above the new cap; an unchanged cap keeps any overflow.
-                float difference = value - oldCap;
+                float difference = value - lastManaCap;
 
                 if (difference > 0f)
                     Mana += difference;
@@ -248,7 +247,7 @@ namespace Product.Settings
                     }
 
                 case 1:
-                    return Mathf.FloorToInt(ManaCap).ToString();
+                    return ManaCap.ToString();
 
                 case 2:
                     return ManaRegenerationRate.ToString();

@@ -30,7 +30,7 @@ namespace Product.UI
         /// Activates and initializes using the given parameters.
         /// </summary>
         /// <remarks>
-        /// The first index parameter must be the order of the <see cref="IGoopModel"/> to display.
+        /// The first parameter must be the <see cref="IGoopModel"/> to display.
         /// </remarks>
         /// <param name="activateParams">List of initialization parameters.</param>
         /// <returns>Amount of params used.</returns>
