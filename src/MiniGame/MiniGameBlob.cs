@@ -97,19 +97,19 @@ namespace MiniGame
                 return;
             }
 
-            float normalizedTimeB = EaseUtils.SimpleEaseIn(normalizedTime);
+            float normalizedTimeY = EaseUtils.SimpleEaseIn(normalizedTime);
 
             // Squaring makes x lag behind y, so blobs rise first and swing sideways toward the
             // portal late.
-            float normalizedTimeX = normalizedTimeB * normalizedTimeB;
+            float normalizedTimeX = normalizedTimeY * normalizedTimeY;
 
             transform.position = new Vector2(Mathf.Lerp(startPosition.x, targetPosition.x, normalizedTimeX), 
-                Mathf.Lerp(startPosition.y, targetPosition.y, normalizedTimeB));
+                Mathf.Lerp(startPosition.y, targetPosition.y, normalizedTimeY));
             // Scale grows from 0.75 at release to 3.75 on arrival.
             MathsUtils.SetScale(transform, 0.75f + normalizedTimeX * 3);
 
-            float normalizedTimeC = EaseUtils.EaseOut(normalizedTime);
-            float rot = (normalizedTimeC + rotationPhase) * 360 * MiniGameSpawner.instance.rotationFactor;
+            float normalizedTimeRotation = EaseUtils.EaseOut(normalizedTime);
+            float rot = (normalizedTimeRotation + rotationPhase) * 360 * MiniGameSpawner.instance.rotationFactor;
             MathsUtils.SetZRotation(transform, rot);
         }
 

@@ -50,7 +50,7 @@ namespace Prototype
 		public void Shoot()
 		{
 			float angle = aim.Angle;
-			Projectile projectile = projectilesPool.Borrow<Projectile>(spawnFrom.position, angle);
+			projectilesPool.Borrow<Projectile>(spawnFrom.position, angle);
 
 			OnShot?.Invoke();
 		}
